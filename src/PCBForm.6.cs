@@ -33,7 +33,7 @@ namespace Thermalanalyzer
 			{
 				is_show_3d = false;
 				SwitchVision(is_show_3d);
-				Update_fixed_temp(is_fixed_temp: true);
+				Update_fixed_temp(is_fixed: false);
 				circuit_status = 3;
 				UpdateCircuitStatus(circuit_status);
 			}
@@ -45,7 +45,7 @@ namespace Thermalanalyzer
 			{
 				is_show_3d = false;
 				SwitchVision(is_show_3d);
-				Update_fixed_temp(is_fixed_temp: false);
+				Update_fixed_temp(is_fixed: true);
 				circuit_status = 2;
 				UpdateCircuitStatus(circuit_status);
 			}
@@ -55,7 +55,7 @@ namespace Thermalanalyzer
 		{
 			if (circuit_status != 1)
 			{
-				Update_fixed_temp(is_fixed_temp: true);
+				Update_fixed_temp(is_fixed: false);
 				is_show_3d = true;
 				SwitchVision(is_show_3d);
 				circuit_status = 1;
@@ -74,9 +74,9 @@ namespace Thermalanalyzer
 			case 1:
 				panel_but_height_temp.Visible = false;
 				panel_tool_analysis.Visible = false;
-				panel_img_min.BackgroundImage = Resources.radio_select;
-				panel_img_medium.BackgroundImage = Resources.radio;
-				panel_img_max.BackgroundImage = Resources.radio;
+				panel_img_min.BackgroundImage = Properties.Resources.radio_select;
+				panel_img_medium.BackgroundImage = Properties.Resources.radio;
+				panel_img_max.BackgroundImage = Properties.Resources.radio;
 				label_min.ForeColor = select_text_color;
 				label_medium.ForeColor = Color.White;
 				label_max.ForeColor = Color.White;
@@ -89,9 +89,9 @@ namespace Thermalanalyzer
 			case 2:
 				panel_but_height_temp.Visible = true;
 				panel_tool_analysis.Visible = false;
-				panel_img_min.BackgroundImage = Resources.radio;
-				panel_img_medium.BackgroundImage = Resources.radio_select;
-				panel_img_max.BackgroundImage = Resources.radio;
+				panel_img_min.BackgroundImage = Properties.Resources.radio;
+				panel_img_medium.BackgroundImage = Properties.Resources.radio_select;
+				panel_img_max.BackgroundImage = Properties.Resources.radio;
 				label_min.ForeColor = Color.White;
 				label_medium.ForeColor = select_text_color;
 				label_max.ForeColor = Color.White;
@@ -105,9 +105,9 @@ namespace Thermalanalyzer
 			case 3:
 				panel_but_height_temp.Visible = true;
 				panel_tool_analysis.Visible = false;
-				panel_img_min.BackgroundImage = Resources.radio;
-				panel_img_medium.BackgroundImage = Resources.radio;
-				panel_img_max.BackgroundImage = Resources.radio_select;
+				panel_img_min.BackgroundImage = Properties.Resources.radio;
+				panel_img_medium.BackgroundImage = Properties.Resources.radio;
+				panel_img_max.BackgroundImage = Properties.Resources.radio_select;
 				label_min.ForeColor = Color.White;
 				label_medium.ForeColor = Color.White;
 				label_max.ForeColor = select_text_color;
@@ -144,7 +144,7 @@ namespace Thermalanalyzer
 			cursor_code = DRAW_CODE.Arrow;
 			pictureBox_display.Cursor = Cursors.Cross;
 			m_fancy_num_arrow = 0;
-			panel_but_label.BackgroundImage = Resources.arrow_but;
+			panel_but_label.BackgroundImage = Properties.Resources.arrow_but;
 		}
 
 		private void panel_but_label_MouseUp(object sender, MouseEventArgs e)
@@ -175,7 +175,7 @@ namespace Thermalanalyzer
 		{
 			if (!is_record)
 			{
-				panel_but_video.BackgroundImage = Resources.video_but_select;
+				panel_but_video.BackgroundImage = Properties.Resources.video_but_select;
 			}
 		}
 
@@ -187,22 +187,22 @@ namespace Thermalanalyzer
 		{
 			if (is_record)
 			{
-				panel_but_video.BackgroundImage = Resources.video_but;
+				panel_but_video.BackgroundImage = Properties.Resources.video_but;
 			}
 			else
 			{
-				panel_but_video.BackgroundImage = Resources.video;
+				panel_but_video.BackgroundImage = Properties.Resources.video;
 			}
 		}
 
 		private void panel_tool_reset_MouseEnter(object sender, EventArgs e)
 		{
-			panel_tool_reset.BackgroundImage = Resources.reset_but;
+			panel_tool_reset.BackgroundImage = Properties.Resources.reset_but;
 		}
 
 		private void panel_tool_reset_MouseLeave(object sender, EventArgs e)
 		{
-			panel_tool_reset.BackgroundImage = Resources.reset;
+			panel_tool_reset.BackgroundImage = Properties.Resources.reset;
 		}
 
 		private void panel_but_add_line_Click(object sender, EventArgs e)
@@ -278,7 +278,7 @@ namespace Thermalanalyzer
 		{
 			if (m_fun_model != FUN_MODEL.heat_3d && (m_fun_model != FUN_MODEL.Leakage || circuit_status != 1))
 			{
-				panel_but_pic.BackgroundImage = Resources.pic;
+				panel_but_pic.BackgroundImage = Properties.Resources.pic;
 			}
 		}
 
@@ -286,28 +286,28 @@ namespace Thermalanalyzer
 		{
 			if (m_fun_model != FUN_MODEL.heat_3d && (m_fun_model != FUN_MODEL.Leakage || circuit_status != 1))
 			{
-				panel_but_pic.BackgroundImage = Resources.pic_but;
+				panel_but_pic.BackgroundImage = Properties.Resources.pic_but;
 			}
 		}
 
 		private void panel_tool_reset_MouseDown(object sender, MouseEventArgs e)
 		{
-			panel_tool_reset.BackgroundImage = Resources.reset;
+			panel_tool_reset.BackgroundImage = Properties.Resources.reset;
 		}
 
 		private void panel_tool_reset_MouseUp(object sender, MouseEventArgs e)
 		{
-			panel_tool_reset.BackgroundImage = Resources.reset_but;
+			panel_tool_reset.BackgroundImage = Properties.Resources.reset_but;
 		}
 
 		private void panel_but_tutorials_MouseDown(object sender, MouseEventArgs e)
 		{
-			panel_but_tutorials.BackgroundImage = Resources.Tutorials;
+			panel_but_tutorials.BackgroundImage = Properties.Resources.Tutorials;
 		}
 
 		private void panel_but_tutorials_MouseUp(object sender, MouseEventArgs e)
 		{
-			panel_but_tutorials.BackgroundImage = Resources.Tutorials_but;
+			panel_but_tutorials.BackgroundImage = Properties.Resources.Tutorials_but;
 		}
 
 		/// <summary>
@@ -316,7 +316,7 @@ namespace Thermalanalyzer
 		/// </summary>
 		private void panel8_Paint(object sender, PaintEventArgs e)
 		{
-			using (Graphics graphics = e.Graphics)
+			Graphics graphics = e.Graphics;
 			{
 				ControlPaint.DrawBorder(graphics, panel8.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 2, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 			}
@@ -324,7 +324,7 @@ namespace Thermalanalyzer
 
 		private void panel4_Paint(object sender, PaintEventArgs e)
 		{
-			using (Graphics graphics = e.Graphics)
+			Graphics graphics = e.Graphics;
 			{
 				ControlPaint.DrawBorder(graphics, panel8.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 			}
@@ -332,7 +332,7 @@ namespace Thermalanalyzer
 
 		private void panel7_Paint(object sender, PaintEventArgs e)
 		{
-			using (Graphics graphics = e.Graphics)
+			Graphics graphics = e.Graphics;
 			{
 				ControlPaint.DrawBorder(graphics, panel7.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 			}
@@ -340,7 +340,7 @@ namespace Thermalanalyzer
 
 		private void panel35_Paint(object sender, PaintEventArgs e)
 		{
-			using (Graphics graphics = e.Graphics)
+			Graphics graphics = e.Graphics;
 			{
 				ControlPaint.DrawBorder(graphics, panel35.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 			}
@@ -348,7 +348,7 @@ namespace Thermalanalyzer
 
 		private void panel19_Paint(object sender, PaintEventArgs e)
 		{
-			using (Graphics graphics = e.Graphics)
+			Graphics graphics = e.Graphics;
 			{
 				ControlPaint.DrawBorder(graphics, panel9.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 			}
@@ -356,22 +356,22 @@ namespace Thermalanalyzer
 
 		private void help_Down(object sender, MouseEventArgs e)
 		{
-			((Panel)sender).BackgroundImage = Resources.doubt;
+			((Panel)sender).BackgroundImage = Properties.Resources.doubt;
 		}
 
 		private void help_Enter(object sender, EventArgs e)
 		{
-			((Panel)sender).BackgroundImage = Resources.doubt_but;
+			((Panel)sender).BackgroundImage = Properties.Resources.doubt_but;
 		}
 
 		private void help_leave(object sender, EventArgs e)
 		{
-			((Panel)sender).BackgroundImage = Resources.doubt;
+			((Panel)sender).BackgroundImage = Properties.Resources.doubt;
 		}
 
 		private void help_up(object sender, MouseEventArgs e)
 		{
-			((Panel)sender).BackgroundImage = Resources.doubt_but;
+			((Panel)sender).BackgroundImage = Properties.Resources.doubt_but;
 		}
 
 		/// <summary>
@@ -397,7 +397,7 @@ namespace Thermalanalyzer
 				text = text + mainData.Language1 + "\\" + item.Tag.ToString() + ".pdf";
 				if (File.Exists(text))
 				{
-					Process.Start(text);
+					OpenFile(text);
 				}
 				break;
 			}
@@ -405,12 +405,12 @@ namespace Thermalanalyzer
 
 		private void panel_but_email_MouseEnter(object sender, EventArgs e)
 		{
-			panel_but_email.BackgroundImage = Resources.email_but;
+			panel_but_email.BackgroundImage = Properties.Resources.email_but;
 		}
 
 		private void panel_but_email_MouseLeave(object sender, EventArgs e)
 		{
-			panel_but_email.BackgroundImage = Resources.email;
+			panel_but_email.BackgroundImage = Properties.Resources.email;
 		}
 
 		/// <summary>
@@ -469,7 +469,7 @@ namespace Thermalanalyzer
 		/// Applies resources to the strip itself, then to each ToolStripMenuItem through the item
 		/// overload. Separators and other item kinds are skipped.
 		/// </summary>
-		public void AppLang(ContextMenuStrip item, ComponentResourceManager resources)
+		public static void AppLang(ContextMenuStrip item, ComponentResourceManager resources)
 		{
 			if (item != null)
 			{
@@ -503,7 +503,7 @@ namespace Thermalanalyzer
 			try
 			{
 				Graphics graphics = Graphics.FromImage(bmp);
-				Image image = Image.FromFile(filePath);
+				Image image = Image.FromFile(NativePath(filePath));
 				if (image.Width != 640 || image.Height != 480)
 				{
 					bmp.Dispose();

@@ -564,7 +564,7 @@ namespace Thermalanalyzer
             try
             {
                 GetEncoderInfo("image/jpeg");
-                bmp_save.Save(saveFilePath,
+                bmp_save.Save(NativePath(saveFilePath),
                     ImageFormat.Jpeg);
                 bmp.Dispose();
                 bmp_save.Dispose();

@@ -72,7 +72,7 @@ namespace Thermalanalyzer
                 //停止保存
                 is_save = false;
                 label_but_save.Text = planResourceManager.GetString("RecordStart");
-                panel_save.BackgroundImage = Resources.save;
+                panel_save.BackgroundImage = Properties.Resources.save;
                 // The stream writer is closed before the file stream it may wrap, and both are set
                 // to null so a later stop skips them.
                 if (sw != null)
@@ -868,7 +868,7 @@ namespace Thermalanalyzer
                 isTaskInit = true;
                 is_save = true;
                 label_but_save.Text = planResourceManager.GetString("RecordStop");
-                panel_save.BackgroundImage = Resources.save_select;
+                panel_save.BackgroundImage = Properties.Resources.save_select;
                 // A scale of 1.0 with a task path tells the main window to start. The stop calls
                 // send 0.0 with an empty path.
                 MyTransferPlan(0, 1.0f, m_taskPath+"\\"+ taskName, mySettData, m_alertTemps);
@@ -888,20 +888,20 @@ namespace Thermalanalyzer
                 this.TopMost = false;
                 myTopMost = false;
                
-                panel_nail_but.BackgroundImage = Resources.nail;
+                panel_nail_but.BackgroundImage = Properties.Resources.nail;
             }
             else
             {
                 this.TopMost = true;
                 myTopMost = true;
                
-                panel_nail_but.BackgroundImage = Resources.nail_but;
+                panel_nail_but.BackgroundImage = Properties.Resources.nail_but;
             }
         }
 
         private void panel_nail_but_MouseEnter(object sender, EventArgs e)
         {
-            panel_nail_but.BackgroundImage = Resources.nail_select;
+            panel_nail_but.BackgroundImage = Properties.Resources.nail_select;
         }
 
         /// <summary>
@@ -911,11 +911,11 @@ namespace Thermalanalyzer
         {
             if (this.TopMost)
             {
-                panel_nail_but.BackgroundImage = Resources.nail_but;
+                panel_nail_but.BackgroundImage = Properties.Resources.nail_but;
             }
             else
             {
-                panel_nail_but.BackgroundImage = Resources.nail;
+                panel_nail_but.BackgroundImage = Properties.Resources.nail;
             }
         }
         private void panel_but_close_Click(object sender, EventArgs e)
@@ -926,12 +926,12 @@ namespace Thermalanalyzer
         }
         private void panel_but_close_MouseEnter(object sender, EventArgs e)
         {
-            panel_but_close.BackgroundImage = Resources.from_close;
+            panel_but_close.BackgroundImage = Properties.Resources.from_close;
         }
 
         private void panel_but_close_MouseLeave(object sender, EventArgs e)
         {
-            panel_but_close.BackgroundImage = Resources.from_close_e;
+            panel_but_close.BackgroundImage = Properties.Resources.from_close_e;
         }
 
         private void panel_play_status_Click(object sender, EventArgs e)

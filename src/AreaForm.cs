@@ -1,0 +1,7 @@
+namespace Thermalanalyzer
+{
+    // Named by PCBForm.5.cs's `using static Thermalanalyzer.AreaForm;`; none of its members is used.
+    public static class AreaForm
+    {
+    }
+}

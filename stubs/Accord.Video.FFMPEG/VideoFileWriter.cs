@@ -1,0 +1,81 @@
+// Replacement for Accord.Video.FFMPEG.VideoFileWriter, written for this program from its calls.
+// It does: write a video file by piping each Bitmap as raw BGR24 into `ffmpeg`, which encodes it
+// as MPEG-4 part 2 (yuv420p), a codec that AVI and MP4 players take; the container follows the
+// file extension. It does not: choose codec, bit rate or audio.
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace Accord.Video.FFMPEG
+{
+    public class VideoFileWriter : IDisposable
+    {
+        Process process;
+        Stream input;
+        StringBuilder errors;
+        int width, height;
+
+        public void Open(string fileName, int width, int height, int frameRate)
+        {
+            Close();
+            this.width = width;
+            this.height = height;
+            errors = new StringBuilder();
+            process = FfmpegCommand.Start("ffmpeg", string.Format(
+                "-v error -f rawvideo -pix_fmt bgr24 -s {0}x{1} -r {2} -i - -c:v mpeg4 -q:v 4 -pix_fmt yuv420p -y {3}",
+                width, height, frameRate, FfmpegCommand.QuotePath(fileName)), errors);
+            input = process.StandardInput.BaseStream;
+        }
+
+        public void WriteVideoFrame(Bitmap frame)
+        {
+            if (process == null)
+                throw new IOException("A video file was not opened yet.");
+            if (frame.Width != width || frame.Height != height)
+                throw new ArgumentException("Bitmap size must be of the same as video size, which was specified on opening video file.");
+            int rowLength = width * 3;
+            byte[] row = new byte[rowLength];
+            BitmapData bits = frame.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+            try
+            {
+                for (int y = 0; y < height; y++)
+                {
+                    Marshal.Copy(bits.Scan0 + y * bits.Stride, row, 0, rowLength);
+                    input.Write(row, 0, rowLength);
+                }
+            }
+            catch (IOException)
+            {
+                throw new VideoException("Error writing the video frame: " + errors);
+            }
+            finally
+            {
+                frame.UnlockBits(bits);
+            }
+        }
+
+        /// <summary>Ends the input and waits until ffmpeg has finished the file.</summary>
+        public void Close()
+        {
+            if (process == null)
+                return;
+            input.Close();
+            process.WaitForExit();
+            int exitCode = process.ExitCode;
+            process.Dispose();
+            process = null;
+            input = null;
+            if (exitCode != 0)
+                throw new VideoException("Error closing the video file: " + errors);
+        }
+
+        public void Dispose()
+        {
+            Close();
+        }
+    }
+}
