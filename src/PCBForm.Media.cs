@@ -27,14 +27,22 @@ namespace Thermalanalyzer
         }
 
         /// <summary>
-        /// Opens a document with the desktop's opener (xdg-open under Mono). Without an opener
-        /// nothing opens.
+        /// Opens a document with the desktop's opener. Mono's shell execute refuses documents
+        /// ("Access denied"), so on Linux xdg-open is started directly. Without an opener nothing
+        /// opens.
         /// </summary>
         private static void OpenFile(string path)
         {
             try
             {
-                Process.Start(NativePath(path));
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    Process.Start("xdg-open", "\"" + NativePath(path) + "\"");
+                }
+                else
+                {
+                    Process.Start(path);
+                }
             }
             catch (Win32Exception ex)
             {

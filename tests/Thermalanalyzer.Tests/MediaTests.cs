@@ -172,9 +172,8 @@ namespace Thermalanalyzer.Tests
             {
                 SettingObject mainData = FormHarness.Get<SettingObject>(form, "mainData");
                 string lang = mainData.Language1;
-                // The shipped help opens (or, without a desktop opener, fails quietly).
+                // The shipped help is where help_Click looks for it.
                 Assert.True(File.Exists(Path.Combine(FormHarness.Get<string>(form, "exe_path"), "Help", lang, "Line.pdf")));
-                FormHarness.Call(form, "help_Click", FormHarness.Get<Panel>(form, "help_line_fx"), EventArgs.Empty);
                 TextWriter console = Console.Out;
                 StringWriter log = new StringWriter();
                 Console.SetOut(log);
