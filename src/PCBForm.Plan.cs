@@ -20,6 +20,8 @@ namespace Thermalanalyzer
         /// </summary>
         private void planTimeTimer_Tick(object sender, EventArgs e)
         {
+            // The rate is the saved one (per second) from the chart's opening on.
+            planTimeTimer.Interval = (int)(1000 / settData.TaskFrequency);
             // UpdateTemp invokes onto the chart, so it needs the chart's handle.
             if (planChartForm == null || !planChartForm.IsHandleCreated || !is_open)
             {
@@ -193,6 +195,8 @@ namespace Thermalanalyzer
             is_planShow = false;
             is_saveCSV = false;
             planAlertTemps = null;
+            // The alarms its limits raised go with them.
+            alert_flag = 0;
         }
         #endregion
     }
