@@ -919,6 +919,8 @@ namespace Thermalanalyzer
                 }
                 UVCManage.DevGetTempToRaw(mainData.Fixed_temp_min, out fixedStartRaw, out fixedEndRaw, mainData.Fixed_temp_max - mainData.Fixed_temp_min);
                 fixedLen = fixedEndRaw - fixedStartRaw;
+                // The ambient (chart column 0) is the air temperature the device reports.
+                planTemp = airtmp;
                 raw_temp_min = fixedStartRaw;
                 raw_temp_max = fixedEndRaw;
                 datalen_par_adjust = fixedLen;
