@@ -27,22 +27,20 @@ namespace Thermalanalyzer
         }
 
         /// <summary>
-        /// Opens a document with the desktop's opener. Mono's shell execute refuses documents
-        /// ("Access denied"), so on Linux xdg-open is started directly. Without an opener nothing
+        /// Opens a document or folder with the desktop's opener. Mono's shell execute refuses
+        /// them ("Access denied"), so on Linux xdg-open is started directly; without it nothing
         /// opens.
         /// </summary>
-        private static void OpenFile(string path)
+        internal static void OpenFile(string path)
         {
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+            {
+                Process.Start(path);
+                return;
+            }
             try
             {
-                if (Environment.OSVersion.Platform == PlatformID.Unix)
-                {
-                    Process.Start("xdg-open", "\"" + NativePath(path) + "\"");
-                }
-                else
-                {
-                    Process.Start(path);
-                }
+                Process.Start("xdg-open", "\"" + NativePath(path) + "\"");
             }
             catch (Win32Exception ex)
             {
@@ -287,6 +285,10 @@ namespace Thermalanalyzer
                 Rectangle modeSelect = panel_mode_select.Bounds;
                 string videoTime = label_video_time.Text;
                 SetLang(mainData.Language1);
+                if (planChartForm != null)
+                {
+                    planChartForm.PlanSetLang(mainData.Language1);
+                }
                 panel_mode_select.Bounds = modeSelect;
                 label_video_time.Text = videoTime;
                 label_version.Text = softwareVersion;

@@ -1132,7 +1132,7 @@ namespace Thermalanalyzer
         private void but_open_task_Click(object sender, EventArgs e)
         {
             // Opens the task folder with the shell's default handler.
-            System.Diagnostics.Process.Start(m_taskPath);
+            PCBForm.OpenFile(m_taskPath);
         }
     }
 }

@@ -352,7 +352,7 @@ namespace Thermalanalyzer
                 {
                     return;
                 }
-                System.Diagnostics.Process.Start(fileName);
+                PCBForm.OpenFile(fileName);
                 return;
             }
             catch(Exception ex)
