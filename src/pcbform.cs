@@ -1047,6 +1047,9 @@ namespace Thermalanalyzer
             pictureBox_lut.SizeMode = PictureBoxSizeMode.StretchImage;
             Image old = pictureBox_lut.Image;
             pictureBox_lut.Image = bmp;
+            // The palette button shows the palette in use (its own picture is lost).
+            panel_lut_1.BackgroundImageLayout = ImageLayout.Stretch;
+            panel_lut_1.BackgroundImage = bmp;
             if (old != null)
             {
                 old.Dispose();
