@@ -15,6 +15,9 @@ namespace Thermalanalyzer
     using System.IO;
     using System.Runtime.InteropServices;
     using System.Threading;
+    using System.Diagnostics;
+    using System.Reflection;
+    using Accord.Video.FFMPEG;
 
     public partial class PCBForm : Form
     {
@@ -1676,6 +1679,2091 @@ namespace Thermalanalyzer
         private void label1_Click(object sender, EventArgs e)
         {
             // Section title "Mode": a click does nothing.
+        }
+        #endregion
+
+
+        #region 坐标转换
+        // Matrix px -> image-relative px, rounded up so that ShowToBit gives the same pixel back.
+        private Point MatrixToShow(Point p)
+        {
+            return new Point((p.X * imgShowWidth + irMatrixRawDataWidth - 1) / irMatrixRawDataWidth,
+                (p.Y * imgShowHeight + irMatrixRawDataHeight - 1) / irMatrixRawDataHeight);
+        }
+
+        /// <summary>
+        /// Picture-box px to raw matrix px. No clamping: callers test or clamp the result.
+        /// </summary>
+        private Point ShowToBit(Point pbPt)
+        {
+            return rawToBit(new Point(pbPt.X - ((pictureBox_display.Width - imgShowWidth) >> 1), pbPt.Y - ((pictureBox_display.Height - imgShowHeight) >> 1)));
+        }
+
+        /// <summary>
+        /// Raw matrix px to picture-box px, centring margin included. No rotation.
+        /// </summary>
+        private Point rawMPointToPic(Point rawPt)
+        {
+            Point p = MatrixToShow(rawPt);
+            return new Point(p.X + ((pictureBox_display.Width - imgShowWidth) >> 1), p.Y + ((pictureBox_display.Height - imgShowHeight) >> 1));
+        }
+
+        /// <summary>
+        /// Raw matrix px to image-relative px (no margin), as a new array of the same length.
+        /// </summary>
+        private Point[] rawShapeToShow(Point[] rawPts)
+        {
+            Point[] pts = new Point[rawPts.Length];
+            for (int i = 0; i < rawPts.Length; i++)
+            {
+                pts[i] = MatrixToShow(rawPts[i]);
+            }
+            return pts;
+        }
+
+        /// <summary>
+        /// Image-relative px to raw matrix px.
+        /// </summary>
+        private Point rawToBit(Point imgRelPt)
+        {
+            return new Point(imgRelPt.X * irMatrixRawDataWidth / imgShowWidth, imgRelPt.Y * irMatrixRawDataHeight / imgShowHeight);
+        }
+
+        /// <summary>
+        /// Matrix px to sensor px: the flip is undone first (Y before X), then the rotation.
+        /// </summary>
+        private Point ReductionPoint(Point matrixPt)
+        {
+            if (isYRoll)
+            {
+                matrixPt = MyMatrixVary.RotatePoint(matrixPt, irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
+            }
+            else if (isXRoll)
+            {
+                matrixPt = MyMatrixVary.RotatePoint(matrixPt, irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
+            }
+            switch (RotateAngle)
+            {
+                case 90:
+                    matrixPt = MyMatrixVary.RotatePoint(matrixPt, irMatrixRawDataHeight, irMatrixRawDataWidth, 3);
+                    break;
+                case 180:
+                    matrixPt = MyMatrixVary.RotatePoint(matrixPt, irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
+                    break;
+                case 270:
+                    matrixPt = MyMatrixVary.RotatePoint(matrixPt, irMatrixRawDataHeight, irMatrixRawDataWidth, 1);
+                    break;
+            }
+            return matrixPt;
+        }
+
+        // Sensor px to matrix px, the inverse of ReductionPoint: rotation first, then the flip.
+        private Point SensorToMatrix(Point p)
+        {
+            switch (RotateAngle)
+            {
+                case 90:
+                    p = MyMatrixVary.RotatePoint(p, irMatrixRawDataWidth, irMatrixRawDataHeight, 1);
+                    break;
+                case 180:
+                    p = MyMatrixVary.RotatePoint(p, irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
+                    break;
+                case 270:
+                    p = MyMatrixVary.RotatePoint(p, irMatrixRawDataWidth, irMatrixRawDataHeight, 3);
+                    break;
+            }
+            if (isYRoll)
+            {
+                p = MyMatrixVary.RotatePoint(p, irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
+            }
+            else if (isXRoll)
+            {
+                p = MyMatrixVary.RotatePoint(p, irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
+            }
+            return p;
+        }
+
+        /// <summary>
+        /// ReductionPoint applied to the first len points (arrows).
+        /// </summary>
+        private Point[] RevertPoints(Point[] pts, int len)
+        {
+            Point[] now = new Point[len];
+            for (int i = 0; i < len; i++)
+            {
+                now[i] = ReductionPoint(pts[i]);
+            }
+            return now;
+        }
+
+        /// <summary>
+        /// Writes shapes[index] in sensor px into video[index] (its own array) and sets its box.
+        /// </summary>
+        private void VideoReductionShape(SHAPE_COM[] video, SHAPE_COM[] shapes, int index)
+        {
+            for (int i = 0; i < shapes[index].points_len; i++)
+            {
+                video[index].shape_points[i] = ReductionPoint(shapes[index].shape_points[i]);
+            }
+            video[index].points_len = shapes[index].points_len;
+            SetShapeBox(video[index]);
+        }
+
+        // Recomputes min_p/max_p; rectangles and ellipses keep point 0 top-left and point 1 bottom-right.
+        private void SetShapeBox(SHAPE_COM shape)
+        {
+            Point min = shape.shape_points[0], max = shape.shape_points[0];
+            for (int i = 1; i < shape.points_len; i++)
+            {
+                min = new Point(Math.Min(min.X, shape.shape_points[i].X), Math.Min(min.Y, shape.shape_points[i].Y));
+                max = new Point(Math.Max(max.X, shape.shape_points[i].X), Math.Max(max.Y, shape.shape_points[i].Y));
+            }
+            shape.min_p = min;
+            shape.max_p = max;
+            if (shape.shape_type == 2 || shape.shape_type == 3)
+            {
+                shape.shape_points[0] = min;
+                shape.shape_points[1] = max;
+            }
+        }
+
+        /// <summary>
+        /// Sensor px to video px. No rotation: snapshots are built from the un-rotated frame.
+        /// </summary>
+        private Point rawShapeToVideo(Point p)
+        {
+            return new Point(p.X * videoWidth / irRawDataWidth, p.Y * videoHeight / irRawDataHeight);
+        }
+
+        private Point[] rawShapeToVideo(Point[] pts)
+        {
+            Point[] now = new Point[pts.Length];
+            for (int i = 0; i < pts.Length; i++)
+            {
+                now[i] = rawShapeToVideo(pts[i]);
+            }
+            return now;
+        }
+
+        /// <summary>
+        /// Delete box or "P" tag centre: p + q px past b, continuing a->b (on its longer axis),
+        /// so a box of half-size q clears the vertex handle of half-size p.
+        /// </summary>
+        private Point calculationPosition(Point a, Point b, int p, int q)
+        {
+            int dx = b.X - a.X, dy = b.Y - a.Y;
+            int m = Math.Max(Math.Abs(dx), Math.Abs(dy));
+            if (m == 0)
+            {
+                return new Point(b.X + p + q, b.Y - p - q);
+            }
+            return new Point(b.X + dx * (p + q) / m, b.Y + dy * (p + q) / m);
+        }
+
+        /// <summary>
+        /// Arrow from "from" with its filled head at "to".
+        /// </summary>
+        private void DrawUArrowF(Graphics g, Pen p, Point from, Point to)
+        {
+            g.DrawLine(p, from, to);
+            double a = Math.Atan2(to.Y - from.Y, to.X - from.X);
+            Point[] head = new Point[3];
+            head[0] = to;
+            head[1] = new Point(to.X - (int)(12 * Math.Cos(a - 0.4)), to.Y - (int)(12 * Math.Sin(a - 0.4)));
+            head[2] = new Point(to.X - (int)(12 * Math.Cos(a + 0.4)), to.Y - (int)(12 * Math.Sin(a + 0.4)));
+            using (Brush brush = new SolidBrush(p.Color))
+            {
+                g.FillPolygon(brush, head);
+            }
+        }
+        #endregion
+
+        #region 悬停检测
+        /// <summary>
+        /// Hover hit test on what the overlay draws. Sets cursor_code (fancy*, stretchShape,
+        /// delete* or None), the m_fancy_num* of the hit object, stretch_point_index and the cursor.
+        /// Returns true when the point is over some object.
+        /// </summary>
+        private bool M_isContain(Point pbPt)
+        {
+            Point q = new Point(pbPt.X - ((pictureBox_display.Width - imgShowWidth) >> 1), pbPt.Y - ((pictureBox_display.Height - imgShowHeight) >> 1));
+            // The selected shape: its delete box, then its handles.
+            if (is_draw_select && m_selected_num > 0)
+            {
+                SHAPE_COM shape = arry_shape[m_selected_num - 1];
+                Point[] pts = rawShapeToShow(shape.shape_points);
+                Rectangle del = Rectangle.Empty;
+                if (shape.shape_type == 2)
+                {
+                    del = new Rectangle(pts[1].X + 5, pts[0].Y - 5, 16, 16);
+                }
+                else if ((shape.shape_type == 1 && shape.points_len >= 2) || (shape.shape_type == 4 && shape.points_len >= 3))
+                {
+                    Point c = calculationPosition(pts[shape.points_len - 2], pts[shape.points_len - 1], 5, 8);
+                    del = new Rectangle(c.X - 7, c.Y - 7, 16, 16);
+                }
+                if (del.Contains(q))
+                {
+                    return SetHover(DRAW_CODE.deleteShape, Cursors.Hand);
+                }
+                Point[] handles;
+                int xm = (pts[0].X + pts[1].X) >> 1, ym = (pts[0].Y + pts[1].Y) >> 1;
+                if (shape.shape_type == 2)
+                {
+                    handles = new Point[] { pts[0], new Point(xm, pts[0].Y), new Point(pts[1].X, pts[0].Y), new Point(pts[1].X, ym),
+                        pts[1], new Point(xm, pts[1].Y), new Point(pts[0].X, pts[1].Y), new Point(pts[0].X, ym) };
+                }
+                else if (shape.shape_type == 3)
+                {
+                    handles = new Point[] { new Point(xm, pts[0].Y), new Point(pts[1].X, ym), new Point(xm, pts[1].Y), new Point(pts[0].X, ym) };
+                }
+                else
+                {
+                    handles = new Point[shape.points_len];
+                    Array.Copy(pts, handles, shape.points_len);
+                }
+                for (int i = 0; i < handles.Length; i++)
+                {
+                    if (Math.Abs(handles[i].X - q.X) <= 6 && Math.Abs(handles[i].Y - q.Y) <= 6)
+                    {
+                        stretch_point_index = i;
+                        return SetHover(DRAW_CODE.stretchShape, Cursors.SizeAll);
+                    }
+                }
+            }
+            // The selected arrow's delete box, 15 x 15 at (start.X + 5, start.Y - 5).
+            if (is_select_arrow && m_fancy_num_arrow > 0)
+            {
+                Point s = SensorToShow(arry_arrow[m_fancy_num_arrow - 1].start_point);
+                if (new Rectangle(s.X + 5, s.Y - 5, 16, 16).Contains(q))
+                {
+                    return SetHover(DRAW_CODE.deleteArrow, Cursors.Hand);
+                }
+            }
+            for (int i = arry_lable_len - 1; i >= 0; i--)
+            {
+                Point l = SensorToShow(arry_lable[i].point_location);
+                if (new Rectangle(l.X, l.Y, arry_lable[i].label_width, arry_lable[i].label_hight).Contains(q))
+                {
+                    m_fancy_num_label = i + 1;
+                    return SetHover(DRAW_CODE.fancyLabel, Cursors.Hand);
+                }
+            }
+            for (int i = 0; i < arry_point_len; i++)
+            {
+                Point p = SensorToShow(arry_point[i].shape_points[0]);
+                if (Math.Abs(p.X - q.X) <= 10 && Math.Abs(p.Y - q.Y) <= 10)
+                {
+                    m_fancy_num_point = i + 1;
+                    return SetHover(DRAW_CODE.fancyPoint, Cursors.Hand);
+                }
+            }
+            for (int i = 0; i < arry_arrow_len; i++)
+            {
+                if (DistanceToSegment(q, SensorToShow(arry_arrow[i].start_point), SensorToShow(arry_arrow[i].end_point)) <= 5)
+                {
+                    m_fancy_num_arrow = i + 1;
+                    return SetHover(DRAW_CODE.fancyArrow, Cursors.Hand);
+                }
+            }
+            for (int i = 0; i < arry_shape_len; i++)
+            {
+                if (ShapeContains(arry_shape[i], q))
+                {
+                    m_fancy_num = i + 1;
+                    return SetHover(DRAW_CODE.fancyShape, Cursors.SizeAll);
+                }
+            }
+            // Over nothing. The number of a selected label, point or arrow is kept for Delete.
+            m_fancy_num = 0;
+            if (!is_select_lable)
+            {
+                m_fancy_num_label = 0;
+            }
+            if (!is_select_point)
+            {
+                m_fancy_num_point = 0;
+            }
+            if (!is_select_arrow)
+            {
+                m_fancy_num_arrow = 0;
+            }
+            SetHover(DRAW_CODE.None, Cursors.Default);
+            return false;
+        }
+
+        private bool SetHover(DRAW_CODE code, Cursor cursor)
+        {
+            cursor_code = code;
+            pictureBox_display.Cursor = cursor;
+            return true;
+        }
+
+        // Image-relative point q on a stored shape: inside a box, ellipse or polygon, or within 5 px of a line.
+        private bool ShapeContains(SHAPE_COM shape, Point q)
+        {
+            Point[] pts = rawShapeToShow(shape.shape_points);
+            switch (shape.shape_type)
+            {
+                case 1:
+                    for (int i = 1; i < shape.points_len; i++)
+                    {
+                        if (DistanceToSegment(q, pts[i - 1], pts[i]) <= 5)
+                        {
+                            return true;
+                        }
+                    }
+                    return false;
+                case 2:
+                    return Rectangle.FromLTRB(pts[0].X - 3, pts[0].Y - 3, pts[1].X + 4, pts[1].Y + 4).Contains(q);
+                case 3:
+                case 4:
+                    using (GraphicsPath path = new GraphicsPath())
+                    {
+                        if (shape.shape_type == 3)
+                        {
+                            path.AddEllipse(Rectangle.FromLTRB(pts[0].X, pts[0].Y, pts[1].X, pts[1].Y));
+                        }
+                        else
+                        {
+                            Point[] poly = new Point[shape.points_len];
+                            Array.Copy(pts, poly, shape.points_len);
+                            path.AddPolygon(poly);
+                        }
+                        return path.IsVisible(q);
+                    }
+            }
+            return false;
+        }
+
+        private static double DistanceToSegment(Point q, Point a, Point b)
+        {
+            double dx = b.X - a.X, dy = b.Y - a.Y;
+            double t = (dx == 0 && dy == 0) ? 0 : ((q.X - a.X) * dx + (q.Y - a.Y) * dy) / (dx * dx + dy * dy);
+            t = Math.Max(0, Math.Min(1, t));
+            return Math.Sqrt(Math.Pow(a.X + t * dx - q.X, 2) + Math.Pow(a.Y + t * dy - q.Y, 2));
+        }
+        #endregion
+
+        #region 结束 删除 取消选择
+        /// <summary>
+        /// Finishes a line or polygon: with at least 2 (line) or 3 (polygon) vertices it is stored,
+        /// then the tool ends. Does nothing while no line or polygon tool is active.
+        /// </summary>
+        private void DrawEnd()
+        {
+            // A selection may have left a shorter array in draw_shape; drawing needs 10 slots.
+            if (draw_shape.shape_points.Length < 10)
+            {
+                draw_shape.shape_points = new Point[10];
+            }
+            if (cursor_code != DRAW_CODE.lines && cursor_code != DRAW_CODE.Polygon)
+            {
+                return;
+            }
+            if (is_draw && cursor_code == DRAW_CODE.lines && m_show_point_len >= 2)
+            {
+                AddShape(1, draw_shape.shape_points, m_show_point_len);
+            }
+            else if (is_draw && cursor_code == DRAW_CODE.Polygon && m_show_point_len >= 3)
+            {
+                AddShape(4, draw_shape.shape_points, m_show_point_len);
+            }
+            is_draw = false;
+            draw_shape.points_len = 0;
+            cursor_code = DRAW_CODE.None;
+            pictureBox_display.Cursor = Cursors.Default;
+            UpdateButImg(down_code, DOWN_CODE.None);
+        }
+
+        /// <summary>
+        /// Removes the selected shape (m_selected_num) with its sensor copy, its flag bits and its
+        /// chart entry.
+        /// </summary>
+        private void DeleteSelectShape()
+        {
+            int index = m_selected_num - 1;
+            SHAPE_COM shape = arry_shape[index];
+            shape_flag = MyTool.setIntegerSomeBit(shape.shape_flag - 1, shape_flag, false);
+            if (shape.shape_type == 0 || shape.shape_type == 1)
+            {
+                l_flag = MyTool.setIntegerSomeBit(shape.type_group_index - 1, l_flag, false);
+            }
+            else if (shape.shape_type == 2)
+            {
+                r_flag = MyTool.setIntegerSomeBit(shape.type_group_index - 1, r_flag, false);
+            }
+            else if (shape.shape_type == 4)
+            {
+                p_flag = MyTool.setIntegerSomeBit(shape.type_group_index - 1, p_flag, false);
+            }
+            for (int i = index + 1; i < arry_shape_len; i++)
+            {
+                arry_shape[i - 1] = arry_shape[i];
+                arry_shape_video[i - 1] = arry_shape_video[i];
+            }
+            arry_shape_len--;
+            if (planChartForm != null)
+            {
+                planChartForm.RemoveShape(shape.shape_flag);
+            }
+            shapeCancelSelect();
+            cursor_code = DRAW_CODE.None;
+            pictureBox_display.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Removes the point m_fancy_num_point with its flag bits and its chart entry.
+        /// </summary>
+        private void DeleteSelectPoint()
+        {
+            int index = m_fancy_num_point - 1;
+            SHAPE_COM point = arry_point[index];
+            pt_flag = MyTool.setIntegerSomeBit(point.type_group_index - 1, pt_flag, false);
+            shape_flag = MyTool.setIntegerSomeBit(point.shape_flag - 1, shape_flag, false);
+            if (planChartForm != null)
+            {
+                planChartForm.RemoveShape(point.shape_flag);
+            }
+            for (int i = index + 1; i < arry_point_len; i++)
+            {
+                arry_point[i - 1] = arry_point[i];
+            }
+            arry_point_len--;
+            is_select_point = false;
+            m_fancy_num_point = 0;
+            cursor_code = DRAW_CODE.None;
+            pictureBox_display.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Removes the label m_fancy_num_label, as the delete branch of AddLable.
+        /// </summary>
+        private void DeleteSelectLabel()
+        {
+            for (int i = m_fancy_num_label; i < arry_lable_len; i++)
+            {
+                arry_lable[i - 1] = arry_lable[i];
+            }
+            arry_lable_len--;
+            m_fancy_num_label = 0;
+            is_select_lable = false;
+            select_label.label_num = 0;
+            cursor_code = DRAW_CODE.None;
+            pictureBox_display.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Removes the arrow m_fancy_num_arrow.
+        /// </summary>
+        private void DeleteSelectArrow()
+        {
+            for (int i = m_fancy_num_arrow; i < arry_arrow_len; i++)
+            {
+                arry_arrow[i - 1] = arry_arrow[i];
+            }
+            arry_arrow_len--;
+            ArrowCancelSelect();
+            cursor_code = DRAW_CODE.None;
+            pictureBox_display.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Clears the shape selection and draws every shape normally again, only when one is selected.
+        /// </summary>
+        private void shapeCancelSelect()
+        {
+            if (is_draw_select)
+            {
+                is_draw_select = false;
+                m_selected_num = 0;
+                for (int i = 0; i < arry_shape_len; i++)
+                {
+                    arry_shape[i].shape_is_draw = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Clears the label selection and draws every label again, only when one is selected.
+        /// </summary>
+        private void labelCancelSelect()
+        {
+            if (is_select_lable)
+            {
+                is_select_lable = false;
+                m_fancy_num_label = 0;
+                for (int i = 0; i < arry_lable_len; i++)
+                {
+                    arry_lable[i].is_draw = true;
+                }
+            }
+        }
+
+        // Every tool start ends the selections and a line or polygon being drawn.
+        private void EndSelectAndDraw()
+        {
+            shapeCancelSelect();
+            labelCancelSelect();
+            PointCancelSelect();
+            ArrowCancelSelect();
+            DrawEnd();
+            m_show_point_len = 0;
+        }
+
+        private void PointCancelSelect()
+        {
+            if (is_select_point)
+            {
+                is_select_point = false;
+                m_fancy_num_point = 0;
+            }
+        }
+        #endregion
+
+        #region 工具按钮
+        /// <summary>
+        /// Restores the old tool button (normal image, white label) and marks the new one.
+        /// </summary>
+        private void UpdateButImg(DOWN_CODE old, DOWN_CODE now)
+        {
+            SetButImg(old, false);
+            SetButImg(now, true);
+            down_code = now;
+        }
+
+        private void SetButImg(DOWN_CODE code, bool selected)
+        {
+            Color color = selected ? select_text_color : Color.White;
+            switch (code)
+            {
+                case DOWN_CODE.Point:
+                    panel_img_point.BackgroundImage = Properties.Resources.point_temp;
+                    label_point.ForeColor = color;
+                    break;
+                case DOWN_CODE.Line:
+                    panel_img_line.BackgroundImage = Properties.Resources.line_temp;
+                    label_line.ForeColor = color;
+                    break;
+                case DOWN_CODE.Rect:
+                    panel_img_box.BackgroundImage = Properties.Resources.box_temp;
+                    label_box.ForeColor = color;
+                    break;
+                case DOWN_CODE.Polygon:
+                    panel_img_polygon.BackgroundImage = Properties.Resources.polygon_temp;
+                    label_polygon.ForeColor = color;
+                    break;
+                case DOWN_CODE.LineAnalysis:
+                    panel_img_line_analysis.BackgroundImage = Properties.Resources.line_analysis;
+                    label_line_analysis.ForeColor = color;
+                    break;
+                case DOWN_CODE.RectAnalysis:
+                    panel_img_box_analysis.BackgroundImage = Properties.Resources.box_analysis;
+                    label_box_analysis.ForeColor = color;
+                    break;
+                case DOWN_CODE.PolygonAnalysis:
+                    panel_img_polygon_analysis.BackgroundImage = Properties.Resources.polygon_analysis;
+                    label_polygon_analysis.ForeColor = color;
+                    break;
+                case DOWN_CODE.Label:
+                    // The selected images text_but/arrow_but are set by the callers.
+                    if (!selected)
+                    {
+                        panel_but_label.BackgroundImage = Properties.Resources.text;
+                    }
+                    break;
+                case DOWN_CODE.Arrow:
+                    if (!selected)
+                    {
+                        panel_but_label.BackgroundImage = Properties.Resources.arrow;
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Registers a new shape (not yet stored) in the chart window, which is opened first when
+        /// closed, as the analysis item does.
+        /// </summary>
+        private void ShowComparedForm(int shapeFlag, int mode, int shapeType, int typeGroupIndex, int funCode)
+        {
+            if (planChartForm == null)
+            {
+                // The new shape is not stored yet: the chart opens without its bit (as if it
+                // were not drawn) and learns it from AddShape, which also names and checks it.
+                shape_flag = MyTool.setIntegerSomeBit(shapeFlag - 1, shape_flag, false);
+                toolStripMenuItem_analysis_Click(this, EventArgs.Empty);
+                shape_flag = MyTool.setIntegerSomeBit(shapeFlag - 1, shape_flag, true);
+            }
+            planChartForm.AddShape(shapeFlag, shapeType, typeGroupIndex);
+        }
+
+        private void but_add_point_Click(object sender, EventArgs e)
+        {
+            if (!is_open || is_show_3d || arry_point_len >= 5)
+            {
+                return;
+            }
+            EndSelectAndDraw();
+            UpdateButImg(down_code, DOWN_CODE.Point);
+            cursor_code = DRAW_CODE.Point;
+            pictureBox_display.Cursor = Cursors.Cross;
+        }
+
+        private void but_add_rect_Click(object sender, EventArgs e)
+        {
+            StartShapeTool(DOWN_CODE.Rect, DRAW_CODE.Rect, m_fun_model == FUN_MODEL.Ordinary ? 1 : 0);
+        }
+
+        private void but_add_polygon_Click(object sender, EventArgs e)
+        {
+            StartShapeTool(DOWN_CODE.Polygon, DRAW_CODE.Polygon, m_fun_model == FUN_MODEL.Ordinary ? 1 : 0);
+        }
+
+        // The analysis line gets the A/E end marks (code 2) in Ordinary; Compared takes code 1.
+        private void panel_but_add_line_fx_Click(object sender, EventArgs e)
+        {
+            StartShapeTool(DOWN_CODE.LineAnalysis, DRAW_CODE.lines, m_fun_model == FUN_MODEL.Ordinary ? 2 : 1);
+        }
+
+        private void but_add_rect_a_Click(object sender, EventArgs e)
+        {
+            StartShapeTool(DOWN_CODE.RectAnalysis, DRAW_CODE.Rect, 1);
+        }
+
+        private void but_add_polygon_a_Click(object sender, EventArgs e)
+        {
+            StartShapeTool(DOWN_CODE.PolygonAnalysis, DRAW_CODE.Polygon, 1);
+        }
+
+        /// <summary>
+        /// The steps of panel_but_add_line_Click for the other shape tools.
+        /// </summary>
+        private void StartShapeTool(DOWN_CODE button, DRAW_CODE tool, int fun_code)
+        {
+            if (!is_open || is_show_3d || arry_shape_len > arry_shape_total - 1)
+            {
+                return;
+            }
+            if (is_planShow && is_saveCSV)
+            {
+                if (planChartForm.myTopMost)
+                {
+                    planChartForm.TopMost = false;
+                }
+                if (MessageBoxEx.Show(this, resourceManager.GetString("TaskMsg"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.OK && planChartForm != null && planChartForm.myTopMost)
+                {
+                    planChartForm.TopMost = true;
+                }
+                pictureBox_display.Cursor = Cursors.Default;
+                return;
+            }
+            EndSelectAndDraw();
+            // DrawEnd may have stored a polygon and filled the table.
+            if (arry_shape_len > arry_shape_total - 1)
+            {
+                return;
+            }
+            UpdateButImg(down_code, button);
+            M_fun_code = fun_code;
+            cursor_code = tool;
+            pictureBox_display.Cursor = Cursors.Cross;
+        }
+
+        /// <summary>
+        /// Label tool: the T key from the comment menu.
+        /// </summary>
+        private void label_but_remark_Click(object sender, EventArgs e)
+        {
+            if (!is_open || m_fun_model == FUN_MODEL.heat_3d || (m_fun_model == FUN_MODEL.Leakage && circuit_status == 1))
+            {
+                return;
+            }
+            EndSelectAndDraw();
+            if (arry_lable_len >= arry_lable_total - 1)
+            {
+                return;
+            }
+            UpdateButImg(down_code, DOWN_CODE.Label);
+            cursor_code = DRAW_CODE.Label;
+            pictureBox_display.Cursor = Cursors.IBeam;
+            m_fancy_num_label = 0;
+            panel_but_label.BackgroundImage = Properties.Resources.text_but;
+        }
+
+        /// <summary>
+        /// Removes every shape, point, label and arrow, with their flags, and the chart's shapes.
+        /// </summary>
+        private void label_but_reset_Click(object sender, EventArgs e)
+        {
+            EndSelectAndDraw();
+            arry_shape_len = 0;
+            arry_point_len = 0;
+            arry_lable_len = 0;
+            arry_arrow_len = 0;
+            shape_flag = 0;
+            pt_flag = 0;
+            l_flag = 0;
+            r_flag = 0;
+            p_flag = 0;
+            select_label.label_num = 0;
+            UpdateButImg(down_code, DOWN_CODE.None);
+            cursor_code = DRAW_CODE.None;
+            pictureBox_display.Cursor = Cursors.Default;
+            if (planChartForm != null)
+            {
+                planChartForm.RemoveAll();
+            }
+        }
+
+        private void panel_but_spin_Click(object sender, EventArgs e)
+        {
+            ChangeOrientation(() =>
+            {
+                RotateAngle = (RotateAngle + 90) % 360;
+                int width = irMatrixRawDataWidth;
+                irMatrixRawDataWidth = irMatrixRawDataHeight;
+                irMatrixRawDataHeight = width;
+                pictureBox_display_SizeChanged(pictureBox_display, EventArgs.Empty);
+            });
+        }
+
+        private void panel_but_roll_Click(object sender, EventArgs e)
+        {
+            ChangeOrientation(() => isXRoll = !isXRoll);
+        }
+
+        private void panel_but_roll_Y_Click(object sender, EventArgs e)
+        {
+            ChangeOrientation(() => isYRoll = !isYRoll);
+        }
+
+        /// <summary>
+        /// Ends selections and drawing, applies a rotation or mirror change, and rebuilds the
+        /// matrix-px shapes from their sensor-px copies. Points, labels and arrows are in sensor px.
+        /// </summary>
+        private void ChangeOrientation(Action change)
+        {
+            if (!is_open)
+            {
+                return;
+            }
+            EndSelectAndDraw();
+            // The frame callback builds its view map from these under the same lock.
+            lock (_lock)
+            {
+                change();
+            }
+            for (int i = 0; i < arry_shape_len; i++)
+            {
+                for (int j = 0; j < arry_shape_video[i].points_len; j++)
+                {
+                    arry_shape[i].shape_points[j] = SensorToMatrix(arry_shape_video[i].shape_points[j]);
+                }
+                SetShapeBox(arry_shape[i]);
+                arry_shape[i].shape_is_calculate = true;
+            }
+        }
+
+        // Hover highlight of a tool button (the panel) and of its label and image (their parent).
+        private void panel_but_add_point_MouseEnter(object sender, EventArgs e)
+        {
+            ((Control)sender).BackColor = Color.FromArgb(10, 33, 81);
+        }
+
+        private void panel_but_add_point_MouseLeave(object sender, EventArgs e)
+        {
+            ((Control)sender).ResetBackColor();
+        }
+
+        private void panel_but_point_MouseEnter(object sender, EventArgs e)
+        {
+            ((Control)sender).Parent.BackColor = Color.FromArgb(10, 33, 81);
+        }
+
+        private void panel_but_point_MouseLeave(object sender, EventArgs e)
+        {
+            ((Control)sender).Parent.ResetBackColor();
+        }
+        #endregion
+
+        // Palettes and the temperature window on the lut bar, fixed range, box inspection, hottest
+        // point, the high-temperature alarm, the work modes with their tool groups, and the 3D view.
+
+        #region 拖动状态
+        private bool lut_drag = false;                  // a lut marker or the bar is being dragged
+        private int lut_drag_grab;                      // press position inside the marker
+        private int lut_drag_y;                         // press position on the bar, myPanel_fill px
+        private int lut_drag_raw_max, lut_drag_raw_min; // fixed mode: raw window at the press
+        private float lut_drag_w_max, lut_drag_w_min;   // live mode: fractions at the press
+        #endregion
+
+        #region 报警 / 折叠 / 3D 状态
+        private bool is_warning = false;                // alarm sound and frame are on
+        private System.Media.SoundPlayer warningPlayer;
+        private Color warning_back_color;               // panel_fill_five before the red frame
+        private Dictionary<Control, int> fold_heights = new Dictionary<Control, int>(); // unfolded height of a folded section
+        private Image fold_image;                       // panel_Unfold turned for a folded section
+        private bool is_3d_color = false;               // 3D grid shown flat by colour (else altitude)
+        private GridHeightEffect grid_height_effect = new GridHeightEffect();
+
+        /// <summary>
+        /// Scales the heights of the element it is added to: 1 = relief (altitude), 0 = flat.
+        /// </summary>
+        private class GridHeightEffect : SharpGL.SceneGraph.Effects.Effect
+        {
+            public float ScaleY = 1;
+
+            public override void Push(SharpGL.OpenGL gl, SharpGL.SceneGraph.Core.SceneElement parentElement)
+            {
+                gl.PushMatrix();
+                gl.Scale(1, ScaleY, 1);
+            }
+
+            public override void Pop(SharpGL.OpenGL gl, SharpGL.SceneGraph.Core.SceneElement parentElement)
+            {
+                gl.PopMatrix();
+            }
+        }
+        #endregion
+
+        #region 调色板
+        private void panel_lut_1_Click(object sender, EventArgs e)
+        {
+            SelectPalette(1);
+        }
+
+        private void panel_lut_2_Click(object sender, EventArgs e)
+        {
+            SelectPalette(2);
+        }
+
+        private void panel_lut_3_Click(object sender, EventArgs e)
+        {
+            SelectPalette(3);
+        }
+
+        private void panel_lut_4_Click(object sender, EventArgs e)
+        {
+            SelectPalette(4);
+        }
+
+        private void panel_lut_5_Click(object sender, EventArgs e)
+        {
+            SelectPalette(5);
+        }
+
+        /// <summary>
+        /// Palette n into bgr_pixels and the bar (SetPalette); outside fixed mode the bands take the
+        /// palette's end colours, as Update_fixed_temp gives them.
+        /// </summary>
+        private void SelectPalette(int n)
+        {
+            SetPalette(n);
+            if (!is_fixed_temp_w)
+            {
+                myPanel_lut_bottom.BackColor = Color.FromArgb((int)bgr_pixels[0].r, (int)bgr_pixels[0].g, (int)bgr_pixels[0].b);
+                myPanel_lut_top.BackColor = Color.FromArgb((int)bgr_pixels[255].r, (int)bgr_pixels[255].g, (int)bgr_pixels[255].b);
+            }
+            // The grid holds bgr_pixels itself; recomputing takes the new colours at once.
+            UpdateGridPar();
+        }
+
+        /// <summary>In the 3D mode, re-applies the grid parameters as the Up/Down keys do.</summary>
+        private void UpdateGridPar()
+        {
+            if (m_fun_model == FUN_MODEL.heat_3d && grid != null)
+            {
+                grid.UpdateGLPar(mainData.TempWidthType, mainData.Temp_line_start, mainData.Temp_line_end, mainData.SmoothGrade3D);
+            }
+        }
+        #endregion
+
+        #region 温宽拖动
+        private void panel_lut_min_but_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                lut_drag = true;
+                lut_drag_grab = e.Y;
+            }
+        }
+
+        /// <summary>
+        /// Mouse form of Up/Down: the lower marker's top edge is the window's lower edge, and the
+        /// height of the bottom band below it sets the minimum.
+        /// </summary>
+        private void panel_lut_min_but_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (!lut_drag)
+            {
+                return;
+            }
+            int y = panel_lut_bottom.Top + e.Y - lut_drag_grab;
+            SetLutBottom(myPanel_fill.Height + panel_lut_top.Height - y);
+        }
+
+        private void panel_lut_min_but_MouseUp(object sender, MouseEventArgs e)
+        {
+            lut_drag = false;
+        }
+
+        private void panel_lut_max_but_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                lut_drag = true;
+                lut_drag_grab = e.Y;
+            }
+        }
+
+        /// <summary>The upper marker's top is the height of the top band, which sets the maximum.</summary>
+        private void panel_lut_max_but_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (!lut_drag)
+            {
+                return;
+            }
+            SetLutTop(panel_lut_top.Top + e.Y - lut_drag_grab);
+        }
+
+        private void panel_lut_max_but_MouseUp(object sender, MouseEventArgs e)
+        {
+            lut_drag = false;
+        }
+
+        /// <summary>
+        /// Sets the bottom band to h px. A minimum that would pass the maximum is refused and nothing
+        /// changes, as with the Up key.
+        /// </summary>
+        private void SetLutBottom(int h)
+        {
+            if (h < 0)
+            {
+                h = 0;
+            }
+            if (h > myPanel_fill.Height)
+            {
+                h = myPanel_fill.Height;
+            }
+            if (is_fixed_temp_w)
+            {
+                // Height -> raw inside the fixed range, the inverse of the key handlers' formula.
+                int raw = fixedStartRaw + (int)(h * 1.0f / myPanel_fill.Height * fixedLen);
+                if (raw > raw_temp_max)
+                {
+                    return;
+                }
+                float t = 0;
+                UVCManage.DevGetTempTable(raw, out t);
+                if (h <= 0)
+                {
+                    raw = fixedStartRaw;
+                    t = mainData.Fixed_temp_min;
+                }
+                raw_temp_min = raw;
+                datalen_par_adjust = raw_temp_max - raw_temp_min;
+                label_lut_adjust_min.Text = ShowTemp(t);
+            }
+            else
+            {
+                float w = h * 1.0f / myPanel_fill.Height;
+                if (w + temp_width_max > 1)
+                {
+                    return;
+                }
+                temp_width_min = w;
+                UpdateGridPar();
+            }
+            myPanel_lut_bottom.Height = h;
+            panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - h + panel_lut_top.Height);
+        }
+
+        /// <summary>Sets the top band to h px; a maximum that would pass the minimum is refused.</summary>
+        private void SetLutTop(int h)
+        {
+            if (h < 0)
+            {
+                h = 0;
+            }
+            if (h > myPanel_fill.Height)
+            {
+                h = myPanel_fill.Height;
+            }
+            if (is_fixed_temp_w)
+            {
+                int raw = fixedEndRaw - (int)(h * 1.0f / myPanel_fill.Height * fixedLen);
+                if (raw < raw_temp_min)
+                {
+                    return;
+                }
+                float t = 0;
+                UVCManage.DevGetTempTable(raw, out t);
+                if (h <= 0)
+                {
+                    raw = fixedEndRaw;
+                    t = mainData.Fixed_temp_max;
+                }
+                raw_temp_max = raw;
+                datalen_par_adjust = raw_temp_max - raw_temp_min;
+                label_lut_adjust_max.Text = ShowTemp(t);
+            }
+            else
+            {
+                float w = h * 1.0f / myPanel_fill.Height;
+                if (temp_width_min + w > 1)
+                {
+                    return;
+                }
+                temp_width_max = w;
+                UpdateGridPar();
+            }
+            myPanel_lut_top.Height = h;
+            panel_lut_top.Location = new Point(10, h);
+        }
+
+        private void pictureBox_lut_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left)
+            {
+                return;
+            }
+            lut_drag = true;
+            lut_drag_y = pictureBox_lut.Top + e.Y;
+            lut_drag_raw_max = raw_temp_max;
+            lut_drag_raw_min = raw_temp_min;
+            lut_drag_w_max = temp_width_max;
+            lut_drag_w_min = temp_width_min;
+        }
+
+        /// <summary>
+        /// Mouse form of Ctrl+Up / Ctrl+Down: the whole window follows the mouse at constant width and
+        /// stops at either end of the bar.
+        /// </summary>
+        private void pictureBox_lut_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (!lut_drag)
+            {
+                return;
+            }
+            // Downwards (positive) lowers the window.
+            int d = pictureBox_lut.Top + e.Y - lut_drag_y;
+            int top, bottom;
+            if (is_fixed_temp_w)
+            {
+                int raw = (int)(d * 1.0f / myPanel_fill.Height * fixedLen);
+                if (raw > lut_drag_raw_min - fixedStartRaw)
+                {
+                    raw = lut_drag_raw_min - fixedStartRaw;
+                }
+                if (raw < lut_drag_raw_max - fixedEndRaw)
+                {
+                    raw = lut_drag_raw_max - fixedEndRaw;
+                }
+                raw_temp_max = lut_drag_raw_max - raw;
+                raw_temp_min = lut_drag_raw_min - raw;
+                datalen_par_adjust = raw_temp_max - raw_temp_min;
+                float t_max = 0, t_min = 0;
+                UVCManage.DevGetTempTable(raw_temp_max, out t_max);
+                UVCManage.DevGetTempTable(raw_temp_min, out t_min);
+                label_lut_adjust_max.Text = ShowTemp(t_max);
+                label_lut_adjust_min.Text = ShowTemp(t_min);
+                top = (int)(((fixedEndRaw - raw_temp_max) * 1.0f / fixedLen) * myPanel_fill.Height);
+                bottom = (int)(((raw_temp_min - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);
+            }
+            else
+            {
+                float x = d * 1.0f / myPanel_fill.Height;
+                if (x > lut_drag_w_min)
+                {
+                    x = lut_drag_w_min;
+                }
+                if (x < -lut_drag_w_max)
+                {
+                    x = -lut_drag_w_max;
+                }
+                temp_width_max = lut_drag_w_max + x;
+                temp_width_min = lut_drag_w_min - x;
+                top = (int)(temp_width_max * myPanel_fill.Height);
+                bottom = (int)(temp_width_min * myPanel_fill.Height);
+                UpdateGridPar();
+            }
+            myPanel_lut_top.Height = top;
+            panel_lut_top.Location = new Point(10, top);
+            myPanel_lut_bottom.Height = bottom;
+            panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - bottom + panel_lut_top.Height);
+        }
+
+        private void pictureBox_lut_MouseUp(object sender, MouseEventArgs e)
+        {
+            lut_drag = false;
+        }
+
+        /// <summary>
+        /// A click beside the bar resets the window to the whole range: the fixed range in fixed
+        /// mode, the frame's range otherwise.
+        /// </summary>
+        private void panel_right_bottom_Click(object sender, EventArgs e)
+        {
+            if (is_fixed_temp_w)
+            {
+                raw_temp_max = fixedEndRaw;
+                raw_temp_min = fixedStartRaw;
+                datalen_par_adjust = fixedLen;
+                label_lut_adjust_max.Text = ShowTemp(mainData.Fixed_temp_max);
+                label_lut_adjust_min.Text = ShowTemp(mainData.Fixed_temp_min);
+            }
+            else
+            {
+                temp_width_min = 0;
+                temp_width_max = 0;
+                UpdateGridPar();
+            }
+            myPanel_lut_top.Height = 0;
+            myPanel_lut_bottom.Height = 0;
+            panel_lut_top.Location = new Point(10, 0);
+            panel_lut_bottom.Location = new Point(10, myPanel_fill.Height + panel_lut_top.Height);
+        }
+        #endregion
+
+        #region 短温宽
+        /// <summary>Space was released: keyTimer was no longer re-armed by repeats.</summary>
+        private void keyTimer_Tick(object sender, EventArgs e)
+        {
+            keyTimer.Stop();
+            short_temp_width = false;
+            short_temp_width_key = false;
+            this.panel_but_status_switch.BackgroundImage = Properties.Resources.cutover;
+        }
+
+        /// <summary>Press-and-hold form of Space.</summary>
+        private void panel_but_update_t_p_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                this.panel_but_status_switch.BackgroundImage = Properties.Resources.cutover_but;
+                short_temp_width = true;
+            }
+        }
+
+        private void panel_but_update_t_p_MouseUp(object sender, MouseEventArgs e)
+        {
+            this.panel_but_status_switch.BackgroundImage = Properties.Resources.cutover;
+            short_temp_width = false;
+        }
+        #endregion
+
+        #region 图像工具
+        /// <summary>Same as the H key.</summary>
+        private void panel_but_fast_Click(object sender, EventArgs e)
+        {
+            if (panel_tool_temp_w.Visible)
+            {
+                Update_fixed_temp(is_fixed_temp_w);
+            }
+        }
+
+        /// <summary>Same as the R key.</summary>
+        private void panel_but_box_Click(object sender, EventArgs e)
+        {
+            if (panel_but_box_censor.Visible)
+            {
+                UpdateBoxInquiry(is_exact_censor);
+            }
+        }
+
+        /// <summary>
+        /// Like Update_fixed_temp, the argument is the current state and the method switches it.
+        /// </summary>
+        private void UpdateBoxInquiry(bool current)
+        {
+            is_exact_censor = !current;
+            if (is_exact_censor)
+            {
+                label_box_Inquire.ForeColor = select_text_color;
+            }
+            else
+            {
+                label_box_Inquire.ForeColor = Color.White;
+            }
+        }
+
+        /// <summary>Shows or hides the hottest-point marker and the per-shape maxima.</summary>
+        private void label_but_height_temp_Click(object sender, EventArgs e)
+        {
+            is_show_height_temp = !is_show_height_temp;
+            if (is_show_height_temp)
+            {
+                label_height_temp.ForeColor = select_text_color;
+            }
+            else
+            {
+                label_height_temp.ForeColor = Color.White;
+            }
+        }
+        #endregion
+
+        #region 高温报警
+        /// <summary>
+        /// Switches the high-temperature alarm. Switching on takes the limit from num_alarm_val (in
+        /// the display unit); a value that does not read as a number keeps the last limit, which is
+        /// written back into the box.
+        /// </summary>
+        private void label_but_Alert_Click(object sender, EventArgs e)
+        {
+            label_alert_unit.Text = tempUnitStr;
+            if (mainData.GbHighWarn)
+            {
+                mainData.GbHighWarn = false;
+                label_alert.ForeColor = Color.White;
+                return;
+            }
+            ReadAlarmValue();
+            mainData.GbHighWarn = true;
+            label_alert.ForeColor = select_text_color;
+        }
+
+        /// <summary>Stores num_alarm_val as GfHighWarnTemp (°C), or shows the stored limit.</summary>
+        private void ReadAlarmValue()
+        {
+            float v;
+            if (float.TryParse(num_alarm_val.Text, out v))
+            {
+                if (mainData.TempUnit == 1)
+                {
+                    mainData.GfHighWarnTemp = v;
+                }
+                else
+                {
+                    mainData.GfHighWarnTemp = UnitConversion(2, v);
+                }
+            }
+            else
+            {
+                num_alarm_val.Text = ShowTemp(mainData.GfHighWarnTemp);
+            }
+        }
+
+        /// <summary>
+        /// Only digits, one decimal point, a leading minus and editing keys reach the box; Enter
+        /// takes the value while the alarm is on.
+        /// </summary>
+        private void num_alarm_val_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                if (mainData.GbHighWarn)
+                {
+                    ReadAlarmValue();
+                }
+                e.Handled = true;
+            }
+            else if (char.IsDigit(e.KeyChar) || char.IsControl(e.KeyChar))
+            {
+                e.Handled = false;
+            }
+            else if (e.KeyChar == '.')
+            {
+                e.Handled = num_alarm_val.Text.Contains(".");
+            }
+            else if (e.KeyChar == '-')
+            {
+                e.Handled = num_alarm_val.SelectionStart != 0 || num_alarm_val.Text.Contains("-");
+            }
+            else
+            {
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// Called every frame in alarm (from the device thread): starts the looping sound and the red
+        /// frame around the display once, and keeps them running.
+        /// </summary>
+        private void MakeWarnings()
+        {
+            if (is_warning)
+            {
+                return;
+            }
+            is_warning = true;
+            warningPlayer = loadWarningSound("03-Falling.wav");
+            if (warningPlayer != null)
+            {
+                warningPlayer.PlayLooping();
+            }
+            ShowWarningFrame(true);
+        }
+
+        /// <summary>Called every frame out of alarm: stops the sound and the frame once.</summary>
+        private void TryCancelWarning()
+        {
+            if (!is_warning)
+            {
+                return;
+            }
+            is_warning = false;
+            if (warningPlayer != null)
+            {
+                warningPlayer.Stop();
+                warningPlayer.Dispose();
+                warningPlayer = null;
+            }
+            ShowWarningFrame(false);
+        }
+
+        /// <summary>A 4 px red frame around the display area (picture and 3D view alike).</summary>
+        private void ShowWarningFrame(bool show)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action(() => ShowWarningFrame(show)));
+                return;
+            }
+            if (show)
+            {
+                warning_back_color = panel_fill_five.BackColor;
+                panel_fill_five.BackColor = Color.Red;
+                panel_fill_five.Padding = new Padding(4);
+            }
+            else
+            {
+                panel_fill_five.Padding = new Padding(0);
+                panel_fill_five.BackColor = warning_back_color;
+            }
+        }
+        #endregion
+
+        #region 模式
+        private void label_expert_Click(object sender, EventArgs e)
+        {
+            SwitchFunModel(FUN_MODEL.Ordinary, label_expert);
+        }
+
+        private void label_compared_Click(object sender, EventArgs e)
+        {
+            SwitchFunModel(FUN_MODEL.Compared, label_compared);
+        }
+
+        private void label_pcb_Click(object sender, EventArgs e)
+        {
+            SwitchFunModel(FUN_MODEL.Leakage, label_pcb);
+        }
+
+        private void label_3d_Click(object sender, EventArgs e)
+        {
+            SwitchFunModel(FUN_MODEL.heat_3d, label_3d);
+        }
+
+        /// <summary>
+        /// Sets the work mode, moves the underline under its label and shows its tool groups. Leakage
+        /// keeps its circuit state (UpdateCircuitStatus; circuit 1 is the 3D view). The 3D mode
+        /// shows what circuit 1 shows plus the 3D tools; expert adds the analysis tools.
+        /// </summary>
+        private void SwitchFunModel(FUN_MODEL model, Label label)
+        {
+            if (m_fun_model == model)
+            {
+                return;
+            }
+            m_fun_model = model;
+            panel_mode_select.Location = new Point(label.Left, panel_mode_select.Top);
+            panel_mode_select.Width = label.Width;
+
+            panel_tool_mode.Visible = model == FUN_MODEL.Leakage || model == FUN_MODEL.heat_3d;
+            panel_mode_2d.Visible = model == FUN_MODEL.Leakage;
+            panel_mode_3d.Visible = model == FUN_MODEL.heat_3d;
+            // The box inspection acts only on Leakage rectangles (DrawShapeAll).
+            panel_but_box_censor.Visible = model == FUN_MODEL.Leakage;
+            if (model == FUN_MODEL.Leakage)
+            {
+                is_show_3d = circuit_status == 1;
+                UpdateCircuitStatus(circuit_status);
+            }
+            else
+            {
+                is_show_3d = model == FUN_MODEL.heat_3d;
+                panel_tool_measure.Visible = !is_show_3d;
+                panel_tool_img_lut.Visible = !is_show_3d;
+                panel_tool_temp_w.Visible = !is_show_3d;
+                panel_but_height_temp.Visible = !is_show_3d;
+                panel_tool_prompt.Visible = true;
+                panel_tool_analysis.Visible = model == FUN_MODEL.Ordinary;
+                panel_but_spin.Enabled = !is_show_3d;
+                panel_but_label.Enabled = !is_show_3d;
+            }
+            SwitchVision(is_show_3d);
+        }
+
+        /// <summary>Shows the 3D view and its tools, or the picture.</summary>
+        private void SwitchVision(bool show3d)
+        {
+            if (show3d)
+            {
+                myTabControl_display.SelectedTab = tabPage_3d;
+            }
+            else
+            {
+                myTabControl_display.SelectedTab = tabPage_pic;
+            }
+            panel_tool_3d.Visible = show3d;
+        }
+        #endregion
+
+        #region 工具组折叠
+        private void panel_3d_Click(object sender, EventArgs e)
+        {
+            FoldToolPanel(panel_tool_3d, panel_tool_3d_but);
+        }
+
+        private void panel_tool_img_lut_but_Click(object sender, EventArgs e)
+        {
+            FoldToolPanel(panel_tool_img_lut, panel_tool_img_lut_but);
+        }
+
+        private void panel_tool_prompt_but_Click(object sender, EventArgs e)
+        {
+            FoldToolPanel(panel_tool_prompt, panel_tool_prompt_but);
+        }
+
+        private void panel_tool_analysis_but_Click(object sender, EventArgs e)
+        {
+            FoldToolPanel(panel_tool_analysis, panel_tool_analysis_but);
+        }
+
+        private void panel_tool_measure_but_Click(object sender, EventArgs e)
+        {
+            FoldToolPanel(panel_tool_measure, panel_tool_measure_but);
+        }
+
+        private void panel_tool_mode_but_Click(object sender, EventArgs e)
+        {
+            FoldToolPanel(panel_tool_mode, panel_tool_mode_but);
+        }
+
+        /// <summary>
+        /// Folds a tool group down to its header (the fold button's parent) or unfolds it to the
+        /// height it had.
+        /// </summary>
+        private void FoldToolPanel(Panel section, Panel button)
+        {
+            int full;
+            if (fold_heights.TryGetValue(section, out full))
+            {
+                fold_heights.Remove(section);
+                section.Height = full;
+                button.BackgroundImage = Properties.Resources.panel_Unfold;
+            }
+            else
+            {
+                fold_heights[section] = section.Height;
+                section.Height = button.Parent.Height;
+                if (fold_image == null)
+                {
+                    fold_image = Properties.Resources.panel_Unfold;
+                    fold_image.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                }
+                button.BackgroundImage = fold_image;
+            }
+        }
+
+        /// <summary>Panel_tool_view changed height (a group shown, hidden or folded).</summary>
+        private void myPanel_tool_view_Resize(object sender, EventArgs e)
+        {
+            d_ScrollBar1.UpdateBar();
+        }
+        #endregion
+
+        #region 3D
+        /// <summary>
+        /// Hands a frame and its range to the grid while the 3D view is shown. The grid locks its own
+        /// data against the control's render timer.
+        /// </summary>
+        private void UpdateGL3D(short[] raws, float maxTemp, float minTemp)
+        {
+            if (grid == null || !is_show_3d || raws == null)
+            {
+                return;
+            }
+            grid.Update(raws, maxTemp, minTemp);
+        }
+
+        /// <summary>"Color Changes": the grid lies flat and shows the temperature by colour only.</summary>
+        private void button_3d_color_Click(object sender, EventArgs e)
+        {
+            is_3d_color = true;
+            Update3DShape();
+        }
+
+        /// <summary>"Morphological Change" (the default): the grid is a relief of the temperature.</summary>
+        private void button_3d_shape_Click(object sender, EventArgs e)
+        {
+            is_3d_color = false;
+            Update3DShape();
+        }
+
+        private void Update3DShape()
+        {
+            if (is_3d_color)
+            {
+                grid_height_effect.ScaleY = 0;
+                label_color.ForeColor = select_text_color;
+                label_altitude.ForeColor = Color.White;
+            }
+            else
+            {
+                grid_height_effect.ScaleY = 1;
+                label_color.ForeColor = Color.White;
+                label_altitude.ForeColor = select_text_color;
+            }
+            if (grid != null && !grid.Effects.Contains(grid_height_effect))
+            {
+                grid.AddEffect(grid_height_effect);
+            }
+        }
+        #endregion
+
+
+        #region 图片、录像、设置、教程
+        private VideoFileWriter videoWriter;                // open while is_record
+        private DateTime recordStartTime;
+        private string videoFilePath = "";                  // last recorded video
+
+        /// <summary>
+        /// GDI+ and the desktop opener get the path as it is, so the backslashes the code joins
+        /// paths with are turned into the platform's separator (a no-op on Windows).
+        /// </summary>
+        private static string NativePath(string path)
+        {
+            return path.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
+        /// <summary>
+        /// Opens a document or folder with the desktop's opener. Mono's shell execute refuses
+        /// them ("Access denied"), so on Linux xdg-open is started directly; without it nothing
+        /// opens.
+        /// </summary>
+        internal static void OpenFile(string path)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+            {
+                Process.Start(path);
+                return;
+            }
+            try
+            {
+                Process.Start("xdg-open", "\"" + NativePath(path) + "\"");
+            }
+            catch (Win32Exception ex)
+            {
+                Console.WriteLine("OpenFile===" + ex.Message);
+            }
+        }
+
+        private ImageCodecInfo GetEncoderInfo(string mimeType)
+        {
+            foreach (ImageCodecInfo codec in ImageCodecInfo.GetImageEncoders())
+            {
+                if (codec.MimeType == mimeType)
+                {
+                    return codec;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Requests a snapshot: the next frame starts at() (P7). Refused where the pressed image is
+        /// refused (panel_but_pic_MouseDown), and ignored while a snapshot is still being saved.
+        /// </summary>
+        private void panel_but_pic_Click(object sender, EventArgs e)
+        {
+            if (m_fun_model != FUN_MODEL.heat_3d && (m_fun_model != FUN_MODEL.Leakage || circuit_status != 1))
+            {
+                if (!is_pic_lock)
+                {
+                    is_pictures = true;
+                }
+            }
+        }
+
+        private void panel_but_pic_MouseEnter(object sender, EventArgs e)
+        {
+            if (m_fun_model != FUN_MODEL.heat_3d && (m_fun_model != FUN_MODEL.Leakage || circuit_status != 1))
+            {
+                panel_but_pic.BackgroundImage = Properties.Resources.pic_but;
+            }
+        }
+
+        private void panel_but_pic_MouseLeave(object sender, EventArgs e)
+        {
+            if (m_fun_model != FUN_MODEL.heat_3d && (m_fun_model != FUN_MODEL.Leakage || circuit_status != 1))
+            {
+                panel_but_pic.BackgroundImage = Properties.Resources.pic;
+            }
+        }
+
+        /// <summary>
+        /// The thumbnail blinks: at() shows it and starts the countdown at step 3; odd steps hide it,
+        /// so it ends shown at step 0.
+        /// </summary>
+        private void animationTimer_Tick(object sender, EventArgs e)
+        {
+            pictureBox_image.Image = (animationIndex % 2 == 1) ? null : bmp_view;
+            if (animationIndex > 0)
+            {
+                animationIndex--;
+                return;
+            }
+            animationTimer.Stop();
+            // Example_GetThumb disposes its bitmap and returns null when it fails; the next
+            // snapshot needs a bitmap to draw into.
+            if (bmp_view == null)
+            {
+                bmp_view = new Bitmap(40, 30);
+            }
+        }
+
+        private void pictureBox_image_Click(object sender, EventArgs e)
+        {
+            if (File.Exists(saveFilePath_ls))
+            {
+                OpenFile(saveFilePath_ls);
+            }
+        }
+
+        private void pictureBox_video_Click(object sender, EventArgs e)
+        {
+            if (File.Exists(videoFilePath))
+            {
+                OpenFile(videoFilePath);
+            }
+        }
+
+        /// <summary>
+        /// The Designer wires it, but nothing shows a purpose. A double click also reaches
+        /// MouseDown/MouseUp as clicks, so doing nothing here leaves the drawing state as those
+        /// handlers set it.
+        /// </summary>
+        private void pictureBox_display_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+        }
+
+        #region 录像
+        /// <summary>
+        /// Starts or stops recording the live image into &lt;picture folder&gt;\&lt;timestamp&gt;.avi
+        /// (same folder rule as at()). The frames come through WriteVideoFrame.
+        /// </summary>
+        private void panel_but_video_Click(object sender, EventArgs e)
+        {
+            if (is_record)
+            {
+                StopRecord();
+                return;
+            }
+            if (!is_open)
+            {
+                return;
+            }
+            string folder = Directory.Exists(mainData.PicPath) ? mainData.PicPath : exe_path + "\\Picture";
+            videoFilePath = folder + "\\" + DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss-ffff") + ".avi";
+            videoWriter = new VideoFileWriter();
+            videoWriter.Open(videoFilePath, videoWidth, videoHeight, 25);
+            recordStartTime = DateTime.Now;
+            is_record = true;
+            label_video_time.Text = "00:00:00";
+            panel_but_video.BackgroundImage = Properties.Resources.video_but;
+        }
+
+        /// <summary>
+        /// Called with every shown frame (videoWidth x videoHeight, UI thread) while is_record.
+        /// </summary>
+        private void WriteVideoFrame(Bitmap frame)
+        {
+            videoWriter.WriteVideoFrame(frame);
+            label_video_time.Text = (DateTime.Now - recordStartTime).ToString(@"hh\:mm\:ss");
+        }
+
+        /// <summary>
+        /// Ends the recording (button or FormClosing); the first frame of the file becomes the
+        /// pictureBox_video thumbnail.
+        /// </summary>
+        private void StopRecord()
+        {
+            is_record = false;
+            videoWriter.Close();
+            videoWriter.Dispose();
+            videoWriter = null;
+            panel_but_video.BackgroundImage = Properties.Resources.video;
+            Bitmap thumb = GetVideoImg(videoFilePath);
+            if (thumb != null)
+            {
+                // Mono's PictureBox paints nothing (not even its border) for this 24-bit bitmap;
+                // a 32-bit copy shows everywhere.
+                pictureBox_video.Image = new Bitmap(thumb);
+                thumb.Dispose();
+            }
+        }
+        #endregion
+
+        #region 设置
+        private void panel_but_sett_MouseEnter(object sender, EventArgs e)
+        {
+            // No hover picture exists for this button; its background is lit instead.
+            panel_but_sett.BackColor = select_text_color;
+        }
+
+        private void panel_but_sett_MouseLeave(object sender, EventArgs e)
+        {
+            panel_but_sett.BackColor = Color.Transparent;
+            panel_but_sett.BackgroundImage = Properties.Resources.sett;
+        }
+
+        /// <summary>
+        /// Settings dialog: a PropertyGrid on a copy of mainData plus the alarm sound folder. OK
+        /// applies and saves; Cancel drops the copy.
+        /// </summary>
+        private void panel_but_sett_Click(object sender, EventArgs e)
+        {
+            SettingObject edited = new SettingObject();
+            CopySetting(mainData, edited);
+            using (Form form = new Form())
+            {
+                form.Text = "Settings";
+                form.StartPosition = FormStartPosition.CenterParent;
+                form.ClientSize = new Size(420, 520);
+                PropertyGrid propertyGrid = new PropertyGrid();
+                propertyGrid.Dock = DockStyle.Fill;
+                propertyGrid.SelectedObject = edited;
+                Panel bottom = new Panel();
+                bottom.Dock = DockStyle.Bottom;
+                bottom.Height = 64;
+                Label soundLabel = new Label();
+                soundLabel.Text = "Sound path";
+                soundLabel.SetBounds(8, 10, 80, 20);
+                TextBox soundText = new TextBox();
+                soundText.Text = m_SoundPath;
+                soundText.SetBounds(92, 8, 320, 20);
+                Button ok = new Button();
+                ok.Text = "OK";
+                ok.DialogResult = DialogResult.OK;
+                ok.SetBounds(256, 34, 75, 24);
+                Button cancel = new Button();
+                cancel.Text = "Cancel";
+                cancel.DialogResult = DialogResult.Cancel;
+                cancel.SetBounds(337, 34, 75, 24);
+                bottom.Controls.AddRange(new Control[] { soundLabel, soundText, ok, cancel });
+                form.Controls.Add(propertyGrid);
+                form.Controls.Add(bottom);
+                form.AcceptButton = ok;
+                form.CancelButton = cancel;
+                if (form.ShowDialog(this) == DialogResult.OK)
+                {
+                    ApplySetting(edited, soundText.Text);
+                }
+            }
+        }
+
+        private static void CopySetting(SettingObject from, SettingObject to)
+        {
+            foreach (PropertyInfo p in typeof(SettingObject).GetProperties())
+            {
+                if (p.CanRead && p.CanWrite)
+                {
+                    p.SetValue(to, p.GetValue(from, null), null);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copies the dialog's values into mainData (the same instance stays shared with the
+        /// chart), applies what changed and saves the settings.
+        /// </summary>
+        private void ApplySetting(SettingObject edited, string soundPath)
+        {
+            SettingObject old = new SettingObject();
+            CopySetting(mainData, old);
+            CopySetting(edited, mainData);
+            m_SoundPath = soundPath;
+
+            // Unit: every temperature text is written with tempUnitStr.
+            tempUnitStr = mainData.TempUnit == 1 ? "°C" : "°F";
+
+            // Language
+            if (!old.Language1.Equals(mainData.Language1))
+            {
+                // SetLang re-applies the whole resx; what Load, the modes and the recorder set
+                // since then is put back.
+                Rectangle modeSelect = panel_mode_select.Bounds;
+                string videoTime = label_video_time.Text;
+                SetLang(mainData.Language1);
+                if (planChartForm != null)
+                {
+                    planChartForm.PlanSetLang(mainData.Language1);
+                }
+                panel_mode_select.Bounds = modeSelect;
+                label_video_time.Text = videoTime;
+                label_version.Text = softwareVersion;
+                label_dev_sum.Text = devs_list.Count.ToString();
+                if (is_open)
+                {
+                    label_status.Text = devs_list[0];
+                }
+                panel_tool_3d.Visible = is_show_3d;
+                panel_tool_analysis.Visible = m_fun_model == FUN_MODEL.Ordinary;
+                panel_mode_3d.Visible = m_fun_model == FUN_MODEL.heat_3d;
+                panel_max_actual_temp.Visible = is_fixed_temp_w;
+                panel_min_actual_temp.Visible = is_fixed_temp_w;
+                PCBForm_Resize(this, EventArgs.Empty);
+                SensorTempStr = resourceManager.GetString("SensorTemp");
+            }
+            tempProbeStr = SensorTempStr + planTemp.ToString("0.0") + tempUnitStr;
+
+            // Fixed range, in raw units as the lut bands use it
+            if (old.Fixed_temp_min != mainData.Fixed_temp_min || old.Fixed_temp_max != mainData.Fixed_temp_max)
+            {
+                UVCManage.DevGetTempToRaw(mainData.Fixed_temp_min, out fixedStartRaw, out fixedEndRaw, mainData.Fixed_temp_max - mainData.Fixed_temp_min);
+                fixedLen = fixedEndRaw - fixedStartRaw;
+            }
+            // A fixed window on screen is rebuilt in the new range and unit.
+            if (is_fixed_temp_w)
+            {
+                Update_fixed_temp(true);
+                Update_fixed_temp(false);
+            }
+
+            // Alarm: the limit is shown in the display unit.
+            num_alarm_val.Text = (mainData.TempUnit == 1 ? mainData.GfHighWarnTemp : UnitConversion(1, mainData.GfHighWarnTemp)).ToString("0.0");
+            label_alert_unit.Text = tempUnitStr;
+            label_alert.ForeColor = mainData.GbHighWarn ? select_text_color : Color.White;
+
+            // 3D display parameters
+            if (grid != null)
+            {
+                grid.UpdateGLPar(mainData.TempWidthType, mainData.Temp_line_start, mainData.Temp_line_end, mainData.SmoothGrade3D);
+            }
+
+            mainData.Save(Path.Combine(exe_path, "Setting.xml"));
+        }
+        #endregion
+
+        #region 教程
+        private void panel_but_tutorials_MouseEnter(object sender, EventArgs e)
+        {
+            panel_but_tutorials.BackgroundImage = Properties.Resources.Tutorials_but;
+        }
+
+        private void panel_but_tutorials_MouseLeave(object sender, EventArgs e)
+        {
+            panel_but_tutorials.BackgroundImage = Properties.Resources.Tutorials;
+        }
+
+        /// <summary>
+        /// Opens Help\&lt;language&gt;\Tutorial.pdf, like help_Click; a missing file opens nothing.
+        /// </summary>
+        private void panel_but_tutorials_Click(object sender, EventArgs e)
+        {
+            string lang = "".Equals(mainData.Language1) ? "zh" : mainData.Language1;
+            string text = exe_path + "\\Help\\" + lang + "\\Tutorial.pdf";
+            if (File.Exists(text))
+            {
+                OpenFile(text);
+            }
+        }
+        #endregion
+        #endregion
+
+
+        #region 温度图表
+        /// <summary>
+        /// Alarm limits last applied in the chart window, in °C, -1000 = off. Indexes 0 to 2 are the
+        /// shapes, 3 to 7 the points P1 to P5, and 8 the whole image. Null while no limits are set.
+        /// </summary>
+        private float[] planAlertTemps = null;
+
+        /// <summary>
+        /// One chart sample per tick: [0] ambient, [1]/[2] whole image max/avg, [3] to [8] max/avg of
+        /// shapes 1 to 3, [9] to [13] points P1 to P5, NaN where there is none.
+        /// </summary>
+        private void planTimeTimer_Tick(object sender, EventArgs e)
+        {
+            // The rate is the saved one (per second) from the chart's opening on.
+            planTimeTimer.Interval = (int)(1000 / settData.TaskFrequency);
+            // UpdateTemp invokes onto the chart, so it needs the chart's handle.
+            if (planChartForm == null || !planChartForm.IsHandleCreated || !is_open)
+            {
+                return;
+            }
+            float[] temps = GetPlanTemps();
+            PlanAlarm(temps);
+            // at() keeps the full path of the last picture taken for the task. The chart wants
+            // the bare name, and only once.
+            string jpgName = "";
+            if (!string.IsNullOrEmpty(saveFilePathCSV))
+            {
+                jpgName = Path.GetFileName(saveFilePathCSV);
+                saveFilePathCSV = "";
+            }
+            // at() measures this text but draws tempProbeStr, so both hold the same.
+            tempProbeStr = SensorTempStr + planTemp.ToString("0.0") + tempUnitStr;
+            planChartForm.UpdateTemp(temps, jpgName, mainData.TempUnit);
+        }
+
+        /// <summary>
+        /// Reads the sample from the current frame. Shapes are measured as at() does, in sensor
+        /// px, over temperatures indexed Y * irRawDataWidth + X.
+        /// </summary>
+        private float[] GetPlanTemps()
+        {
+            float[] temps = new float[14];
+            for (int i = 0; i < temps.Length; i++)
+            {
+                temps[i] = float.NaN;
+            }
+            float[] frame = mLastThermImage_replace;
+            int len = irRawDataWidth * irRawDataHeight;
+            temps[0] = planTemp;
+            temps[1] = m_tempPoint.maxTemp;
+            float sum = 0;
+            for (int i = 0; i < len; i++)
+            {
+                sum += frame[i];
+            }
+            temps[2] = sum / len;
+
+            float atemp_plan = 0, tmax_plan = 0, tmin_plan = 0, ctemp_plan = 0;
+            Point pmax_plan = new Point(), pmin_plan = new Point();
+            for (int i = 0; i < arry_shape_len; i++)
+            {
+                SHAPE_COM shape = arry_shape_video[i];
+                // shape_flag 1 to 3 is the shape's slot in the chart and in arry_pol_*.
+                int slot = shape.shape_flag - 1;
+                arry_pol_max[slot] = float.NaN;
+                arry_pol_avg[slot] = float.NaN;
+                switch (shape.shape_type)
+                {
+                    case (int)SHAPE_TYPE.M_RECT:
+                        MyShapeCompute.getRectTemp(frame, irRawDataWidth, irRawDataHeight, shape.shape_points[0],
+                            (shape.shape_points[1].X - shape.shape_points[0].X),
+                            (shape.shape_points[1].Y - shape.shape_points[0].Y),
+                            ref atemp_plan, ref pmax_plan, ref tmax_plan, ref pmin_plan, ref tmin_plan, ref ctemp_plan);
+                        break;
+                    case (int)SHAPE_TYPE.M_POLYGON:
+                        MyShapeCompute.getPolygonTemp(frame, irRawDataWidth, irRawDataHeight, shape.shape_points, shape.min_p, shape.max_p,
+                            ref atemp_plan, ref pmax_plan, ref tmax_plan, ref pmin_plan, ref tmin_plan);
+                        break;
+                    case (int)SHAPE_TYPE.M_LINES:
+                        MyShapeCompute.getLineTemp(frame, irRawDataWidth, shape.shape_points, shape.points_len,
+                            ref atemp_plan, ref pmax_plan, ref tmax_plan, ref pmin_plan, ref tmin_plan);
+                        break;
+                    default:
+                        // Other kinds are not measured (at() measures none of them either).
+                        continue;
+                }
+                arry_pol_max[slot] = tmax_plan;
+                arry_pol_avg[slot] = atemp_plan;
+                temps[3 + slot * 2] = arry_pol_max[slot];
+                temps[4 + slot * 2] = arry_pol_avg[slot];
+            }
+            // Points have shape_flag 4 to 8, which gives P1 to P5 at [9] to [13].
+            for (int i = 0; i < arry_point_len; i++)
+            {
+                Point p = arry_point[i].shape_points[0];
+                temps[arry_point[i].shape_flag + 5] = frame[p.Y * irRawDataWidth + p.X];
+            }
+            return temps;
+        }
+
+        /// <summary>
+        /// Compares the sample with the chart's alarm limits. Limit i (0 to 7) belongs to
+        /// shape_flag i + 1 and sets alert_flag bit i; limit 8 is the whole image and sets bit 9.
+        /// Shapes and the whole image are compared by their max or avg, as the task mode says.
+        /// With IsExceedTempPic, an alarm while recording asks at() for a picture into the task
+        /// folder.
+        /// </summary>
+        private void PlanAlarm(float[] temps)
+        {
+            if (planAlertTemps == null)
+            {
+                return;
+            }
+            // Task mode 1 compares the max values, any other mode the averages.
+            int avg = settData.TaskTempMode == 1 ? 0 : 1;
+            bool over = false;
+            for (int i = 0; i < 9; i++)
+            {
+                float value;
+                int bit = i;
+                if (i < 3)
+                {
+                    value = temps[3 + i * 2 + avg];
+                }
+                else if (i < 8)
+                {
+                    value = temps[i + 6];
+                }
+                else
+                {
+                    value = temps[1 + avg];
+                    bit = 9;
+                }
+                // NaN (no such shape) never compares above a limit.
+                bool on = planAlertTemps[i] != -1000f && value > planAlertTemps[i];
+                alert_flag = MyTool.setIntegerSomeBit(bit, alert_flag, on);
+                over = over || on;
+            }
+            if (over && settData.IsExceedTempPic && is_saveCSV && !is_pic_lock && !is_pictures)
+            {
+                is_pictures_csv = true;
+            }
+        }
+
+        /// <summary>
+        /// Messages from the chart window. Kind 0: recording started (value 1, path = task folder)
+        /// or stopped (value 0). Kind 1: settings applied, with the alarm limits. Kind 2: task
+        /// snapshot to the given .jpg; this one comes on the thread that called UpdateTemp.
+        /// </summary>
+        private void ToPlanTransfer(int kind, float value, string path, SettingObject s, float[] alertTemps)
+        {
+            switch (kind)
+            {
+                case 0:
+                    if (value != 0)
+                    {
+                        taskFolder = path;
+                        is_saveCSV = true;
+                    }
+                    else
+                    {
+                        is_saveCSV = false;
+                    }
+                    break;
+                case 1:
+                    // The chart keeps this array and resets it to -1000 on a language change, so
+                    // the reference is kept rather than a copy.
+                    planAlertTemps = alertTemps;
+                    // The rate is per second and capped at 5 by the chart.
+                    planTimeTimer.Interval = (int)(1000 / s.TaskFrequency);
+                    break;
+                case 2:
+                    saveFilePath = path;
+                    is_pictures = true;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The chart window is closing: stop feeding it and drop it.
+        /// </summary>
+        private void ToPlanCloseChart(int code)
+        {
+            planTimeTimer.Stop();
+            planChartForm = null;
+            is_planShow = false;
+            is_saveCSV = false;
+            planAlertTemps = null;
+            // The alarms its limits raised go with them.
+            alert_flag = 0;
         }
         #endregion
     }
