@@ -1678,7 +1678,8 @@ namespace Thermalanalyzer
 
         private void label1_Click(object sender, EventArgs e)
         {
-            // Section title "Mode": a click does nothing.
+            // The "Mode" section title folds its group, as the fold button beside it does.
+            FoldToolPanel(panel_tool_mode, panel_tool_mode_but);
         }
         #endregion
 
@@ -3341,12 +3342,13 @@ namespace Thermalanalyzer
         }
 
         /// <summary>
-        /// The Designer wires it, but nothing shows a purpose. A double click also reaches
-        /// MouseDown/MouseUp as clicks, so doing nothing here leaves the drawing state as those
-        /// handlers set it.
+        /// A double click finishes a line or polygon being drawn, as a right click does; its two
+        /// clicks reach MouseDown/MouseUp first, the second one within 5 px and so ignored.
+        /// DrawEnd does nothing for the other tools or when idle.
         /// </summary>
         private void pictureBox_display_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            DrawEnd();
         }
 
         #region 录像

@@ -118,6 +118,24 @@ namespace Thermalanalyzer.Tests
         }
 
         [Fact]
+        public void Polygon_FinishedByDoubleClick()
+        {
+            Run(f =>
+            {
+                Click(f, "but_add_polygon_Click");
+                foreach (Point p in new[] { new Point(90, 130), new Point(135, 137), new Point(140, 170), new Point(140, 170) })
+                {
+                    Down(f, Pic(f, p.X, p.Y));
+                    Up(f, Pic(f, p.X, p.Y));
+                }
+                Point last = Pic(f, 140, 170);
+                Call(f, "pictureBox_display_MouseDoubleClick", f, new MouseEventArgs(MouseButtons.Left, 2, last.X, last.Y, 0));
+                Assert.Equal(PCBForm.DRAW_CODE.None, Code(f));
+                Assert.Equal(3, Shape(f, 0).points_len);
+            });
+        }
+
+        [Fact]
         public void AnalysisTools_OpenTheChartAndRegisterTheirShapes()
         {
             Run(f =>
