@@ -404,8 +404,9 @@ namespace Thermalanalyzer
                             }
                             if (this.m_show_point_len > 0)
                             {
-                                num = Math.Abs(this.draw_shape.shape_points[this.m_show_point_len - 1].X - e.X);
-                                num1 = Math.Abs(this.draw_shape.shape_points[this.m_show_point_len - 1].Y - e.Y);
+                                // The stored vertices are image-relative, so the click is too.
+                                num = Math.Abs(this.draw_shape.shape_points[this.m_show_point_len - 1].X - (e.X - ((this.pictureBox_display.Width - this.imgShowWidth) >> 1)));
+                                num1 = Math.Abs(this.draw_shape.shape_points[this.m_show_point_len - 1].Y - (e.Y - ((this.pictureBox_display.Height - this.imgShowHeight) >> 1)));
                                 if ((num < 5) || (num1 < 5))
                                 {
                                     break;
