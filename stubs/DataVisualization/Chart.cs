@@ -9,8 +9,8 @@ using System.Globalization;
 namespace System.Windows.Forms.DataVisualization.Charting
 {
     /// <summary>
-    /// Line chart: titles on top, the legend on the right, one chart area with X and Y axes.
-    /// Axis lines, tick labels and legend text use ForeColor and the axis or chart fonts.
+    /// Line chart: the legend on the right, one chart area with X and Y axes. Axis lines, tick
+    /// labels and legend text use ForeColor and the axis or chart fonts.
     /// Changes only invalidate; the chart is drawn on the next paint.
     /// </summary>
     public class Chart : Control
@@ -51,42 +51,17 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
         }
 
-        /// <summary>What lies at (x, y) as last drawn: a point label, a point, the plot area or nothing.</summary>
+        /// <summary>What lies at (x, y) as last drawn: a point label or nothing.</summary>
         public HitTestResult HitTest(int x, int y)
         {
             for (int i = labelHits.Count - 1; i >= 0; i--)
             {
                 if (labelHits[i].Rect.Contains(x, y))
                 {
-                    return new HitTestResult(ChartElementType.DataPointLabel, labelHits[i].Series, labelHits[i].Index);
+                    return new HitTestResult(ChartElementType.DataPointLabel, labelHits[i].Index);
                 }
             }
-            if (!plot.Contains(x, y))
-            {
-                return new HitTestResult(ChartElementType.Nothing, null, -1);
-            }
-            if (rangeX.Valid && rangeY.Valid)
-            {
-                for (int s = Series.Count - 1; s >= 0; s--)
-                {
-                    Series series = Series[s];
-                    for (int i = 0; i < series.Points.Count; i++)
-                    {
-                        DataPoint p = series.Points[i];
-                        if (!IsDrawn(p))
-                        {
-                            continue;
-                        }
-                        float reach = p.MarkerStyle != MarkerStyle.None
-                            ? MarkerSize / 2 + p.MarkerBorderWidth + 2 : series.BorderWidth / 2f + 3;
-                        if (Math.Abs(rangeX.Map(p.XValue) - x) <= reach && Math.Abs(rangeY.Map(p.YValues[0]) - y) <= reach)
-                        {
-                            return new HitTestResult(ChartElementType.DataPoint, series, i);
-                        }
-                    }
-                }
-            }
-            return new HitTestResult(ChartElementType.PlotArea, null, -1);
+            return new HitTestResult(ChartElementType.Nothing, -1);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -98,16 +73,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             RectangleF r = new RectangleF(Gap, Gap, ClientSize.Width - 2 * Gap, ClientSize.Height - 2 * Gap);
             using (SolidBrush fore = new SolidBrush(ForeColor))
             {
-                foreach (Title title in Titles)
-                {
-                    if (!string.IsNullOrEmpty(title.Text))
-                    {
-                        SizeF size = g.MeasureString(title.Text, Font);
-                        g.DrawString(title.Text, Font, fore, r.X + (r.Width - size.Width) / 2, r.Y);
-                        r.Y += size.Height;
-                        r.Height -= size.Height;
-                    }
-                }
                 if (Series.Count > 0)
                 {
                     r.Width -= DrawLegend(g, r, fore) + Gap;
@@ -170,11 +135,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 }
             }
 
-            // Layout: Y title and labels on the left, X labels and title below.
+            // Layout: Y labels on the left, X labels below.
             float labelHX = fontX.GetHeight(g), labelHY = fontY.GetHeight(g);
-            float titleHX = TitleHeight(g, axisX), titleHY = TitleHeight(g, axisY);
             float top = r.Y + labelHY / 2;
-            float bottom = r.Bottom - labelHX - Tick - titleHX;
+            float bottom = r.Bottom - labelHX - Tick;
             rangeY = AxisRange.Make(axisY, y0, y1, bottom, top, 2.5f * labelHY);
             float labelWY = 0;
             foreach (double v in rangeY.Ticks())
@@ -183,7 +147,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
             double xEnd = double.IsNaN(axisX.Maximum) ? x1 : axisX.Maximum;
             float labelWX = g.MeasureString(Format(xEnd), fontX).Width;
-            float left = r.X + titleHY + labelWY + Tick;
+            float left = r.X + labelWY + Tick;
             float right = r.Right - labelWX / 2;
             rangeX = AxisRange.Make(axisX, x0, x1, left, right, labelWX + 2 * Gap);
             plot = RectangleF.FromLTRB(left, top, right, bottom);
@@ -230,9 +194,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 g.DrawLine(line, plot.Left, plot.Top, plot.Left, plot.Bottom);
                 g.DrawLine(line, plot.Left, plot.Bottom, plot.Right, plot.Bottom);
             }
-            DrawAxisTitle(g, axisX, new PointF((plot.Left + plot.Right) / 2, r.Bottom - titleHX), 0);
-            DrawAxisTitle(g, axisY, new PointF(r.X, (plot.Top + plot.Bottom) / 2), -90);
-
             if (rangeX.Valid && rangeY.Valid)
             {
                 DrawSeries(g);
@@ -326,31 +287,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             {
                 g.DrawString(p.Label, font, brush, rect.Location);
             }
-            labelHits.Add(new LabelHit { Rect = rect, Series = s, Index = index });
-        }
-
-        private float TitleHeight(Graphics g, Axis axis)
-        {
-            return string.IsNullOrEmpty(axis.Title) ? 0 : (axis.TitleFont ?? Font).GetHeight(g) + Gap;
-        }
-
-        /// <summary>Draws the axis title centred on 'at' (its top or, turned by -90 degrees, its left side).</summary>
-        private void DrawAxisTitle(Graphics g, Axis axis, PointF at, float angle)
-        {
-            if (string.IsNullOrEmpty(axis.Title))
-            {
-                return;
-            }
-            Font font = axis.TitleFont ?? Font;
-            SizeF size = g.MeasureString(axis.Title, font);
-            GraphicsState state = g.Save();
-            g.TranslateTransform(at.X, at.Y);
-            g.RotateTransform(angle);
-            using (SolidBrush brush = new SolidBrush(axis.TitleForeColor.IsEmpty ? ForeColor : axis.TitleForeColor))
-            {
-                g.DrawString(axis.Title, font, brush, -size.Width / 2, 0);
-            }
-            g.Restore(state);
+            labelHits.Add(new LabelHit { Rect = rect, Index = index });
         }
 
         private Color SeriesColor(Series s)
@@ -376,7 +313,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         private struct LabelHit
         {
             public RectangleF Rect;
-            public Series Series;
             public int Index;
         }
 

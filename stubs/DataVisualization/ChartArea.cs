@@ -37,9 +37,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         private double minimum = double.NaN;
         private double maximum = double.NaN;
         private double interval;
-        private string title = "";
-        private Font titleFont;
-        private Color titleForeColor = Color.Empty;
 
         internal Axis(Chart chart)
         {
@@ -53,11 +50,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public double Maximum { get { return maximum; } set { maximum = value; chart.Changed(); } }
         /// <summary>Distance between tick labels and grid lines; 0 chooses one that fits.</summary>
         public double Interval { get { return interval; } set { interval = value; chart.Changed(); } }
-        public string Title { get { return title; } set { title = value; chart.Changed(); } }
-        /// <summary>Null uses the chart's Font.</summary>
-        public Font TitleFont { get { return titleFont; } set { titleFont = value; chart.Changed(); } }
-        /// <summary>Empty uses the chart's ForeColor.</summary>
-        public Color TitleForeColor { get { return titleForeColor; } set { titleForeColor = value; chart.Changed(); } }
+        /// <summary>Kept only: the program sets no axis title, so none is drawn.</summary>
+        public Font TitleFont { get; set; }
+        /// <summary>Kept only, as TitleFont.</summary>
+        public Color TitleForeColor { get; set; }
         public LabelStyle LabelStyle { get; }
     }
 
@@ -103,25 +99,21 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    /// <summary>A line of text above the chart area, in the chart's Font and ForeColor.</summary>
+    /// <summary>The program only clears the titles; none is ever added or drawn.</summary>
     public class Title
     {
-        public string Text { get; set; } = "";
     }
 
     public class HitTestResult
     {
-        internal HitTestResult(ChartElementType type, Series series, int pointIndex)
+        internal HitTestResult(ChartElementType type, int pointIndex)
         {
             ChartElementType = type;
-            Series = series;
             PointIndex = pointIndex;
         }
 
         public ChartElementType ChartElementType { get; }
-        /// <summary>The series of the hit point or label, else null.</summary>
-        public Series Series { get; }
-        /// <summary>Index of the hit point or label in Series.Points, else -1.</summary>
+        /// <summary>Index of the hit label's point in its series, else -1.</summary>
         public int PointIndex { get; }
     }
 }

@@ -22,8 +22,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public enum ChartElementType
     {
         Nothing,
-        PlotArea,
-        DataPoint,
         DataPointLabel
     }
 

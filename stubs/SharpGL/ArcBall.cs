@@ -56,7 +56,7 @@ namespace SharpGL.SceneGraph.Effects
         public float Scale { get; set; } = 1f;
 
         /// <summary>The accumulated rotation, a 4x4 column-major matrix (a copy).</summary>
-        public float[] Transform { get { return (float[])transform.Clone(); } }
+        internal float[] Transform { get { return (float[])transform.Clone(); } }
 
         public void SetBounds(int width, int height)
         {

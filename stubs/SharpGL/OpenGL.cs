@@ -5,7 +5,6 @@ namespace SharpGL
 {
     public class OpenGL
     {
-        public const uint GL_TRIANGLES = 0x0004;
         public const uint GL_QUADS = 0x0007;
 
         public void Begin(uint mode) { }

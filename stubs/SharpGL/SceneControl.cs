@@ -62,7 +62,7 @@ namespace SharpGL
         }
 
         /// <summary>Walks the scene once (the timer calls it while the control is visible).</summary>
-        public void DoRender()
+        void DoRender()
         {
             if (!Visible || !IsHandleCreated)
                 return;

@@ -71,13 +71,11 @@ namespace SharpGL.SceneGraph.Core
     public class SceneElement
     {
         public string Name { get; set; }
-        public SceneElement Parent { get; private set; }
         public List<SceneElement> Children { get; } = new List<SceneElement>();
         public List<Effect> Effects { get; } = new List<Effect>();
 
         public void AddChild(SceneElement child)
         {
-            child.Parent = this;
             Children.Add(child);
         }
 
