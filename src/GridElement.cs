@@ -55,18 +55,6 @@ namespace SharpGLWinformsApplication1
         public float MaxTemp { get; private set; }
         public float MinTemp { get; private set; }
 
-        /// <summary>Heights (0..1) of the last frame, row-major, cols x rows (a copy).</summary>
-        public float[] Heights
-        {
-            get { lock (sync) return (float[])heights.Clone(); }
-        }
-
-        /// <summary>Vertex colours of the last frame, row-major, cols x rows (a copy).</summary>
-        public BGR_PIXEL[] Colors
-        {
-            get { lock (sync) return (BGR_PIXEL[])colors.Clone(); }
-        }
-
         /// <summary>
         /// Sets how heights are scaled: type 0 over the frame's own min..max, type 1 over the band
         /// start..end (°C); smooth is the box-blur radius in pixels (0 = none). The last frame is

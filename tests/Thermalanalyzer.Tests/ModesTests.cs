@@ -405,7 +405,8 @@ namespace Thermalanalyzer.Tests
                 Assert.NotNull(grid);
                 Assert.Equal(85f, grid.MaxTemp, 1);
                 Assert.Equal(10f, grid.MinTemp, 1);
-                Assert.True(grid.Heights[120 * 256 + 180] > grid.Heights[170 * 256 + 20]);
+                float[] heights = Get<float[]>(grid, "heights");
+                Assert.True(heights[120 * 256 + 180] > heights[170 * 256 + 20]);
                 Click(f, "button_3d_color_Click");
                 SharpGL.SceneGraph.Effects.Effect flat = Get<SharpGL.SceneGraph.Effects.Effect>(f, "grid_height_effect");
                 Assert.Equal(0f, Get<float>(flat, "ScaleY"));
