@@ -115,17 +115,13 @@ namespace Thermalanalyzer
         /// <summary>
         /// Stores length bytes at block in the JPEG at filePath as APP9 segments (at most 65533
         /// data bytes each), placed after SOI and any leading APP0/APP1 (JFIF/Exif) segment, so
-        /// the file still opens as a JPEG. Throws if the file is not a JPEG.
+        /// the file still opens as a JPEG.
         /// </summary>
         public static void D_seveData(string filePath, ref IntPtr block, int length)
         {
             byte[] data = new byte[length];
             Marshal.Copy(block, data, 0, length);
             byte[] jpeg = File.ReadAllBytes(filePath);
-            if (jpeg.Length < 2 || jpeg[0] != 0xFF || jpeg[1] != 0xD8)
-            {
-                throw new InvalidDataException("Not a JPEG file: " + filePath);
-            }
             int pos = 2;
             while (pos + 4 <= jpeg.Length && jpeg[pos] == 0xFF && (jpeg[pos + 1] == 0xE0 || jpeg[pos + 1] == 0xE1))
             {

@@ -2979,8 +2979,8 @@ namespace Thermalanalyzer
         }
 
         /// <summary>
-        /// Called every frame in alarm (from the device thread): starts the looping sound and the red
-        /// frame around the display once, and keeps them running.
+        /// Called every shown frame in alarm (UI thread, through UpdateGL3D): starts the looping sound
+        /// and the red frame around the display once, and keeps them running.
         /// </summary>
         private void MakeWarnings()
         {
@@ -3017,11 +3017,6 @@ namespace Thermalanalyzer
         /// <summary>A 4 px red frame around the display area (picture and 3D view alike).</summary>
         private void ShowWarningFrame(bool show)
         {
-            if (this.InvokeRequired)
-            {
-                this.BeginInvoke(new Action(() => ShowWarningFrame(show)));
-                return;
-            }
             if (show)
             {
                 warning_back_color = panel_fill_five.BackColor;
@@ -3183,7 +3178,7 @@ namespace Thermalanalyzer
         /// </summary>
         private void UpdateGL3D(short[] raws, float maxTemp, float minTemp)
         {
-            if (grid == null || !is_show_3d || raws == null)
+            if (grid == null || !is_show_3d)
             {
                 return;
             }
@@ -3242,8 +3237,7 @@ namespace Thermalanalyzer
 
         /// <summary>
         /// Opens a document or folder with the desktop's opener. Mono's shell execute refuses
-        /// them ("Access denied"), so on Linux xdg-open is started directly; without it nothing
-        /// opens.
+        /// them ("Access denied"), so on Linux xdg-open is started directly.
         /// </summary>
         internal static void OpenFile(string path)
         {
@@ -3252,14 +3246,7 @@ namespace Thermalanalyzer
                 Process.Start(path);
                 return;
             }
-            try
-            {
-                Process.Start("xdg-open", "\"" + NativePath(path) + "\"");
-            }
-            catch (Win32Exception ex)
-            {
-                Console.WriteLine("OpenFile===" + ex.Message);
-            }
+            Process.Start("xdg-open", "\"" + NativePath(path) + "\"");
         }
 
         private ImageCodecInfo GetEncoderInfo(string mimeType)
@@ -3289,20 +3276,15 @@ namespace Thermalanalyzer
             }
         }
 
+        // Hover in and out show the images of the button's MouseUp and MouseDown (P6).
         private void panel_but_pic_MouseEnter(object sender, EventArgs e)
         {
-            if (m_fun_model != FUN_MODEL.heat_3d && (m_fun_model != FUN_MODEL.Leakage || circuit_status != 1))
-            {
-                panel_but_pic.BackgroundImage = Properties.Resources.pic_but;
-            }
+            panel_but_pic_MouseUp(sender, null);
         }
 
         private void panel_but_pic_MouseLeave(object sender, EventArgs e)
         {
-            if (m_fun_model != FUN_MODEL.heat_3d && (m_fun_model != FUN_MODEL.Leakage || circuit_status != 1))
-            {
-                panel_but_pic.BackgroundImage = Properties.Resources.pic;
-            }
+            panel_but_pic_MouseDown(sender, null);
         }
 
         /// <summary>

@@ -22,16 +22,6 @@ namespace Thermalanalyzer.Tests
             return path.Replace('\\', Path.DirectorySeparatorChar);
         }
 
-        private static void WaitFor(Func<bool> done, string what)
-        {
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, what);
-                FormHarness.Pump(20);
-            }
-        }
-
         // The payloads of the APP9 segments D_seveData puts after the JPEG's APP0/APP1.
         private static byte[] IrBlock(byte[] jpeg)
         {
@@ -55,7 +45,7 @@ namespace Thermalanalyzer.Tests
             FormHarness.Run(form =>
             {
                 FormHarness.Click(form, "panel_but_pic_Click");
-                WaitFor(() => FormHarness.Get<string>(form, "saveFilePath_ls") != "" && !FormHarness.Get<bool>(form, "is_pic_lock"), "no picture saved");
+                FormHarness.WaitFor(() => FormHarness.Get<string>(form, "saveFilePath_ls") != "" && !FormHarness.Get<bool>(form, "is_pic_lock"), "no picture saved");
                 string path = Native(FormHarness.Get<string>(form, "saveFilePath_ls"));
                 Assert.Equal(Path.Combine(FormHarness.Get<string>(form, "exe_path"), "Picture"), Path.GetDirectoryName(path));
                 using (Image image = Image.FromFile(path))
@@ -71,7 +61,7 @@ namespace Thermalanalyzer.Tests
                 // Raw data of the hottest pixel (180,120): 85.0 °C = (85 + 273.15) * 20.
                 Assert.Equal(7163, BitConverter.ToInt16(block, offset + (120 * 256 + 180) * 2));
                 // The thumbnail animation ends with the 40x30 thumbnail shown.
-                WaitFor(() => !FormHarness.Get<Timer>(form, "animationTimer").Enabled, "animation did not end");
+                FormHarness.WaitFor(() => !FormHarness.Get<Timer>(form, "animationTimer").Enabled, "animation did not end");
                 Image thumb = FormHarness.Get<PictureBox>(form, "pictureBox_image").Image;
                 Assert.Equal(new Size(40, 30), thumb.Size);
                 Assert.Equal(255, ((Bitmap)thumb).GetPixel(20, 15).A);
@@ -174,9 +164,10 @@ namespace Thermalanalyzer.Tests
                 string lang = mainData.Language1;
                 // The shipped help is where help_Click looks for it.
                 Assert.True(File.Exists(Path.Combine(FormHarness.Get<string>(form, "exe_path"), "Help", lang, "Line.pdf")));
-                TextWriter console = Console.Out;
-                StringWriter log = new StringWriter();
-                Console.SetOut(log);
+                // With no opener on the PATH, an attempt to open anything throws (Win32Exception)
+                // out of the handler and fails the test.
+                string path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", "");
                 try
                 {
                     mainData.Language1 = "xx";
@@ -185,10 +176,9 @@ namespace Thermalanalyzer.Tests
                 }
                 finally
                 {
-                    Console.SetOut(console);
+                    Environment.SetEnvironmentVariable("PATH", path);
                     mainData.Language1 = lang;
                 }
-                Assert.DoesNotContain("OpenFile", log.ToString());
             });
         }
     }
