@@ -417,7 +417,7 @@ namespace Thermalanalyzer.Tests
         }
 
         [Fact]
-        public void ToolGroups_FoldToHeaderAndBack_ScrollBarFollows()
+        public void ToolGroups_FoldToHeaderAndBack()
         {
             Run(f =>
             {
