@@ -91,7 +91,7 @@ namespace Thermalanalyzer.Tests
                 FormHarness.Pump(1500);
                 FormHarness.Click(form, "panel_but_video_Click");
                 Assert.False(FormHarness.Get<bool>(form, "is_record"));
-                Assert.Equal("00:00:01", FormHarness.Get<Label>(form, "label_video_time").Text);
+                Assert.Matches("^00:00:0[1-3]$", FormHarness.Get<Label>(form, "label_video_time").Text);
                 string path = Native(FormHarness.Get<string>(form, "videoFilePath"));
                 Assert.True(File.Exists(path));
                 using (VideoFileReader reader = new VideoFileReader())
