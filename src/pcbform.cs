@@ -158,10 +158,8 @@ namespace Thermalanalyzer
                         {
                             this.m_MouseDownPoint = e.Location;
                             point = this.ShowToBit(e.Location);
-                            // A click outside the raw image cancels the point tool. The upper
-                            // bounds are inclusive, so X equal to irMatrixRawDataWidth is
-                            // accepted.
-                            if ((((point.X < 0) || (point.X > this.irMatrixRawDataWidth)) || (point.Y < 0)) || (point.Y > this.irMatrixRawDataHeight))
+                            // A click outside the raw image cancels the point tool.
+                            if ((((point.X < 0) || (point.X >= this.irMatrixRawDataWidth)) || (point.Y < 0)) || (point.Y >= this.irMatrixRawDataHeight))
                             {
                                 this.cursor_code = DRAW_CODE.None;
                                 this.pictureBox_display.Cursor = Cursors.Default;
@@ -2050,7 +2048,7 @@ namespace Thermalanalyzer
         #region 结束 删除 取消选择
         /// <summary>
         /// Finishes a line or polygon: with at least 2 (line) or 3 (polygon) vertices it is stored,
-        /// then the tool ends. Does nothing while no line or polygon tool is active.
+        /// then the tool ends. With another tool active, only a drawing in progress is dropped.
         /// </summary>
         private void DrawEnd()
         {
@@ -2061,6 +2059,7 @@ namespace Thermalanalyzer
             }
             if (cursor_code != DRAW_CODE.lines && cursor_code != DRAW_CODE.Polygon)
             {
+                is_draw = false;
                 return;
             }
             if (is_draw && cursor_code == DRAW_CODE.lines && m_show_point_len >= 2)
@@ -2430,14 +2429,15 @@ namespace Thermalanalyzer
             });
         }
 
+        // One mirror at a time, as the drawing code reads them: choosing one turns the other off.
         private void panel_but_roll_Click(object sender, EventArgs e)
         {
-            ChangeOrientation(() => isXRoll = !isXRoll);
+            ChangeOrientation(() => { isXRoll = !isXRoll; isYRoll = false; });
         }
 
         private void panel_but_roll_Y_Click(object sender, EventArgs e)
         {
-            ChangeOrientation(() => isYRoll = !isYRoll);
+            ChangeOrientation(() => { isYRoll = !isYRoll; isXRoll = false; });
         }
 
         /// <summary>
@@ -3327,7 +3327,7 @@ namespace Thermalanalyzer
         /// <summary>
         /// A double click finishes a line or polygon being drawn, as a right click does; its two
         /// clicks reach MouseDown/MouseUp first, the second one within 5 px and so ignored.
-        /// DrawEnd does nothing for the other tools or when idle.
+        /// For the other tools DrawEnd only drops a drawing in progress.
         /// </summary>
         private void pictureBox_display_MouseDoubleClick(object sender, MouseEventArgs e)
         {

@@ -47,6 +47,24 @@ namespace Thermalanalyzer.Tests
         }
 
         [Fact]
+        public void Point_OnePastTheLastColumnOrRow_IsRefused()
+        {
+            Run(f =>
+            {
+                Click(f, "toolStripMenuItem_analysis_Click");
+                foreach (Point p in new[] { Pic(f, 256, 100), Pic(f, 100, 192) })
+                {
+                    Click(f, "but_add_point_Click");
+                    Down(f, p);
+                    Up(f, p);
+                    Assert.Equal(PCBForm.DRAW_CODE.None, Code(f));
+                    Assert.Equal(0, Get<int>(f, "arry_point_len"));
+                }
+                Temps(f);
+            });
+        }
+
+        [Fact]
         public void SixthPoint_IsRefused()
         {
             Run(f =>
@@ -132,6 +150,24 @@ namespace Thermalanalyzer.Tests
                 Call(f, "pictureBox_display_MouseDoubleClick", f, new MouseEventArgs(MouseButtons.Left, 2, last.X, last.Y, 0));
                 Assert.Equal(PCBForm.DRAW_CODE.None, Code(f));
                 Assert.Equal(3, Shape(f, 0).points_len);
+            });
+        }
+
+        [Fact]
+        public void UnfinishedPolygon_GoesWithTheLabelToolAndReset()
+        {
+            Run(f =>
+            {
+                Click(f, "but_add_polygon_Click");
+                Down(f, Pic(f, 90, 130));
+                Up(f, Pic(f, 90, 130));
+                Down(f, Pic(f, 135, 137));
+                Up(f, Pic(f, 135, 137));
+                Assert.True(Get<bool>(f, "is_draw"));
+                Key(f, Keys.T);
+                Click(f, "label_but_reset_Click");
+                Assert.False(Get<bool>(f, "is_draw"));
+                Assert.Equal(0, Get<int>(f, "arry_shape_len"));
             });
         }
 
@@ -304,6 +340,22 @@ namespace Thermalanalyzer.Tests
                 Assert.Equal(PCBForm.DRAW_CODE.fancyPoint, Code(f));
                 Box(f, "but_add_rect_Click", 136, 35, 166, 65);
                 Assert.Equal(60.0f, Temps(f)[5], 1);
+            });
+        }
+
+        [Fact]
+        public void MirrorX_AfterMirrorY_ShowsTheXMirror()
+        {
+            Run(f =>
+            {
+                Click(f, "but_add_point_Click");
+                Down(f, Pic(f, 180, 120));
+                Click(f, "panel_but_roll_Y_Click");
+                Click(f, "panel_but_roll_Click");
+                Pump(200);
+                // Sensor (180,120) is shown at x 255 - 180.
+                Move(f, Pic(f, 75, 120));
+                Assert.Equal(PCBForm.DRAW_CODE.fancyPoint, Code(f));
             });
         }
 
