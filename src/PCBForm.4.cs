@@ -25,10 +25,10 @@ namespace Thermalanalyzer
         /// <summary>
         /// Draws one stored shape by shape_type: 1 is a polyline, 2 a rectangle, 3 an ellipse and 4
         /// a polygon; other types draw nothing. is_select adds handles and a delete box, and
-        /// is_raw_point sends the points through rawShapeToShow first. The result is left in
-        /// m_shapes_show.
+        /// is_raw_point sends the points through rawShapeToShow first; pen draws the outline under
+        /// its black line. The result is left in m_shapes_show.
         /// </summary>
-        private void DrawShapeAll(SHAPE_COM shape, Graphics graphics, bool is_select, bool is_raw_point)
+        private void DrawShapeAll(SHAPE_COM shape, Graphics graphics, bool is_select, bool is_raw_point, Pen pen)
         {
             graphics.InterpolationMode = InterpolationMode.High;
             graphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -128,7 +128,7 @@ namespace Thermalanalyzer
                         // "R" label above, but no outline.
                         if (!(is_exact_censor && m_fun_model == FUN_MODEL.Leakage && !draw_shape.Equals(shape)))
                         {
-                            graphics.DrawRectangle(penSolidWhite, m_shapes_show[0].X, m_shapes_show[0].Y, m_shapes_show[1].X - m_shapes_show[0].X, m_shapes_show[1].Y - m_shapes_show[0].Y);
+                            graphics.DrawRectangle(pen, m_shapes_show[0].X, m_shapes_show[0].Y, m_shapes_show[1].X - m_shapes_show[0].X, m_shapes_show[1].Y - m_shapes_show[0].Y);
                             graphics.DrawRectangle(penSolidBlack, m_shapes_show[0].X, m_shapes_show[0].Y, m_shapes_show[1].X - m_shapes_show[0].X, m_shapes_show[1].Y - m_shapes_show[0].Y);
                         }
                     }
@@ -172,7 +172,7 @@ namespace Thermalanalyzer
                                 m_shapes_show[0].X - 3, m_shapes_show[0].Y + ((m_shapes_show[1].Y - m_shapes_show[0].Y) >> 1) + 5);
                         }
                         // An ellipse gets handles but no delete box and no number label.
-                        graphics.DrawEllipse(penSolidWhite, m_shapes_show[0].X, m_shapes_show[0].Y, m_shapes_show[1].X - m_shapes_show[0].X, m_shapes_show[1].Y - m_shapes_show[0].Y);
+                        graphics.DrawEllipse(pen, m_shapes_show[0].X, m_shapes_show[0].Y, m_shapes_show[1].X - m_shapes_show[0].X, m_shapes_show[1].Y - m_shapes_show[0].Y);
                         graphics.DrawEllipse(penSolidBlack, m_shapes_show[0].X, m_shapes_show[0].Y, m_shapes_show[1].X - m_shapes_show[0].X, m_shapes_show[1].Y - m_shapes_show[0].Y);
                     }
                     break;
@@ -254,7 +254,7 @@ namespace Thermalanalyzer
                         {
                             new_point[i].X = m_shapes_show[i].X; new_point[i].Y = m_shapes_show[i].Y;
                         }
-                        graphics.DrawLines(penSolidWhite, new_point);
+                        graphics.DrawLines(pen, new_point);
                         graphics.DrawLines(penSolidBlack, new_point);
                     }
                     break;
@@ -279,7 +279,7 @@ namespace Thermalanalyzer
                             {
                                 new_point[i].X = m_shapes_show[i].X; new_point[i].Y = m_shapes_show[i].Y;
                             }
-                            graphics.DrawLines(penSolidWhite, new_point);
+                            graphics.DrawLines(pen, new_point);
                             graphics.DrawLines(penSolidBlack, new_point);
                         }
                     }
@@ -325,7 +325,7 @@ namespace Thermalanalyzer
                         {
                             new_point[i].X = m_shapes_show[i].X; new_point[i].Y = m_shapes_show[i].Y;
                         }
-                        graphics.DrawPolygon(penSolidWhite, new_point);
+                        graphics.DrawPolygon(pen, new_point);
                         graphics.DrawPolygon(penSolidBlack, new_point);
                     }
                     break;

@@ -1320,7 +1320,8 @@ namespace Thermalanalyzer
             {
                 if (arry_shape[i].shape_is_draw)
                 {
-                    DrawShapeAll(arry_shape[i], g, false, true);
+                    // An alarmed shape is outlined red, as at() draws it.
+                    DrawShapeAll(arry_shape[i], g, false, true, MyTool.getIntegerSomeBit(alert_flag, arry_shape[i].shape_flag - 1) == 1 ? penSolidRed : penSolidWhite);
                 }
                 SHAPE_COM sv = arry_shape_video[i];
                 bool right = m_fun_model == FUN_MODEL.Compared && (sv.shape_type == (int)SHAPE_TYPE.M_RECT || sv.shape_type == (int)SHAPE_TYPE.M_POLYGON);
@@ -1355,11 +1356,11 @@ namespace Thermalanalyzer
             }
             if (is_draw)
             {
-                DrawShapeAll(draw_shape, g, false, false);
+                DrawShapeAll(draw_shape, g, false, false, penSolidWhite);
             }
             else if (is_draw_select && m_selected_num > 0)
             {
-                DrawShapeAll(draw_shape, g, true, false);
+                DrawShapeAll(draw_shape, g, true, false, penSolidWhite);
             }
 
             // Points; the one being dragged is drawn at select_point.
@@ -3361,12 +3362,14 @@ namespace Thermalanalyzer
         }
 
         /// <summary>
-        /// Called with every shown frame (videoWidth x videoHeight, UI thread) while is_record.
+        /// Called with every shown frame (videoWidth x videoHeight, UI thread) while is_record. The
+        /// frame is written at its time since the start, so dropped frames do not shorten the video.
         /// </summary>
         private void WriteVideoFrame(Bitmap frame)
         {
-            videoWriter.WriteVideoFrame(frame);
-            label_video_time.Text = (DateTime.Now - recordStartTime).ToString(@"hh\:mm\:ss");
+            TimeSpan elapsed = DateTime.Now - recordStartTime;
+            videoWriter.WriteVideoFrame(frame, elapsed);
+            label_video_time.Text = elapsed.ToString(@"hh\:mm\:ss");
         }
 
         /// <summary>

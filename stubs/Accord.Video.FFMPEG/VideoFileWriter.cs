@@ -17,13 +17,16 @@ namespace Accord.Video.FFMPEG
         Process process;
         Stream input;
         StringBuilder errors;
-        int width, height;
+        int width, height, frameRate;
+        long written;
 
         public void Open(string fileName, int width, int height, int frameRate)
         {
             Close();
             this.width = width;
             this.height = height;
+            this.frameRate = frameRate;
+            written = 0;
             errors = new StringBuilder();
             process = FfmpegCommand.Start("ffmpeg", string.Format(
                 "-v error -f rawvideo -pix_fmt bgr24 -s {0}x{1} -r {2} -i - -c:v mpeg4 -q:v 4 -pix_fmt yuv420p -y {3}",
@@ -31,7 +34,8 @@ namespace Accord.Video.FFMPEG
             input = process.StandardInput.BaseStream;
         }
 
-        public void WriteVideoFrame(Bitmap frame)
+        /// <summary>Writes the frame at its time from the start: it fills the frames since the last one written, and is dropped when its frame is already written.</summary>
+        public void WriteVideoFrame(Bitmap frame, TimeSpan timestamp)
         {
             if (process == null)
                 throw new IOException("A video file was not opened yet.");
@@ -42,10 +46,13 @@ namespace Accord.Video.FFMPEG
             BitmapData bits = frame.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
             try
             {
-                for (int y = 0; y < height; y++)
+                for (long index = (long)(timestamp.TotalSeconds * frameRate); written <= index; written++)
                 {
-                    Marshal.Copy(bits.Scan0 + y * bits.Stride, row, 0, rowLength);
-                    input.Write(row, 0, rowLength);
+                    for (int y = 0; y < height; y++)
+                    {
+                        Marshal.Copy(bits.Scan0 + y * bits.Stride, row, 0, rowLength);
+                        input.Write(row, 0, rowLength);
+                    }
                 }
             }
             catch (IOException)

@@ -82,27 +82,35 @@ namespace Thermalanalyzer.Tests
         }
 
         [Fact]
-        public void RecordStartStopWritesVideoWhoseFirstFrameReadsBack()
+        public void RecordStartStopWritesVideoAsLongAsTheRecording()
         {
             FormHarness.Run(form =>
             {
                 FormHarness.Click(form, "panel_but_video_Click");
                 Assert.True(FormHarness.Get<bool>(form, "is_record"));
-                FormHarness.Pump(1500);
+                FormHarness.Pump(500);
+                // A busy UI thread: the camera's frames are dropped meanwhile.
+                System.Threading.Thread.Sleep(1000);
+                FormHarness.Pump(500);
+                double seconds = (DateTime.Now - FormHarness.Get<DateTime>(form, "recordStartTime")).TotalSeconds;
                 FormHarness.Click(form, "panel_but_video_Click");
                 Assert.False(FormHarness.Get<bool>(form, "is_record"));
                 Assert.Matches("^00:00:0[1-3]$", FormHarness.Get<Label>(form, "label_video_time").Text);
                 string path = Native(FormHarness.Get<string>(form, "videoFilePath"));
                 Assert.True(File.Exists(path));
+                int frames = 0;
                 using (VideoFileReader reader = new VideoFileReader())
                 {
                     reader.Open(path);
-                    using (Bitmap frame = reader.ReadVideoFrame())
+                    for (Bitmap frame = reader.ReadVideoFrame(); frame != null; frame = reader.ReadVideoFrame(), frames++)
                     {
                         Assert.Equal(new Size(640, 480), frame.Size);
+                        frame.Dispose();
                     }
                     reader.Close();
                 }
+                // 25 frames a second, within a few frames of the time recorded.
+                Assert.InRange(frames / 25.0, seconds - 0.2, seconds + 0.1);
                 Assert.Equal(new Size(40, 30), FormHarness.Get<PictureBox>(form, "pictureBox_video").Image.Size);
                 File.Delete(path);
             });

@@ -137,6 +137,27 @@ namespace Thermalanalyzer.Tests
         }
 
         [Fact]
+        public void ShapeOverItsLimit_IsOutlinedRedOnTheLiveView()
+        {
+            Run(f => KeepSettings(f, s =>
+            {
+                Click(f, "but_add_rect_a_Click");
+                Drag(f, Pic(f, 35, 25), Pic(f, 65, 55));
+                PlanChartForm c = Get<PlanChartForm>(f, "planChartForm");
+                Press(c, "panel_sett_Click", "panel_chart_sett");
+                Get<CheckBox>(c, "cbox_h_temp_one").Checked = true;
+                Get<MyTextBoxTwo>(c, "tbox_h_val_one").Text = "55.0";
+                Press(c, "but_ok_Click", "but_ok");
+                WaitFor(() => MyTool.getIntegerSomeBit(Get<int>(f, "alert_flag"), 0) == 1, "no alarm on R1");
+                Pump(300);
+                // The top edge of the box, just above its black middle line.
+                Point top = ((Point[])Call(f, "rawShapeToShow", Get<SHAPE_COM[]>(f, "arry_shape")[0].shape_points))[0];
+                Color edge = ((Bitmap)Get<PictureBox>(f, "pictureBox_display").Image).GetPixel(top.X + 20, top.Y - 1);
+                Assert.True(edge.R > 200 && edge.G < 80 && edge.B < 80, edge.ToString());
+            }));
+        }
+
+        [Fact]
         public void Close_StopsTheFeed()
         {
             Run(f =>
