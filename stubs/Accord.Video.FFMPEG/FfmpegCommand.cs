@@ -1,6 +1,4 @@
-// Replacement for Accord.Video.FFMPEG, written for this program from its calls: shared helper.
-// It does: start Debian's `ffmpeg`/`ffprobe` commands with redirected streams and turn
-// Windows-style paths into ones the command understands. It does not: decode or encode itself.
+// Replacement for Accord.Video.FFMPEG: the shared helper that starts Debian's ffmpeg and ffprobe commands.
 using System;
 using System.Diagnostics;
 using System.IO;

@@ -1,7 +1,4 @@
-// Replacement for Accord.Video.FFMPEG.VideoFileReader, written for this program from its calls.
-// It does: open a video file, learn its frame size with `ffprobe`, and read frames one by one as
-// 24-bit Bitmaps from `ffmpeg` decoding to raw BGR24 on its stdout.
-// It does not: seek, or report frame rate, frame count or codec.
+// Replacement for Accord.Video.FFMPEG.VideoFileReader: it reads a video's frames as Bitmaps from ffmpeg decoding to raw BGR24.
 using System;
 using System.Diagnostics;
 using System.Drawing;

@@ -1,7 +1,4 @@
-// Replacement for Accord.Video.FFMPEG.VideoFileWriter, written for this program from its calls.
-// It does: write a video file by piping each Bitmap as raw BGR24 into `ffmpeg`, which encodes it
-// as MPEG-4 part 2 (yuv420p), a codec that AVI and MP4 players take; the container follows the
-// file extension. It does not: choose codec, bit rate or audio.
+// Replacement for Accord.Video.FFMPEG.VideoFileWriter: it pipes each Bitmap as raw BGR24 into ffmpeg, which encodes it as MPEG-4 part 2.
 using System;
 using System.Diagnostics;
 using System.Drawing;

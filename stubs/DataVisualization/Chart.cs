@@ -1,6 +1,4 @@
-// A small replacement for the charting library (System.Windows.Forms.DataVisualization.Charting),
-// written for this program with only the members it uses, drawing with GDI+.
-// This file: the Chart control, its layout, painting and hit test.
+// Replacement for the charting library (System.Windows.Forms.DataVisualization.Charting): the Chart control, drawn with GDI+.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -1,6 +1,4 @@
-// A small replacement for the charting library (System.Windows.Forms.DataVisualization.Charting),
-// written for this program with only the members it uses; Chart draws it all with GDI+.
-// This file: the chart area and its axes, the legend, titles and the hit-test result.
+// Replacement for the charting library (System.Windows.Forms.DataVisualization.Charting): the chart area, its axes, the legend, titles and the hit-test result.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;

@@ -1,6 +1,4 @@
-// A small replacement for the charting library (System.Windows.Forms.DataVisualization.Charting),
-// written for this program with only the members it uses; Chart draws it all with GDI+.
-// This file: series, data points, their collections and the enums.
+// Replacement for the charting library (System.Windows.Forms.DataVisualization.Charting): its series, data points, their collections and enums.
 using System.Collections.ObjectModel;
 using System.Drawing;
 
@@ -130,7 +128,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>Appends a point and returns its index. A NaN y leaves a gap in the line.</summary>
         public int AddXY(double xValue, double yValue)
         {
-            Add(new DataPoint(xValue, yValue));
+            Add(new DataPoint { XValue = xValue, YValues = new[] { yValue } });
             return Count - 1;
         }
     }
@@ -138,8 +136,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class DataPoint
     {
         internal Series series;
-        private double xValue;
-        private double[] yValues;
         private MarkerStyle markerStyle = MarkerStyle.None;
         private Color markerColor = Color.Empty;
         private int markerBorderWidth = 1;
@@ -147,19 +143,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
         private string label = "";
         private Color labelForeColor = Color.Empty;
 
-        public DataPoint(double xValue, double yValue)
-        {
-            this.xValue = xValue;
-            yValues = new double[] { yValue };
-        }
-
         private void Changed()
         {
             series?.Changed();
         }
 
-        public double XValue { get { return xValue; } set { xValue = value; Changed(); } }
-        public double[] YValues { get { return yValues; } set { yValues = value; Changed(); } }
+        public double XValue { get; internal set; }
+        public double[] YValues { get; internal set; }
         public MarkerStyle MarkerStyle { get { return markerStyle; } set { markerStyle = value; Changed(); } }
         /// <summary>Marker fill; Empty uses the series colour.</summary>
         public Color MarkerColor { get { return markerColor; } set { markerColor = value; Changed(); } }

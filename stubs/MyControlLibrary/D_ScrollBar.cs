@@ -1,11 +1,4 @@
-// Replacement for MyControlLibrary.D_ScrollBar, written for this program from its calls.
-// It does: act as a thin vertical scroll bar for RelaPanel, a panel taller than its parent (the
-// viewport): dragging the thumb or turning the mouse wheel over the bar or the viewport moves
-// RelaPanel's Top. The thumb length is bar height * viewport height / panel height; no thumb is
-// drawn when the panel fits. Active = false makes the bar ignore the mouse; NeedSleep = true shows
-// the thumb only while the mouse is over the bar. It follows the panel's and viewport's Resize;
-// UpdateBar() refreshes it on demand.
-// It does not: arrow buttons, paging clicks on the track, or horizontal scrolling.
+// Replacement for MyControlLibrary.D_ScrollBar: a thin vertical scroll bar whose thumb drag or mouse wheel moves RelaPanel within its parent.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -20,7 +13,7 @@ namespace MyControlLibrary
 
         Panel relaPanel;
         Control viewport;
-        bool dragging, awake;
+        bool dragging;
         int dragStartY, dragStartTop;
 
         public D_ScrollBar()
@@ -30,6 +23,7 @@ namespace MyControlLibrary
         }
 
         public bool Active { get; set; } = true;
+        /// <summary>Kept for the designer's line; the thumb is always shown.</summary>
         public bool NeedSleep { get; set; }
 
         public Panel RelaPanel
@@ -101,7 +95,7 @@ namespace MyControlLibrary
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (Overflow == 0 || (NeedSleep && !awake && !dragging))
+            if (Overflow == 0)
                 return;
             using (Brush brush = new SolidBrush(ForeColor))
                 e.Graphics.FillRectangle(brush, 1, ThumbTop, Width - 2, ThumbHeight);
@@ -110,11 +104,8 @@ namespace MyControlLibrary
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            if (!Active || Overflow == 0 || e.Button != MouseButtons.Left)
+            if (!Active || Overflow == 0 || e.Button != MouseButtons.Left || e.Y < ThumbTop || e.Y >= ThumbTop + ThumbHeight)
                 return;
-            // A press on the track moves the thumb's centre there, then the drag goes on from it.
-            if (e.Y < ThumbTop || e.Y >= ThumbTop + ThumbHeight)
-                ScrollTo(-(int)((long)(e.Y - ThumbHeight / 2) * Overflow / Math.Max(1, Height - ThumbHeight)));
             dragging = true;
             dragStartY = e.Y;
             dragStartTop = relaPanel.Top;
@@ -131,21 +122,6 @@ namespace MyControlLibrary
         {
             base.OnMouseUp(e);
             dragging = false;
-            Invalidate();
-        }
-
-        protected override void OnMouseEnter(EventArgs e)
-        {
-            base.OnMouseEnter(e);
-            awake = true;
-            Invalidate();
-        }
-
-        protected override void OnMouseLeave(EventArgs e)
-        {
-            base.OnMouseLeave(e);
-            awake = false;
-            Invalidate();
         }
 
         protected override void OnHandleCreated(EventArgs e)

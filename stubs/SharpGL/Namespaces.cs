@@ -1,5 +1,4 @@
-// Stand-in for SharpGL: namespaces the program only imports (`using`) and never takes a type from.
-// Each holds one empty marker class so that the namespace exists; the stand-in has nothing here.
+// Stand-in for SharpGL's namespaces the program imports but takes no type from, each with an empty marker class.
 namespace SharpGL.WinForms { public static class WinFormsStandIn { } }
 namespace SharpGL.SceneGraph.Raytracing { public static class RaytracingStandIn { } }
 namespace SharpGL.SceneGraph.Assets { public static class AssetsStandIn { } }

@@ -1,6 +1,4 @@
-// Stand-in for SharpGL's OpenGL wrapper, written for this program from its calls.
-// It does: offer the GL calls and constants the scene stand-in and GridElement use, so their
-// geometry code runs. It does not: draw; there is no OpenGL context, every call is a no-op.
+// Stand-in for SharpGL's OpenGL wrapper: the calls the program makes, each a no-op.
 namespace SharpGL
 {
     public class OpenGL
@@ -14,6 +12,5 @@ namespace SharpGL
         public void PushMatrix() { }
         public void PopMatrix() { }
         public void Scale(float x, float y, float z) { }
-        public void MultMatrix(float[] m) { }
     }
 }

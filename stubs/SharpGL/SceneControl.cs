@@ -1,76 +1,74 @@
-// Stand-in for SharpGL's WinForms scene control, written for this program from its calls.
-// It does: hold a Scene with a LookAtCamera, raise OpenGLInitialized once when its handle
-// exists, and while it is visible walk the scene about 20 times a second (TimerBased trigger),
-// so that elements such as GridElement compute their geometry through the OpenGL stand-in.
-// It does not: draw anything but its BackColor (and the frame time when DrawFPS is set);
-// there is no OpenGL context, and RenderContextType is only kept.
+// Stand-in for SharpGL's WinForms scene control: it shows its BackColor and, while visible, walks the scene 20 times a second without drawing.
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.Drawing;
 using System.Windows.Forms;
 using SharpGL.SceneGraph;
+using SharpGL.SceneGraph.Core;
+using SharpGL.SceneGraph.Effects;
 
 namespace SharpGL
 {
     public enum RenderContextType
     {
-        DIBSection,
-        NativeWindow,
-        HiddenWindow,
-        FBO
+        DIBSection
     }
 
     public enum RenderTrigger
     {
-        TimerBased,
-        Manual
+        TimerBased
     }
 
     public class SceneControl : UserControl, ISupportInitialize
     {
-        const int FrameIntervalMs = 50;
-
-        readonly Timer renderTimer = new Timer { Interval = FrameIntervalMs };
-        readonly Stopwatch renderWatch = new Stopwatch();
-        bool initialized;
-        double lastRenderMs;
+        private readonly Timer renderTimer = new Timer { Interval = 50 };
+        private readonly OpenGL gl = new OpenGL();
+        private bool initialized;
 
         public SceneControl()
         {
-            Scene = new Scene();
-            OpenGL = new OpenGL();
-            renderTimer.Tick += (s, e) => DoRender();
+            renderTimer.Tick += RenderTimer_Tick;
         }
 
         public event EventHandler OpenGLInitialized;
 
-        public Scene Scene { get; set; }
-        public OpenGL OpenGL { get; }
+        public Scene Scene { get; } = new Scene();
         public bool DrawFPS { get; set; }
         public RenderContextType RenderContextType { get; set; }
         public RenderTrigger RenderTrigger { get; set; }
 
         public void BeginInit()
         {
-            renderTimer.Stop();
         }
 
         public void EndInit()
         {
-            renderTimer.Enabled = RenderTrigger == RenderTrigger.TimerBased;
+            renderTimer.Start();
         }
 
-        /// <summary>Walks the scene once (the timer calls it while the control is visible).</summary>
-        void DoRender()
+        private void RenderTimer_Tick(object sender, EventArgs e)
         {
-            if (!Visible || !IsHandleCreated)
-                return;
-            renderWatch.Restart();
-            Scene.Render(OpenGL);
-            lastRenderMs = renderWatch.Elapsed.TotalMilliseconds;
-            if (DrawFPS)
-                Invalidate();
+            if (Visible)
+            {
+                Render(Scene.SceneContainer);
+            }
+        }
+
+        /// <summary>Renders an element and its children between its effects' Push and Pop.</summary>
+        private void Render(SceneElement element)
+        {
+            foreach (Effect effect in element.Effects)
+            {
+                effect.Push(gl, element);
+            }
+            (element as IRenderable)?.Render(gl, RenderMode.Render);
+            foreach (SceneElement child in element.Children)
+            {
+                Render(child);
+            }
+            for (int i = element.Effects.Count - 1; i >= 0; i--)
+            {
+                element.Effects[i].Pop(gl, element);
+            }
         }
 
         protected override void OnHandleCreated(EventArgs e)
@@ -83,20 +81,12 @@ namespace SharpGL
             }
         }
 
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            if (DrawFPS)
-            {
-                using (Brush brush = new SolidBrush(ForeColor))
-                    e.Graphics.DrawString(string.Format("Render: {0:0.0} ms", lastRenderMs), Font, brush, 2, 2);
-            }
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 renderTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
     }

@@ -1,7 +1,4 @@
-// Stand-in for SharpGL's scene graph, written for this program from its calls.
-// It does: keep the element tree (Scene.SceneContainer, Folder, SceneElement children and
-// effects), the camera values, and walk the tree for rendering, calling IRenderable elements and
-// the effects' Push/Pop. It does not: draw, cull, or use the camera (the OpenGL calls are no-ops).
+// Stand-in for SharpGL's scene graph: the element tree, its effects and the camera values, kept as set.
 using System.Collections.Generic;
 using SharpGL.SceneGraph.Cameras;
 using SharpGL.SceneGraph.Core;
@@ -34,23 +31,6 @@ namespace SharpGL.SceneGraph
         public Camera CurrentCamera { get; set; } = new LookAtCamera();
         /// <summary>Kept only: the stand-in has no bounding volumes to draw.</summary>
         public bool RenderBoundingVolumes { get; set; }
-
-        /// <summary>Walks the element tree once.</summary>
-        public void Render(OpenGL gl)
-        {
-            RenderElement(gl, SceneContainer);
-        }
-
-        static void RenderElement(OpenGL gl, SceneElement element)
-        {
-            foreach (Effect effect in element.Effects)
-                effect.Push(gl, element);
-            (element as IRenderable)?.Render(gl, RenderMode.Render);
-            foreach (SceneElement child in element.Children.ToArray())
-                RenderElement(gl, child);
-            for (int i = element.Effects.Count - 1; i >= 0; i--)
-                element.Effects[i].Pop(gl, element);
-        }
     }
 }
 
@@ -58,9 +38,7 @@ namespace SharpGL.SceneGraph.Core
 {
     public enum RenderMode
     {
-        Render,
-        HitTest,
-        Design
+        Render
     }
 
     public interface IRenderable

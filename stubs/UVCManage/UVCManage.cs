@@ -1,19 +1,4 @@
-// Stand-in for the thermal camera SDK (UVCManage), written for this program from its calls.
-// It does: list one device "Thermal Camera (stand-in)" of 256x192, open and close it, and after
-// set_display_callback deliver about 25 raw frames a second from a background thread, each the
-// same fixed synthetic scene (below), plus the raw <-> °C mapping, the correction parameters it
-// holds and a 16-byte version string.
-// It does not: talk to any hardware, apply the correction parameters, or vary the scene.
-//
-// Raw <-> °C: raw = round((t + 273.15) * 20), t = raw / 20 - 273.15.
-// Frame: W*H raw values (row-major, sensor order) and a 16-value trailer: [W*H+4] = raw max,
-// [W*H+7] = raw min, the other trailer values 0. The callback gets the pointer and the count
-// of 16-bit values (W*H + 16).
-// Scene (sensor px, x 0..255, y 0..191): board 25.0 °C, except
-//  * component A: rectangle x 40..59, y 30..49 at 60.0 °C;
-//  * component B: disk radius 8 around (180,120) at 70.0 °C, its centre (180,120) at 85.0 °C (hottest);
-//  * component C: rectangle x 100..129, y 140..159 at 45.0 °C;
-//  * cold spot: rectangle x 200..209, y 20..29 at 15.0 °C, its pixel (205,25) at 10.0 °C (coldest).
+// Stand-in for the thermal camera SDK (UVCManage): one 256x192 device that sends the fixed synthetic scene README.md describes.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -142,7 +127,7 @@ namespace Thermalanalyzer
 
 namespace UVCManage
 {
-    /// <summary>The fixed synthetic scene of the stand-in camera (see the top of this file).</summary>
+    /// <summary>The fixed synthetic scene of the stand-in camera (README.md describes it).</summary>
     public static class StandInScene
     {
         public const int Width = 256;

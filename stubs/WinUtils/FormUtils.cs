@@ -1,8 +1,4 @@
-// Replacement for WinUtils.FormUtils, written for this program from its call.
-// It does: DragWindow, called from every MouseMove over the title panel, remembers the mouse
-// position (Cursor.Position, screen pixels) and, while the left button is down
-// (Control.MouseButtons; no user32), moves the form with the given handle by as much as the mouse
-// has moved since the previous call of the same drag. It does not: snap, dock or resize.
+// Replacement for WinUtils.FormUtils: DragWindow moves the form by as much as the mouse has moved with the left button down.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
