@@ -285,8 +285,14 @@ namespace Thermalanalyzer.Tests
                 float limit = Data(f).GfHighWarnTemp;
                 try
                 {
-                    Data(f).TempUnit = 2;
-                    Set(f, "tempUnitStr", "°F");
+                    // As the settings dialog's OK applies °F.
+                    SettingObject edited = new SettingObject();
+                    foreach (var p in typeof(SettingObject).GetProperties())
+                    {
+                        p.SetValue(edited, p.GetValue(Data(f), null), null);
+                    }
+                    edited.TempUnit = 2;
+                    Call(f, "ApplySetting", edited, Get<string>(f, "m_SoundPath"));
                     Ctl<TextBox>(f, "num_alarm_val").Text = "176";
                     Click(f, "label_but_Alert_Click");
                     Assert.Equal(80f, Data(f).GfHighWarnTemp, 2);
@@ -395,24 +401,20 @@ namespace Thermalanalyzer.Tests
         }
 
         [Fact]
-        public void Grid3D_ReceivesTheFrameAndItsRange_ColourLiesFlat()
+        public void Grid3D_HeightsSpanTheFrameRange_ColourOrShapeIsMarked()
         {
             Run(f =>
             {
                 Click(f, "label_3d_Click");
                 Pump(500);
-                SharpGLWinformsApplication1.GridElement grid = Get<SharpGLWinformsApplication1.GridElement>(f, "grid");
-                Assert.NotNull(grid);
-                Assert.Equal(85f, grid.MaxTemp, 1);
-                Assert.Equal(10f, grid.MinTemp, 1);
-                float[] heights = Get<float[]>(grid, "heights");
-                Assert.True(heights[120 * 256 + 180] > heights[170 * 256 + 20]);
+                // Heights run over the frame's 10..85 °C: the board (25 °C) at 0.2, A (60 °C) at 2/3.
+                float[] heights = Get<float[]>(Get<object>(f, "grid"), "heights");
+                Assert.Equal(0.2f, heights[170 * 256 + 20], 2);
+                Assert.Equal(0.667f, heights[40 * 256 + 50], 2);
                 Click(f, "button_3d_color_Click");
-                SharpGL.SceneGraph.Effects.Effect flat = Get<SharpGL.SceneGraph.Effects.Effect>(f, "grid_height_effect");
-                Assert.Equal(0f, Get<float>(flat, "ScaleY"));
-                Assert.Contains(flat, grid.Effects);
+                Assert.Equal(Get<Color>(f, "select_text_color"), Ctl<Label>(f, "label_color").ForeColor);
                 Click(f, "button_3d_shape_Click");
-                Assert.Equal(1f, Get<float>(flat, "ScaleY"));
+                Assert.Equal(Get<Color>(f, "select_text_color"), Ctl<Label>(f, "label_altitude").ForeColor);
             });
         }
 

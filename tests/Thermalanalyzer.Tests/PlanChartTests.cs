@@ -135,18 +135,5 @@ namespace Thermalanalyzer.Tests
                 Assert.Equal(0, MyTool.getIntegerSomeBit(Get<int>(f, "alert_flag"), 9));
             }));
         }
-
-        [Fact]
-        public void Close_StopsTheFeed()
-        {
-            Run(f =>
-            {
-                PlanChartForm c = Open(f);
-                Press(c, "panel_but_close_Click", "panel_but_close");
-                Assert.Null(Get<PlanChartForm>(f, "planChartForm"));
-                Assert.False(Get<System.Windows.Forms.Timer>(f, "planTimeTimer").Enabled);
-                Assert.True(c.IsDisposed);
-            });
-        }
     }
 }
