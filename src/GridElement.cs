@@ -13,16 +13,17 @@ namespace SharpGLWinformsApplication1
     /// </summary>
     public class GridElement : SceneElement, IRenderable
     {
-        const float HeightScale = 40f; // world units of a height of 1
+        private const float HeightScale = 40f; // world units of a height of 1
 
-        readonly int cols, rows;
-        readonly BGR_PIXEL[] palette;
-        readonly short[] frame;
-        readonly float[] heights;
-        readonly BGR_PIXEL[] colors;
-        readonly object sync = new object();
-        int widthType, smoothGrade;
-        float lineStart, lineEnd;
+        private readonly int cols, rows;
+        private readonly BGR_PIXEL[] palette;
+        private readonly short[] frame;
+        private readonly float[] heights;
+        private readonly BGR_PIXEL[] colors;
+        private readonly object sync = new object();
+        private int widthType, smoothGrade;
+        private float lineStart, lineEnd;
+        private float maxTemp, minTemp;             // °C, of the last frame
 
         public GridElement(int cols, int rows, short[] raws, BGR_PIXEL[] palette)
         {
@@ -43,17 +44,11 @@ namespace SharpGLWinformsApplication1
                     rawMax = Math.Max(rawMax, raw);
                     rawMin = Math.Min(rawMin, raw);
                 }
-                Thermalanalyzer.UVCManage.DevGetTempTable(rawMax, out float max);
-                Thermalanalyzer.UVCManage.DevGetTempTable(rawMin, out float min);
-                MaxTemp = max;
-                MinTemp = min;
+                Thermalanalyzer.UVCManage.DevGetTempTable(rawMax, out maxTemp);
+                Thermalanalyzer.UVCManage.DevGetTempTable(rawMin, out minTemp);
             }
             Compute();
         }
-
-        /// <summary>Frame maximum and minimum (°C) of the last frame.</summary>
-        public float MaxTemp { get; private set; }
-        public float MinTemp { get; private set; }
 
         /// <summary>
         /// Sets how heights are scaled: type 0 over the frame's own min..max, type 1 over the band
@@ -78,20 +73,22 @@ namespace SharpGLWinformsApplication1
             lock (sync)
             {
                 Array.Copy(raws, frame, frame.Length);
-                MaxTemp = maxTemp;
-                MinTemp = minTemp;
+                this.maxTemp = maxTemp;
+                this.minTemp = minTemp;
                 Compute();
             }
         }
 
-        void Compute()
+        private void Compute()
         {
-            float low = widthType == 1 ? lineStart : MinTemp;
-            float high = widthType == 1 ? lineEnd : MaxTemp;
+            float low = widthType == 1 ? lineStart : minTemp;
+            float high = widthType == 1 ? lineEnd : maxTemp;
             Thermalanalyzer.UVCManage.DevGetTempToRaw(low, out int rawLow, out int rawHigh, high - low);
             float span = Math.Max(1, rawHigh - rawLow);
             for (int i = 0; i < frame.Length; i++)
+            {
                 heights[i] = Math.Max(0f, Math.Min(1f, (frame[i] - rawLow) / span));
+            }
             if (smoothGrade > 0)
             {
                 BoxBlur(heights, cols, rows, smoothGrade, 1, cols);
@@ -99,29 +96,37 @@ namespace SharpGLWinformsApplication1
             }
             int last = palette.Length - 1;
             for (int i = 0; i < heights.Length; i++)
+            {
                 colors[i] = palette[(int)(heights[i] * last + 0.5f)];
+            }
         }
 
         /// <summary>
         /// Averages each value over radius neighbours along lines of length n (count lines, element
         /// step along a line, line step), the window cut at the edges.
         /// </summary>
-        static void BoxBlur(float[] data, int n, int count, int radius, int step, int lineStep)
+        private static void BoxBlur(float[] data, int n, int count, int radius, int step, int lineStep)
         {
             float[] line = new float[n];
             for (int l = 0; l < count; l++)
             {
                 int first = l * lineStep;
                 for (int i = 0; i < n; i++)
+                {
                     line[i] = data[first + i * step];
+                }
                 float sum = 0;
                 int lo = 0, hi = -1;
                 for (int i = 0; i < n; i++)
                 {
                     while (hi < Math.Min(n - 1, i + radius))
+                    {
                         sum += line[++hi];
+                    }
                     while (lo < i - radius)
+                    {
                         sum -= line[lo++];
+                    }
                     data[first + i * step] = sum / (hi - lo + 1);
                 }
             }
@@ -146,7 +151,7 @@ namespace SharpGLWinformsApplication1
             }
         }
 
-        void RenderVertex(OpenGL gl, int c, int r)
+        private void RenderVertex(OpenGL gl, int c, int r)
         {
             int i = r * cols + c;
             gl.Color(colors[i].r, colors[i].g, colors[i].b);
