@@ -2302,10 +2302,6 @@ namespace Thermalanalyzer
 
         private void but_add_point_Click(object sender, EventArgs e)
         {
-            if (!is_open || is_show_3d || arry_point_len >= 5)
-            {
-                return;
-            }
             EndSelectAndDraw();
             UpdateButImg(down_code, DOWN_CODE.Point);
             cursor_code = DRAW_CODE.Point;
@@ -3263,16 +3259,13 @@ namespace Thermalanalyzer
 
         /// <summary>
         /// Requests a snapshot: the next frame starts at() (P7). Refused where the pressed image is
-        /// refused (panel_but_pic_MouseDown), and ignored while a snapshot is still being saved.
+        /// refused (panel_but_pic_MouseDown).
         /// </summary>
         private void panel_but_pic_Click(object sender, EventArgs e)
         {
             if (m_fun_model != FUN_MODEL.heat_3d && (m_fun_model != FUN_MODEL.Leakage || circuit_status != 1))
             {
-                if (!is_pic_lock)
-                {
-                    is_pictures = true;
-                }
+                is_pictures = true;
             }
         }
 

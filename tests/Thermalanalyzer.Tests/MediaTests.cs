@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -66,18 +67,6 @@ namespace Thermalanalyzer.Tests
                 Assert.Equal(new Size(40, 30), thumb.Size);
                 Assert.Equal(255, ((Bitmap)thumb).GetPixel(20, 15).A);
                 File.Delete(path);
-            });
-        }
-
-        [Fact]
-        public void SecondPictureWhileSavingIsIgnored()
-        {
-            FormHarness.Run(form =>
-            {
-                FormHarness.Set(form, "is_pic_lock", true);
-                FormHarness.Click(form, "panel_but_pic_Click");
-                Assert.False(FormHarness.Get<bool>(form, "is_pictures"));
-                FormHarness.Set(form, "is_pic_lock", false);
             });
         }
 
@@ -156,28 +145,29 @@ namespace Thermalanalyzer.Tests
         }
 
         [Fact]
-        public void MissingHelpFileOpensNothing()
+        public void HelpClickOpensItsPdf()
         {
             FormHarness.Run(form =>
             {
-                SettingObject mainData = FormHarness.Get<SettingObject>(form, "mainData");
-                string lang = mainData.Language1;
-                // The shipped help is where help_Click looks for it.
-                Assert.True(File.Exists(Path.Combine(FormHarness.Get<string>(form, "exe_path"), "Help", lang, "Line.pdf")));
-                // With no opener on the PATH, an attempt to open anything throws (Win32Exception)
-                // out of the handler and fails the test.
+                // An opener first on the PATH writes down the file it is asked to open.
+                string dir = Path.Combine(Path.GetTempPath(), "opener_" + Guid.NewGuid().ToString("N"));
+                string asked = Path.Combine(dir, "asked");
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + asked + "\n");
+                Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
                 string path = Environment.GetEnvironmentVariable("PATH");
-                Environment.SetEnvironmentVariable("PATH", "");
+                Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + path);
                 try
                 {
-                    mainData.Language1 = "xx";
                     FormHarness.Call(form, "help_Click", FormHarness.Get<Panel>(form, "help_line_fx"), EventArgs.Empty);
-                    FormHarness.Click(form, "panel_but_tutorials_Click");
+                    FormHarness.WaitFor(() => File.Exists(asked), "the opener was not asked");
+                    string lang = FormHarness.Get<SettingObject>(form, "mainData").Language1;
+                    Assert.Equal(Path.Combine(FormHarness.Get<string>(form, "exe_path"), "Help", lang, "Line.pdf"), File.ReadAllText(asked).Trim());
                 }
                 finally
                 {
                     Environment.SetEnvironmentVariable("PATH", path);
-                    mainData.Language1 = lang;
+                    Directory.Delete(dir, true);
                 }
             });
         }

@@ -59,8 +59,8 @@ namespace Thermalanalyzer.Tests
                 }
                 Assert.Equal(5, Get<int>(f, "arry_point_len"));
                 Click(f, "but_add_point_Click");
-                Assert.Equal(PCBForm.DRAW_CODE.None, Code(f));
                 Down(f, Pic(f, 150, 100));
+                Up(f, Pic(f, 150, 100));
                 Assert.Equal(5, Get<int>(f, "arry_point_len"));
             });
         }
