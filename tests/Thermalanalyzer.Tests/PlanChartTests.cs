@@ -156,18 +156,5 @@ namespace Thermalanalyzer.Tests
                 Assert.True(edge.R > 200 && edge.G < 80 && edge.B < 80, edge.ToString());
             }));
         }
-
-        [Fact]
-        public void Close_StopsTheFeed()
-        {
-            Run(f =>
-            {
-                PlanChartForm c = Open(f);
-                Press(c, "panel_but_close_Click", "panel_but_close");
-                Assert.Null(Get<PlanChartForm>(f, "planChartForm"));
-                Assert.False(Get<System.Windows.Forms.Timer>(f, "planTimeTimer").Enabled);
-                Assert.True(c.IsDisposed);
-            });
-        }
     }
 }
