@@ -834,32 +834,7 @@ namespace Thermalanalyzer
 
         private void SetLang(string lang, Form form)
         {
-            // "zh" is mapped to the empty name, which loads the Simplified Chinese resources and
-            // the invariant culture.
-            if ("zh".Equals(lang))
-            {
-                lang = "";
-            }
-            // For a code not listed here, planResourceManager keeps its previous value. new
-            // CultureInfo(lang) may still reject such a name.
-            if ("".Equals(lang))
-            {
-                planResourceManager = new System.Resources.ResourceManager("Thermalanalyzer.resources.ResourceZH", typeof(Thermalanalyzer.Resources.ResourceZH).Assembly);
-            }
-            else if ("en".Equals(lang))
-            {
-                planResourceManager = new System.Resources.ResourceManager("Thermalanalyzer.resources.ResourceEN", typeof(Thermalanalyzer.Resources.ResourceEN).Assembly);
-            }
-            else if ("zh-Hant".Equals(lang))
-            {
-                planResourceManager = new System.Resources.ResourceManager("Thermalanalyzer.resources.ResourceZH-HANT", typeof(Thermalanalyzer.Resources.ResourceZH_HANT).Assembly);
-            }
-            else if ("es".Equals(lang))
-            {
-                planResourceManager = new System.Resources.ResourceManager("Thermalanalyzer.resources.ResourceES", typeof(Thermalanalyzer.Resources.ResourceES).Assembly);
-            }
-            CultureInfo cul = new CultureInfo(lang);
-            Thread.CurrentThread.CurrentUICulture = cul;///取得控件资文件路径
+            planResourceManager = PCBForm.UseLanguage(lang);
             if (form != null)
             {
                 System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(form.GetType());

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Xml.Serialization;
 
@@ -12,7 +13,8 @@ namespace Thermalanalyzer
     public class SettingObject
     {
         public int TempUnit { get; set; } = 1;                  // 1 = °C, otherwise shown converted
-        public string Language1 { get; set; } = "en";           // "", "zh", "en", "es", "zh-Hant"
+        [TypeConverter(typeof(LanguageConverter))]
+        public string Language1 { get; set; } = "en";           // "zh" (also ""), "en", "zh-Hant", "es"
         public string PicPath { get; set; } = "";               // snapshot folder; missing = exe\Picture
         public string TaskPath { get; set; } = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Task");
         public bool IsPointTemp { get; set; } = true;           // cursor temperature readout
@@ -60,6 +62,30 @@ namespace Thermalanalyzer
             {
                 new XmlSerializer(typeof(SettingObject)).Serialize(fs, this);
             }
+        }
+    }
+
+    /// <summary>
+    /// The languages the program has (both forms' SetLang, Resources\Resource*.resx,
+    /// Help\&lt;language&gt;): the settings grid offers these in a list and takes no other.
+    /// </summary>
+    public class LanguageConverter : StringConverter
+    {
+        private static readonly string[] Codes = { "zh", "en", "zh-Hant", "es" };
+
+        public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+        {
+            return true;
+        }
+
+        public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
+        {
+            return true;
+        }
+
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            return new StandardValuesCollection(Codes);
         }
     }
 }

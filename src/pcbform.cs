@@ -718,6 +718,7 @@ namespace Thermalanalyzer
         private int fixedStartRaw, fixedEndRaw, fixedLen;   // raw values of Fixed_temp_min/max
         private float temp_width_min, temp_width_max;       // live mode: fractions cut off below/above
         private bool is_fixed_temp_w = false;               // fixed range on
+        private bool fixedAtFirstFrame = false;             // start: the first frame turns it on
         private bool short_temp_width = false;              // Space held: short temperature width
         private bool short_temp_width_key = false;
         private System.Windows.Forms.Timer keyTimer;        // detects the release of Space
@@ -875,6 +876,7 @@ namespace Thermalanalyzer
             panel_but_min.BackgroundImage = Properties.Resources.from_min_e;
             panel_but_close.BackgroundImage = Properties.Resources.from_close_e;
             tempUnitStr = mainData.TempUnit == 1 ? "°C" : "°F";
+            ShowAlarm();
             penSolidWhite = new Pen(Color.White, 3);
             penSolidBlack = new Pen(Color.Black, 1);
             penSolidBlack_delete = new Pen(Color.Black, 1);
@@ -934,41 +936,66 @@ namespace Thermalanalyzer
                 is_open = true;
             }
 
-            // Default mode: PCB leakage, short-circuit (the selected label in the designer)
+            // Default mode: PCB leakage, short-circuit (the selected label in the designer), as
+            // panel_max_dl_Click sets it: with the fixed range, whose window the first frame's
+            // maximum places (ShowFrame).
             m_fun_model = FUN_MODEL.Leakage;
             circuit_status = 3;
             UpdateCircuitStatus(circuit_status);
+            fixedAtFirstFrame = true;
+        }
+
+        /// <summary>
+        /// The alarm limit in the display unit, its unit and whether the alarm is on.
+        /// </summary>
+        private void ShowAlarm()
+        {
+            num_alarm_val.Text = ShowTemp(mainData.GfHighWarnTemp);
+            label_alert_unit.Text = tempUnitStr;
+            label_alert.ForeColor = mainData.GbHighWarn ? select_text_color : Color.White;
         }
 
         /// <summary>
         /// Loads the localised strings and re-applies the form's resources, as PlanChartForm.SetLang
-        /// does. "zh" (or an unknown code) is the neutral culture.
+        /// does.
         /// </summary>
         private void SetLang(string lang)
         {
-            if ("en".Equals(lang))
-            {
-                resourceManager = new ResourceManager("Thermalanalyzer.resources.ResourceEN", typeof(Thermalanalyzer.Resources.ResourceEN).Assembly);
-            }
-            else if ("zh-Hant".Equals(lang))
-            {
-                resourceManager = new ResourceManager("Thermalanalyzer.resources.ResourceZH-HANT", typeof(Thermalanalyzer.Resources.ResourceZH_HANT).Assembly);
-            }
-            else if ("es".Equals(lang))
-            {
-                resourceManager = new ResourceManager("Thermalanalyzer.resources.ResourceES", typeof(Thermalanalyzer.Resources.ResourceES).Assembly);
-            }
-            else
-            {
-                lang = "";
-                resourceManager = new ResourceManager("Thermalanalyzer.resources.ResourceZH", typeof(Thermalanalyzer.Resources.ResourceZH).Assembly);
-            }
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo(lang);
+            resourceManager = UseLanguage(lang);
             ComponentResourceManager resources = new ComponentResourceManager(typeof(PCBForm));
             resources.ApplyResources(this, "$this");
             AppLang(this, resources);
             // The picture menu is opened in code and belongs to no control.
             AppLang(contextMenuStrip_pic, resources);
+        }
+
+        /// <summary>
+        /// Makes a language the UI culture, whose form resources ApplyResources then uses, and
+        /// returns its string table. "zh" and any code not known here (a Setting.xml written by
+        /// hand or by an older version) are the invariant culture: the neutral PCBForm.resx and
+        /// PlanChartForm.resx hold Simplified Chinese, the satellites en, es and zh-Hant the rest.
+        /// </summary>
+        public static ResourceManager UseLanguage(string lang)
+        {
+            string table;
+            switch (lang)
+            {
+                case "en":
+                    table = "ResourceEN";
+                    break;
+                case "zh-Hant":
+                    table = "ResourceZH-HANT";
+                    break;
+                case "es":
+                    table = "ResourceES";
+                    break;
+                default:
+                    lang = "";
+                    table = "ResourceZH";
+                    break;
+            }
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(lang);
+            return new ResourceManager("Thermalanalyzer.resources." + table, typeof(PCBForm).Assembly);
         }
 
         /// <summary>
@@ -1246,6 +1273,17 @@ namespace Thermalanalyzer
                 if (IsDisposed)
                 {
                     return;
+                }
+                if (fixedAtFirstFrame)
+                {
+                    // The start's fixed range (PCBForm_Load) is placed from this frame's maximum;
+                    // the frame itself, coloured without it, is not shown.
+                    fixedAtFirstFrame = false;
+                    if (!is_fixed_temp_w)
+                    {
+                        Update_fixed_temp(false);
+                        return;
+                    }
                 }
                 if (imgShowWidth > 0 && imgShowHeight > 0)
                 {
@@ -3517,10 +3555,7 @@ namespace Thermalanalyzer
                 Update_fixed_temp(false);
             }
 
-            // Alarm: the limit is shown in the display unit.
-            num_alarm_val.Text = (mainData.TempUnit == 1 ? mainData.GfHighWarnTemp : UnitConversion(1, mainData.GfHighWarnTemp)).ToString("0.0");
-            label_alert_unit.Text = tempUnitStr;
-            label_alert.ForeColor = mainData.GbHighWarn ? select_text_color : Color.White;
+            ShowAlarm();
 
             // 3D display parameters
             if (grid != null)

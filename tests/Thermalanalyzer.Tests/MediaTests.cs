@@ -113,24 +113,13 @@ namespace Thermalanalyzer.Tests
         {
             FormHarness.Run(form =>
             {
-                // Answer the modal dialog from its own message loop: pick °F, then OK.
-                Timer answer = new Timer();
-                answer.Interval = 200;
-                answer.Tick += (s, e) =>
+                // The frame maximum shows in the live window.
+                FormHarness.LiveRange(form);
+                FormHarness.Settings(form, grid =>
                 {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                    if (dialog == null)
-                    {
-                        return;
-                    }
-                    answer.Stop();
-                    PropertyGrid grid = dialog.Controls.OfType<PropertyGrid>().Single();
                     ((SettingObject)grid.SelectedObject).TempUnit = 2;
-                    dialog.DialogResult = DialogResult.OK;
-                };
-                answer.Start();
-                FormHarness.Click(form, "panel_but_sett_Click");
-                answer.Dispose();
+                    return true;
+                });
                 try
                 {
                     Assert.Equal(2, FormHarness.Get<SettingObject>(form, "mainData").TempUnit);
@@ -143,14 +132,7 @@ namespace Thermalanalyzer.Tests
                 }
                 finally
                 {
-                    SettingObject back = FormHarness.Get<SettingObject>(form, "mainData");
-                    SettingObject edited = new SettingObject();
-                    foreach (var p in typeof(SettingObject).GetProperties())
-                    {
-                        p.SetValue(edited, p.GetValue(back, null), null);
-                    }
-                    edited.TempUnit = 1;
-                    FormHarness.Call(form, "ApplySetting", edited, FormHarness.Get<string>(form, "m_SoundPath"));
+                    FormHarness.Apply(form, s => s.TempUnit = 1);
                 }
             });
         }

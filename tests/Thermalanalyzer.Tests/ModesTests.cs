@@ -87,6 +87,7 @@ namespace Thermalanalyzer.Tests
         {
             Run(f =>
             {
+                LiveRange(f);
                 // White hot: 10..85 °C in grey 0..255, so A (60 °C) is 170.
                 Click(f, "panel_lut_3_Click");
                 AssertGray(170, Pixel(f, 50, 40));
@@ -105,6 +106,7 @@ namespace Thermalanalyzer.Tests
         {
             Run(f =>
             {
+                LiveRange(f);
                 Click(f, "panel_lut_3_Click");
                 AssertGray(51, Pixel(f, 20, 170));
                 // Fixed range 20..40 °C; the first window is 36..40 (max capped, 4 degrees wide).
@@ -127,7 +129,7 @@ namespace Thermalanalyzer.Tests
         {
             Run(f =>
             {
-                Click(f, "panel_but_fast_Click");
+                // The start has the fixed range on.
                 int h = FillHeight(f);
                 int rawMax = Get<int>(f, "raw_temp_max"), rawMin = Get<int>(f, "raw_temp_min");
                 // Upper marker down by a tenth of the 20-degree range: 40 -> 38 °C.
@@ -147,7 +149,6 @@ namespace Thermalanalyzer.Tests
                 Assert.Equal(rawMin, Get<int>(f, "raw_temp_min"));
                 DragMarker(f, "panel_lut_min_but", h / 10);
                 Assert.InRange(float.Parse(Ctl<Label>(f, "label_lut_adjust_min").Text), 33.8f, 34.1f);
-                Click(f, "panel_but_fast_Click");
             });
         }
 
@@ -156,6 +157,7 @@ namespace Thermalanalyzer.Tests
         {
             Run(f =>
             {
+                LiveRange(f);
                 int h = FillHeight(f);
                 DragMarker(f, "panel_lut_max_but", h / 10);
                 DragMarker(f, "panel_lut_min_but", -h * 3 / 10);
@@ -187,12 +189,15 @@ namespace Thermalanalyzer.Tests
         {
             Run(f =>
             {
+                LiveRange(f);
                 Click(f, "panel_lut_3_Click");
                 Control sw = Ctl<Control>(f, "panel_but_status_switch");
                 Mouse(f, "panel_but_update_t_p_MouseDown", sw, 5);
                 Assert.True(Get<bool>(f, "short_temp_width"));
-                // While held the fixed range 20..40 colours the image: board 25 °C -> 64.
-                AssertGray(64, Pixel(f, 20, 170));
+                // While held the last fixed window, the start's 36..40 °C, colours the image:
+                // board 25 °C -> 0, A 60 °C -> 255.
+                AssertGray(0, Pixel(f, 20, 170));
+                AssertGray(255, Pixel(f, 50, 40));
                 Mouse(f, "panel_but_update_t_p_MouseUp", sw, 5);
                 Assert.False(Get<bool>(f, "short_temp_width"));
                 AssertGray(51, Pixel(f, 20, 170));
@@ -283,6 +288,7 @@ namespace Thermalanalyzer.Tests
             Run(f =>
             {
                 float limit = Data(f).GfHighWarnTemp;
+                LiveRange(f);
                 try
                 {
                     Data(f).TempUnit = 2;

@@ -20,7 +20,7 @@ namespace Thermalanalyzer.Tests
     public class PlanChartTests
     {
         // Opens the chart as the user does and waits for its first sample.
-        private static PlanChartForm Open(PCBForm f)
+        internal static PlanChartForm Open(PCBForm f)
         {
             Click(f, "toolStripMenuItem_analysis_Click");
             PlanChartForm c = Get<PlanChartForm>(f, "planChartForm");
