@@ -716,6 +716,7 @@ namespace Thermalanalyzer
         private int fixedStartRaw, fixedEndRaw, fixedLen;   // raw values of Fixed_temp_min/max
         private float temp_width_min, temp_width_max;       // live mode: fractions cut off below/above
         private bool is_fixed_temp_w = false;               // fixed range on
+        private bool fixedAtFirstFrame = false;             // start: the first frame turns it on
         private bool short_temp_width = false;              // Space held: short temperature width
         private bool short_temp_width_key = false;
         private System.Windows.Forms.Timer keyTimer;        // detects the release of Space
@@ -873,6 +874,7 @@ namespace Thermalanalyzer
             panel_but_min.BackgroundImage = Properties.Resources.from_min_e;
             panel_but_close.BackgroundImage = Properties.Resources.from_close_e;
             tempUnitStr = mainData.TempUnit == 1 ? "°C" : "°F";
+            ShowAlarm();
             penSolidWhite = new Pen(Color.White, 3);
             penSolidBlack = new Pen(Color.Black, 1);
             penSolidBlack_delete = new Pen(Color.Black, 1);
@@ -932,10 +934,23 @@ namespace Thermalanalyzer
                 is_open = true;
             }
 
-            // Default mode: PCB leakage, short-circuit (the selected label in the designer)
+            // Default mode: PCB leakage, short-circuit (the selected label in the designer), as
+            // panel_max_dl_Click sets it: with the fixed range, whose window the first frame's
+            // maximum places (ShowFrame).
             m_fun_model = FUN_MODEL.Leakage;
             circuit_status = 3;
             UpdateCircuitStatus(circuit_status);
+            fixedAtFirstFrame = true;
+        }
+
+        /// <summary>
+        /// The alarm limit in the display unit, its unit and whether the alarm is on.
+        /// </summary>
+        private void ShowAlarm()
+        {
+            num_alarm_val.Text = ShowTemp(mainData.GfHighWarnTemp);
+            label_alert_unit.Text = tempUnitStr;
+            label_alert.ForeColor = mainData.GbHighWarn ? select_text_color : Color.White;
         }
 
         /// <summary>
@@ -1243,6 +1258,14 @@ namespace Thermalanalyzer
             {
                 if (IsDisposed)
                 {
+                    return;
+                }
+                if (fixedAtFirstFrame)
+                {
+                    // The start's fixed range (PCBForm_Load) is placed from this frame's maximum;
+                    // the frame itself, coloured without it, is not shown.
+                    fixedAtFirstFrame = false;
+                    Update_fixed_temp(false);
                     return;
                 }
                 if (imgShowWidth > 0 && imgShowHeight > 0)
@@ -3513,10 +3536,7 @@ namespace Thermalanalyzer
                 Update_fixed_temp(false);
             }
 
-            // Alarm: the limit is shown in the display unit.
-            num_alarm_val.Text = (mainData.TempUnit == 1 ? mainData.GfHighWarnTemp : UnitConversion(1, mainData.GfHighWarnTemp)).ToString("0.0");
-            label_alert_unit.Text = tempUnitStr;
-            label_alert.ForeColor = mainData.GbHighWarn ? select_text_color : Color.White;
+            ShowAlarm();
 
             // 3D display parameters
             if (grid != null)
