@@ -66,6 +66,11 @@ namespace Thermalanalyzer
                                     this.label_line_analysis.ForeColor = Color.White;
                                 }
                             }
+                            else if (M_fun_code == 0)
+                            {
+                                panel_img_line.BackgroundImage = Properties.Resources.line_temp;
+                                this.label_line.ForeColor = Color.White;
+                            }
                             else
                             {
                                 panel_img_line_analysis.BackgroundImage = Properties.Resources.line_analysis;
@@ -503,7 +508,7 @@ namespace Thermalanalyzer
                                     // The grabbed edge may not cross the opposite edge. It is
                                     // stopped 5 raw pixels short of it, which keeps a minimum size
                                     // of 5.
-                                    if (p3.X + shift_x >= select_shape.max_p.X)
+                                    if (p3.X + shift_x >= select_shape.max_p.X - 5)
                                     {
                                         shift_x = shift_x - (p3.X + shift_x - (select_shape.max_p.X - 5));
                                     }
@@ -511,7 +516,7 @@ namespace Thermalanalyzer
                                     {
                                         shift_x = shift_x + (0 - (p3.X + shift_x));
                                     }
-                                    if (p3.Y + shift_y >= select_shape.max_p.Y)
+                                    if (p3.Y + shift_y >= select_shape.max_p.Y - 5)
                                     {
                                         shift_y = shift_y - (p3.Y + shift_y - (select_shape.max_p.Y - 5));
                                     }
@@ -529,7 +534,7 @@ namespace Thermalanalyzer
                                     break;
                                 case 1:
                                     p3 = select_shape.min_p;
-                                    if (p3.Y + shift_y >= select_shape.max_p.Y)
+                                    if (p3.Y + shift_y >= select_shape.max_p.Y - 5)
                                     {
                                         shift_y = shift_y - (p3.Y + shift_y - (select_shape.max_p.Y - 5));
                                     }
@@ -556,7 +561,7 @@ namespace Thermalanalyzer
 
                                         shift_x = shift_x + (select_shape.min_p.X + 5 - (p3.X + shift_x));
                                     }
-                                    if (p3.Y + shift_y >= select_shape.max_p.Y)
+                                    if (p3.Y + shift_y >= select_shape.max_p.Y - 5)
                                     {
                                         shift_y = shift_y - (p3.Y + shift_y - (select_shape.max_p.Y - 5));
                                     }
@@ -700,19 +705,6 @@ namespace Thermalanalyzer
                                     break;
                                 case 1:
                                     p3 = select_shape.max_p;
-                                    if (shift_y > 0 && p3.Y + shift_y >= HIGHT)
-                                    {
-                                        shift_y = shift_y - (p3.Y + shift_y - (HIGHT - 1));
-                                    }
-                                    else if (p3.Y + shift_y < select_shape.min_p.Y + 5)
-                                    {
-                                        shift_y = shift_y + (select_shape.min_p.Y + 5 - (p3.Y + shift_y));
-                                    }
-                                    select_shape.shape_points[1].X += shift_x;
-                                    select_shape.max_p.X += shift_x;
-                                    break;
-                                case 2:
-                                    p3 = new Point(select_shape.min_p.X, select_shape.max_p.Y);
                                     if (shift_x > 0 && p3.X + shift_x >= min_width)
                                     {
 
@@ -723,15 +715,28 @@ namespace Thermalanalyzer
 
                                         shift_x = shift_x + (select_shape.min_p.X + 5 - (p3.X + shift_x));
                                     }
+                                    select_shape.shape_points[1].X += shift_x;
+                                    select_shape.max_p.X += shift_x;
+                                    break;
+                                case 2:
+                                    p3 = select_shape.max_p;
+                                    if (shift_y > 0 && p3.Y + shift_y >= HIGHT)
+                                    {
+                                        shift_y = shift_y - (p3.Y + shift_y - (HIGHT - 1));
+                                    }
+                                    else if (p3.Y + shift_y < select_shape.min_p.Y + 5)
+                                    {
+                                        shift_y = shift_y + (select_shape.min_p.Y + 5 - (p3.Y + shift_y));
+                                    }
                                     select_shape.shape_points[1].Y += shift_y;
                                     select_shape.max_p.Y += shift_y;
                                     break;
                                 case 3:
                                     p3 = new Point(select_shape.min_p.X, select_shape.max_p.Y);
-                                    if (shift_x > 0 && p3.X + shift_x >= min_width)
+                                    if (shift_x > 0 && p3.X + shift_x >= select_shape.max_p.X - 5)
                                     {
 
-                                        shift_x = shift_x - (p3.X + shift_x - (min_width - 5));
+                                        shift_x = shift_x - (p3.X + shift_x - (select_shape.max_p.X - 5));
                                     }
                                     else if (p3.X + shift_x < 0)
                                     {
@@ -754,7 +759,8 @@ namespace Thermalanalyzer
                                 default:
                                     break;
                             }
-                            // The ellipse branch returns without calling VideoReductionShape.
+                            // Stretched ellipses are passed on to the video shape list as well.
+                            VideoReductionShape(this.arry_shape_video, this.arry_shape, m_selected_num - 1);
                             return;
                         default:
                             break;
@@ -1013,9 +1019,12 @@ namespace Thermalanalyzer
         private void sceneControl_3d_MouseWheel(object sender, MouseEventArgs e)
         {
             // One standard wheel notch (Delta 120) changes the scale by 0.12. Scrolling forward
-            // shrinks the scale and scrolling back enlarges it. Nothing stops the scale from
-            // reaching zero or going negative.
-            objectArcBallEffect.ArcBall.Scale -= e.Delta * 0.001f;
+            // shrinks the scale and scrolling back enlarges it. A notch that would take the scale
+            // to zero or below is ignored.
+            if (objectArcBallEffect.ArcBall.Scale - e.Delta * 0.001f > 0)
+            {
+                objectArcBallEffect.ArcBall.Scale -= e.Delta * 0.001f;
+            }
 
         }
 

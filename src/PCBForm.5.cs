@@ -636,6 +636,10 @@ namespace Thermalanalyzer
                 {
                     y = myPanel_fill.Height;
                 }
+                else if (y < 0)
+                {
+                    y = 0;
+                }
                 if (y1 < 0)
                 {
                     y1 = 0;

@@ -326,7 +326,7 @@ namespace Thermalanalyzer
 		{
 			Graphics graphics = e.Graphics;
 			{
-				ControlPaint.DrawBorder(graphics, panel8.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
+				ControlPaint.DrawBorder(graphics, panel4.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 			}
 		}
 
@@ -350,7 +350,7 @@ namespace Thermalanalyzer
 		{
 			Graphics graphics = e.Graphics;
 			{
-				ControlPaint.DrawBorder(graphics, panel9.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
+				ControlPaint.DrawBorder(graphics, panel19.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 			}
 		}
 
@@ -506,6 +506,7 @@ namespace Thermalanalyzer
 				Image image = Image.FromFile(NativePath(filePath));
 				if (image.Width != 640 || image.Height != 480)
 				{
+					graphics.Dispose();
 					bmp.Dispose();
 					image.Dispose();
 					return null;
@@ -529,14 +530,15 @@ namespace Thermalanalyzer
 		private Bitmap GetVideoImg(string filePath)
 		{
 			Bitmap bitmap = new Bitmap(40, 30, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+			VideoFileReader videoFileReader = new VideoFileReader();
+			Graphics graphics = null;
 			try
 			{
-				VideoFileReader videoFileReader = new VideoFileReader();
 				videoFileReader.Open(filePath);
 				Bitmap bitmap2 = videoFileReader.ReadVideoFrame();
 				videoFileReader.Close();
 				videoFileReader.Dispose();
-				Graphics graphics = Graphics.FromImage(bitmap);
+				graphics = Graphics.FromImage(bitmap);
 				graphics.DrawImage(bitmap2, new Rectangle(0, 0, 40, 30), new Rectangle(0, 0, bitmap2.Width, bitmap2.Height), GraphicsUnit.Pixel);
 				bitmap2.Dispose();
 				graphics.Dispose();
@@ -544,6 +546,11 @@ namespace Thermalanalyzer
 			}
 			catch (Exception)
 			{
+				videoFileReader.Dispose();
+				if (graphics != null)
+				{
+					graphics.Dispose();
+				}
 				bitmap.Dispose();
 				return null;
 			}

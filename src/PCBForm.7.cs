@@ -164,12 +164,12 @@ namespace Thermalanalyzer
             this.Invoke(new Action(() =>
             {
                 graphics = Graphics.FromImage(bmp_save);
-                graphics.DrawImage(bmp, 0, 0, videoWidth, videoHeight);
 
                 // 图片效果
                 graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;                              //高质量，低速度  
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;     //高质量，低速度  
                 graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBilinear;//高质量，低速度 
+                graphics.DrawImage(bmp, 0, 0, videoWidth, videoHeight);
 
                 // 两图线条绘制
                 int Start_x = 0;
@@ -247,7 +247,10 @@ namespace Thermalanalyzer
                         m_p1 = rawShapeToVideo(m_p1);
                         m_p2 = rawShapeToVideo(m_p2);
 
-                        DrawUArrowF(graphics, new Pen(arry_arrow[i].arrow_color), m_p1, m_p2);
+                        using (Pen arrowPen = new Pen(arry_arrow[i].arrow_color))
+                        {
+                            DrawUArrowF(graphics, arrowPen, m_p1, m_p2);
+                        }
                         // m_fancy_num_arrow counts from 1. The selected arrow gets a 15 x 15 box
                         // with a cross, 5 px right of and 5 px above its start point.
                         if (is_select_arrow && (m_fancy_num_arrow - 1) == i)
@@ -540,7 +543,10 @@ namespace Thermalanalyzer
 
                         // Labels are stored in raw coordinates and drawn with their own font and
                         // colour.
-                        graphics.DrawString(arry_lable[i].label_str, arry_lable[i].label_font, new SolidBrush(arry_lable[i].label_color), m_point);
+                        using (SolidBrush labelBrush = new SolidBrush(arry_lable[i].label_color))
+                        {
+                            graphics.DrawString(arry_lable[i].label_str, arry_lable[i].label_font, labelBrush, m_point);
+                        }
                     }
                 }
 
@@ -551,7 +557,7 @@ namespace Thermalanalyzer
                     // 绘制环境温度
                     string str_temp = SensorTempStr + planTemp.ToString("0.0") + tempUnitStr;
                     SizeF size = graphics.MeasureString(str_temp, tempProbeTextFont);
-                    M_DarwString(graphics, tempProbeTextFont, new Point(videoWidth - (int)size.Width - 10, 5), tempProbeStr, Brushes.Black, Brushes.White);
+                    M_DarwString(graphics, tempProbeTextFont, new Point(videoWidth - (int)size.Width - 10, 5), str_temp, Brushes.Black, Brushes.White);
                 }
 
                 // 输出图片
@@ -578,8 +584,10 @@ namespace Thermalanalyzer
             catch (System.Exception ea)
             {
                 // On failure the bitmaps are still released, and saveFilePath is left as it was.
+                // No thumbnail is shown, as no picture was saved.
                 bmp.Dispose();
                 bmp_save.Dispose();
+                isPicMoving = false;
                 Console.WriteLine("SaveJPEG===" + ea.ToString());
             }
 

@@ -42,7 +42,10 @@ namespace Thermalanalyzer
                                 // threshold text boxes and picTemp hold values in the displayed
                                 // unit, so they must be converted at the same moment as the
                                 // labels, or the thresholds would be compared in the wrong unit.
-                                this.textBox_h_temp.Text = PCBForm.UnitConversion(2, float.Parse(this.textBox_h_temp.Text)).ToString("0.0");
+                                if (float.TryParse(this.textBox_h_temp.Text, out float hTempVal))
+                                {
+                                    this.textBox_h_temp.Text = PCBForm.UnitConversion(2, hTempVal).ToString("0.0");
+                                }
                                 // Only enabled rows are converted. A value that fails to parse is
                                 // left as it is, because the exception is swallowed and the loop
                                 // goes on to the next row.
@@ -78,7 +81,10 @@ namespace Thermalanalyzer
                                 // This is the mirror of the Celsius branch. Converting twice in a
                                 // row to the same unit cannot happen, because the block runs only
                                 // when tempUnit differs from old_temp_unit.
-                                this.textBox_h_temp.Text = PCBForm.UnitConversion(1, float.Parse(this.textBox_h_temp.Text)).ToString("0.0");
+                                if (float.TryParse(this.textBox_h_temp.Text, out float hTempVal))
+                                {
+                                    this.textBox_h_temp.Text = PCBForm.UnitConversion(1, hTempVal).ToString("0.0");
+                                }
                                 for (int i = 0; i < this.hTempCBs.Count; i++)
                                 {
                                     if (this.hTempCBs[i].Enabled)
@@ -246,7 +252,10 @@ namespace Thermalanalyzer
 
                         if (textBox_h_temp.Text != "")
                         {
-                            this.textBox_h_temp.Text = PCBForm.UnitConversion(2, float.Parse(this.textBox_h_temp.Text)).ToString("0.0");
+                            if (float.TryParse(this.textBox_h_temp.Text, out float hTempVal))
+                            {
+                                this.textBox_h_temp.Text = PCBForm.UnitConversion(2, hTempVal).ToString("0.0");
+                            }
                             for (int i = 0; i < this.hTempCBs.Count; i++)
                             {
                                 if (this.hTempCBs[i].Enabled)
@@ -276,7 +285,10 @@ namespace Thermalanalyzer
                         this.label_sett_unit.Text = "°F";
                         if (textBox_h_temp.Text != "")
                         {
-                            this.textBox_h_temp.Text = PCBForm.UnitConversion(1, float.Parse(this.textBox_h_temp.Text)).ToString("0.0");
+                            if (float.TryParse(this.textBox_h_temp.Text, out float hTempVal))
+                            {
+                                this.textBox_h_temp.Text = PCBForm.UnitConversion(1, hTempVal).ToString("0.0");
+                            }
                             for (int i = 0; i < this.hTempCBs.Count; i++)
                             {
                                 if (this.hTempCBs[i].Enabled)
@@ -303,8 +315,9 @@ namespace Thermalanalyzer
                 }
             }));
 
-            // While the settings panel is active, only the axis and the units are refreshed.
-            // Saving, the queues and the chart are left untouched.
+            // While the settings panel is active, saving, the queues and the chart are left
+            // untouched. isUpdateIng stays set, so later samples only switch the units until Ok or
+            // Cancel clears it.
             if (this.is_sett)
             {
                 return;

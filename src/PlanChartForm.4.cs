@@ -428,14 +428,15 @@ namespace Thermalanalyzer
                     {
                         case 0:
                             // Each outgoing value is passed to UpdateQueue so it stops counting
-                            // toward the min/max marks. In average mode the matching average
-                            // sample takes its place, so the max and average queues drain
-                            // together.
+                            // toward the min/max marks; in average mode the matching average
+                            // sample is passed instead. The max and average queues drain
+                            // together in both modes.
                             while (maxTempQueueOne.TryDequeue(out queueFloat))
                             {
                                 if (compared_mode == 0)
                                 {
                                     UpdateQueue(queueFloat);
+                                    avgTempQueueOne.TryDequeue(out queueFloat);
                                 }
                                 else
                                 {
@@ -460,6 +461,7 @@ namespace Thermalanalyzer
                                 if (compared_mode == 0)
                                 {
                                     UpdateQueue(queueFloat);
+                                    avgTempQueueTwo.TryDequeue(out queueFloat);
                                 }
                                 else
                                 {
@@ -480,6 +482,7 @@ namespace Thermalanalyzer
                                 if (compared_mode == 0)
                                 {
                                     UpdateQueue(queueFloat);
+                                    avgTempQueueThree.TryDequeue(out queueFloat);
                                 }
                                 else
                                 {
@@ -609,6 +612,7 @@ namespace Thermalanalyzer
                         if (compared_mode == 0)
                         {
                             UpdateQueue(queueFloat);
+                            avgTempQueueOne.TryDequeue(out queueFloat);
                         }
                         else
                         {
@@ -628,6 +632,7 @@ namespace Thermalanalyzer
                         if (compared_mode == 0)
                         {
                             UpdateQueue(queueFloat);
+                            avgTempQueueTwo.TryDequeue(out queueFloat);
                         }
                         else
                         {
@@ -647,6 +652,7 @@ namespace Thermalanalyzer
                         if (compared_mode == 0)
                         {
                             UpdateQueue(queueFloat);
+                            avgTempQueueThree.TryDequeue(out queueFloat);
                         }
                         else
                         {

@@ -129,7 +129,7 @@ namespace Thermalanalyzer
                 return;
             }
             int selectIndex = comboBoxUnit.SelectedIndex;
-            if (!float.TryParse(textBox_val.Text, out m_taskFrequency))
+            if (!float.TryParse(textBox_val.Text, out m_taskFrequency) || m_taskFrequency <= 0)
             {
                 textBox_val.BorderColor = Color.Red;
                 return;
@@ -725,9 +725,11 @@ namespace Thermalanalyzer
                 label_unit.Text = "°C";
                 if (textBox_h_temp.Text != "")
                 {
-                    // float.Parse here throws on text that is not a number. Only the per-point
-                    // conversions below are inside try.
-                    textBox_h_temp.Text = (PCBForm.UnitConversion(2, float.Parse(textBox_h_temp.Text))).ToString("0.0");
+                    // Text that is not a number, left by a refused Ok, stays as it is.
+                    if (float.TryParse(textBox_h_temp.Text, out float hTempVal))
+                    {
+                        textBox_h_temp.Text = PCBForm.UnitConversion(2, hTempVal).ToString("0.0");
+                    }
                     for (int i = 0; i < hTempCBs.Count; i++)
                     {
                         if (hTempCBs[i].Enabled)
@@ -753,7 +755,10 @@ namespace Thermalanalyzer
                 label_unit.Text = "°F";
                 if (textBox_h_temp.Text != "")
                 {
-                    textBox_h_temp.Text = (PCBForm.UnitConversion(1, float.Parse(textBox_h_temp.Text))).ToString("0.0");
+                    if (float.TryParse(textBox_h_temp.Text, out float hTempVal))
+                    {
+                        textBox_h_temp.Text = PCBForm.UnitConversion(1, hTempVal).ToString("0.0");
+                    }
                     for (int i = 0; i < hTempCBs.Count; i++)
                     {
                         if (hTempCBs[i].Enabled)

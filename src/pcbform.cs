@@ -95,9 +95,11 @@ namespace Thermalanalyzer
                     dialog.Color = this.select_arrow.arrow_color;
                     if (dialog.ShowDialog() != DialogResult.OK)
                     {
+                        dialog.Dispose();
                         return;
                     }
                     color = dialog.Color;
+                    dialog.Dispose();
                     this.arry_arrow[this.m_fancy_num_arrow - 1].arrow_color = color;
                     return;
                 }
@@ -804,7 +806,7 @@ namespace Thermalanalyzer
         private System.Windows.Forms.Timer planTimeTimer;
         private int alert_flag = 0;                         // alarm bits, bit 9 = whole image
         private float planTemp = 0;                         // ambient (probe) temperature
-        private string SensorTempStr = "", tempProbeStr = "";
+        private string SensorTempStr = "";
 
         // 3D view
         private SharpGLWinformsApplication1.GridElement grid;
@@ -891,7 +893,6 @@ namespace Thermalanalyzer
             curLine = Cursors.Cross;
             label_version.Text = softwareVersion;
             SensorTempStr = resourceManager.GetString("SensorTemp");
-            tempProbeStr = SensorTempStr + planTemp.ToString("0.0") + tempUnitStr;
 
             // Shapes, points, labels, arrows (AddShape, AddLable, AddArrow and the point tool
             // create the elements)
@@ -3521,7 +3522,6 @@ namespace Thermalanalyzer
                 PCBForm_Resize(this, EventArgs.Empty);
                 SensorTempStr = resourceManager.GetString("SensorTemp");
             }
-            tempProbeStr = SensorTempStr + planTemp.ToString("0.0") + tempUnitStr;
 
             // Fixed range, in raw units as the lut bands use it
             if (old.Fixed_temp_min != mainData.Fixed_temp_min || old.Fixed_temp_max != mainData.Fixed_temp_max)
@@ -3605,8 +3605,6 @@ namespace Thermalanalyzer
                 jpgName = Path.GetFileName(saveFilePathCSV);
                 saveFilePathCSV = "";
             }
-            // at() measures this text but draws tempProbeStr, so both hold the same.
-            tempProbeStr = SensorTempStr + planTemp.ToString("0.0") + tempUnitStr;
             planChartForm.UpdateTemp(temps, jpgName, mainData.TempUnit);
         }
 

@@ -67,6 +67,19 @@ namespace Thermalanalyzer.Tests
                 Assert.Equal(new Size(40, 30), thumb.Size);
                 Assert.Equal(255, ((Bitmap)thumb).GetPixel(20, 15).A);
                 File.Delete(path);
+                // Without its folder the picture is not saved, and no thumbnail is animated.
+                string folder = Path.GetDirectoryName(path);
+                Directory.Move(folder, folder + ".kept");
+                try
+                {
+                    FormHarness.Click(form, "panel_but_pic_Click");
+                    FormHarness.WaitFor(() => !FormHarness.Get<bool>(form, "is_pic_lock"), "picture not ended");
+                    Assert.False(FormHarness.Get<Timer>(form, "animationTimer").Enabled);
+                }
+                finally
+                {
+                    Directory.Move(folder + ".kept", folder);
+                }
             });
         }
 

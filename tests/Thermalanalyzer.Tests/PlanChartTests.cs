@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -134,6 +135,54 @@ namespace Thermalanalyzer.Tests
                 Press(c, "panel_but_close_Click", "panel_but_close");
                 Assert.Equal(0, MyTool.getIntegerSomeBit(Get<int>(f, "alert_flag"), 9));
             }));
+        }
+
+        [Fact]
+        public void RemovingShapes_KeepsMaxAndAverageQueuesAligned()
+        {
+            Run(f =>
+            {
+                PlanChartForm c = Open(f);
+                Func<bool> aligned = () => Get<ConcurrentQueue<float>>(c, "avgTempQueueOne").Count == Get<ConcurrentQueue<float>>(c, "maxTempQueueOne").Count;
+                // Compared by max (mode 0): the Delete key removes one shape, Reset all.
+                Assert.Equal(0, Get<int>(c, "compared_mode"));
+                Click(f, "but_add_rect_Click");
+                Drag(f, Pic(f, 35, 25), Pic(f, 65, 55));
+                Move(f, Pic(f, 50, 40));
+                Down(f, Pic(f, 50, 40));
+                Up(f, Pic(f, 50, 40));
+                Key(f, Keys.Delete);
+                Assert.Equal(0, Get<int>(f, "arry_shape_len"));
+                Assert.True(aligned());
+                Click(f, "but_add_rect_Click");
+                Drag(f, Pic(f, 35, 25), Pic(f, 65, 55));
+                Click(f, "label_but_reset_Click");
+                Assert.True(aligned());
+            });
+        }
+
+        [Fact]
+        public void AfterARefusedOk_LanguageAndUnitChangesGoOn()
+        {
+            Run(f =>
+            {
+                PlanChartForm c = Open(f);
+                try
+                {
+                    Press(c, "panel_sett_Click", "panel_chart_sett");
+                    Get<MyTextBoxTwo>(c, "textBox_h_temp").Text = "x";
+                    Press(c, "but_ok_Click", "but_ok");
+                    Assert.Equal(1, Get<MyTabControl>(c, "myTabControl_fill").SelectedIndex);
+                    Apply(f, s => s.Language1 = "es");
+                    Assert.Equal("Gráfico de temperatura", c.Text);
+                    Apply(f, s => s.TempUnit = 2);
+                    WaitFor(() => Get<Label>(c, "label_unit").Text == "°F", "unit not switched");
+                }
+                finally
+                {
+                    Apply(f, s => { s.Language1 = "en"; s.TempUnit = 1; });
+                }
+            });
         }
 
         [Fact]
