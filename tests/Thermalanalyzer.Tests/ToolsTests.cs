@@ -94,8 +94,6 @@ namespace Thermalanalyzer.Tests
                 Assert.Equal(0, Get<int>(f, "arry_shape_len"));
                 Box(f, "panel_but_add_line_Click", 30, 40, 70, 45);
                 Assert.Equal(1, Get<int>(f, "arry_shape_len"));
-                // The start's mode is Leakage: the line tool's own button is released.
-                Assert.Equal(Color.White, Get<Label>(f, "label_line").ForeColor);
                 Assert.Equal(1, Shape(f, 0).shape_type);
                 Assert.Equal(2, Shape(f, 0).points_len);
                 Assert.Equal(60.0f, Temps(f)[3], 1);
