@@ -1,6 +1,6 @@
 namespace Thermalanalyzer
 {
-    // Named by PCBForm.5.cs's `using static Thermalanalyzer.AreaForm;`; none of its members is used.
+    // Named by PCBForm.KeysAndWindow.cs's `using static Thermalanalyzer.AreaForm;`; none of its members is used.
     public static class AreaForm
     {
     }
