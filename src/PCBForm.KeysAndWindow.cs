@@ -547,8 +547,8 @@ namespace Thermalanalyzer
             {
                 // Outside fixed mode the bands take the palette's first and last colours, so the
                 // scale looks unclipped. In fixed mode they are dark grey.
-                myPanel_lut_bottom.BackColor = Color.FromArgb((int)bgr_pixels[0].r, (int)bgr_pixels[0].g, (int)bgr_pixels[0].b);
-                myPanel_lut_top.BackColor = Color.FromArgb((int)bgr_pixels[255].r, (int)bgr_pixels[255].g, (int)bgr_pixels[255].b);
+                myPanel_lut_bottom.BackColor = Color.FromArgb(bgr_pixels[0].r, bgr_pixels[0].g, bgr_pixels[0].b);
+                myPanel_lut_top.BackColor = Color.FromArgb(bgr_pixels[255].r, bgr_pixels[255].g, bgr_pixels[255].b);
                 is_fixed_temp_w = false;
                 panel_min_actual_temp.Visible = false;
                 panel_max_actual_temp.Visible = false;

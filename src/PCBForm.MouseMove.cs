@@ -218,14 +218,14 @@ namespace Thermalanalyzer
                     switch (selected_shape1.shape_type)
                     {
                         // Types 1 and 4 move only the grabbed vertex.
-                        case 1:
+                        case (int)SHAPE_TYPE.M_LINES:
                             p_show[stretch_point_index].X += move_xx;
                             p_show[stretch_point_index].Y += move_yy;
                             break;
                         // The eight handles run clockwise from the corner owned by point 0. Even
                         // indices are corners and change both axes; odd indices are edges and
                         // change one axis.
-                        case 2:
+                        case (int)SHAPE_TYPE.M_RECT:
                             switch (stretch_point_index)
                             {
                                 case 0:
@@ -260,7 +260,7 @@ namespace Thermalanalyzer
                             break;
                         // Four edge handles: 0 moves point 0's Y, 1 moves point 1's X, 2 moves
                         // point 1's Y, 3 moves point 0's X.
-                        case 3:
+                        case (int)SHAPE_TYPE.M_ELIPSE:
                             switch (stretch_point_index)
                             {
                                 case 0:
@@ -278,7 +278,7 @@ namespace Thermalanalyzer
                             }
                             break;
 
-                        case 4:
+                        case (int)SHAPE_TYPE.M_POLYGON:
                             p_show[stretch_point_index].X += move_xx;
                             p_show[stretch_point_index].Y += move_yy;
                             break;

@@ -77,7 +77,7 @@ namespace Thermalanalyzer
                                 this.label_line_analysis.ForeColor = Color.White;
                             }
 
-                            this.AddShape(1, m_shapes_draw);
+                            this.AddShape((int)SHAPE_TYPE.M_LINES, m_shapes_draw);
                             break;
 
                         case DRAW_CODE.Rect:
@@ -120,7 +120,7 @@ namespace Thermalanalyzer
                             m_shapes_draw[0] = p;
                             m_shapes_draw[1] = p2;
                             this.m_show_point_len = 2;
-                            this.AddShape(2, m_shapes_draw);
+                            this.AddShape((int)SHAPE_TYPE.M_RECT, m_shapes_draw);
                             if (M_fun_code == 1)
                             {
                                 if (m_fun_model == FUN_MODEL.Ordinary)
@@ -196,7 +196,7 @@ namespace Thermalanalyzer
                             m_shapes_draw[1] = p2;
                             this.m_show_point_len = 2;
 
-                            this.AddShape(3, m_shapes_draw);
+                            this.AddShape((int)SHAPE_TYPE.M_ELIPSE, m_shapes_draw);
                             break;
 
                         // The polygon case returns before cursor_code and is_draw are reset, so
@@ -444,7 +444,7 @@ namespace Thermalanalyzer
                     }
                     // Lines and the other point-based types clamp only the grabbed vertex to the
                     // frame. Rectangles (2) and ellipses (3) clamp each handle separately below.
-                    if (select_shape.shape_type != 3 && select_shape.shape_type != 2)
+                    if (select_shape.shape_type != (int)SHAPE_TYPE.M_ELIPSE && select_shape.shape_type != (int)SHAPE_TYPE.M_RECT)
                     {
                         p3 = select_shape.shape_points[stretch_point_index];
                         if (shift_x > 0 && p3.X + shift_x >= min_width)
@@ -468,8 +468,8 @@ namespace Thermalanalyzer
 
                     switch (select_shape.shape_type)
                     {
-                        case 1:
-                        case 4:
+                        case (int)SHAPE_TYPE.M_LINES:
+                        case (int)SHAPE_TYPE.M_POLYGON:
 
                             // Moves only the grabbed vertex. The bounding box can grow to include
                             // it, but it never shrinks here, even when the vertex moves inward.
@@ -499,7 +499,7 @@ namespace Thermalanalyzer
                         // top-left, 1 top, 2 top-right, 3 right, 4 bottom-right, 5 bottom, 6
                         // bottom-left, 7 left. shape_points[0] is the min corner and [1] is the
                         // max corner. Each handle edits only the coordinates it owns.
-                        case 2:   // Rect
+                        case (int)SHAPE_TYPE.M_RECT:
 
                             switch (stretch_point_index)
                             {
@@ -686,7 +686,7 @@ namespace Thermalanalyzer
                             return;
                         // Ellipse handles use the same min and max corners as the rectangle. The
                         // 5-pixel gap is again the minimum size.
-                        case 3:// elipse
+                        case (int)SHAPE_TYPE.M_ELIPSE:
 
                             switch (stretch_point_index)
                             {

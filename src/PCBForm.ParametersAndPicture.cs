@@ -104,9 +104,9 @@ namespace Thermalanalyzer
         #endregion
         #endregion
 
-        #region 功能1：图片缩略动画
+        #region 图片缩略动画
         // 动画触发
-        void at()
+        void SaveSnapshot()
         {
             // 拷贝画图
             Bitmap bmp_save = new Bitmap(videoWidth, videoHeight, PixelFormat.Format24bppRgb);

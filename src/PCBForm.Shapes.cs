@@ -36,7 +36,7 @@ namespace Thermalanalyzer
 
             switch (shape.shape_type)
             {
-                case 2:
+                case (int)SHAPE_TYPE.M_RECT:
                     if (is_raw_point == true)
                     {
                         m_shapes_show = rawShapeToShow(shape.shape_points);
@@ -134,7 +134,7 @@ namespace Thermalanalyzer
                     }
                     break;
 
-                case 3:
+                case (int)SHAPE_TYPE.M_ELIPSE:
                     if (is_raw_point == true)
                     {
                         m_shapes_show = rawShapeToShow(shape.shape_points);
@@ -177,7 +177,7 @@ namespace Thermalanalyzer
                     }
                     break;
 
-                case 1:
+                case (int)SHAPE_TYPE.M_LINES:
                     // The point conversion sits inside this guard, so m_shapes_show is left
                     // untouched for lines with fewer than two points.
                     if (shape.points_len >= 2)
@@ -259,7 +259,7 @@ namespace Thermalanalyzer
                     }
                     break;
 
-                case 4:
+                case (int)SHAPE_TYPE.M_POLYGON:
                     // With fewer than three points a polygon is shown as an open polyline. A
                     // single point draws nothing, since DrawLines needs at least two points.
                     if (shape.points_len < 3)
@@ -516,8 +516,8 @@ namespace Thermalanalyzer
             index = 0;
             switch (s_type)
             {
-                case 0:
-                case 1:
+                case (int)SHAPE_TYPE.M_LINE:
+                case (int)SHAPE_TYPE.M_LINES:
                     // Each kind has its own numbering mask, so its labels count independently.
                     // Types 0 and 1 share l_flag ("L"), 2 uses r_flag ("R") and 4 uses p_flag
                     // ("P"). Every other type, and any kind whose mask is full, keeps index 0.
@@ -531,7 +531,7 @@ namespace Thermalanalyzer
                         }
                     }
                     break;
-                case 2:
+                case (int)SHAPE_TYPE.M_RECT:
                     for (int i = 0; i < arry_shape_total; i++)
                     {
                         if (MyTool.getIntegerSomeBit(r_flag, i) == 0)
@@ -542,7 +542,7 @@ namespace Thermalanalyzer
                         }
                     }
                     break;
-                case 4:
+                case (int)SHAPE_TYPE.M_POLYGON:
                     for (int i = 0; i < arry_shape_total; i++)
                     {
                         if (MyTool.getIntegerSomeBit(p_flag, i) == 0)
@@ -694,8 +694,8 @@ namespace Thermalanalyzer
             index = 0;
             switch (s_type)
             {
-                case 0:
-                case 1:
+                case (int)SHAPE_TYPE.M_LINE:
+                case (int)SHAPE_TYPE.M_LINES:
                     for (int i = 0; i < arry_shape_total; i++)
                     {
                         if (MyTool.getIntegerSomeBit(l_flag, i) == 0)
@@ -706,7 +706,7 @@ namespace Thermalanalyzer
                         }
                     }
                     break;
-                case 2:
+                case (int)SHAPE_TYPE.M_RECT:
                     for (int i = 0; i < arry_shape_total; i++)
                     {
                         if (MyTool.getIntegerSomeBit(r_flag, i) == 0)
@@ -717,7 +717,7 @@ namespace Thermalanalyzer
                         }
                     }
                     break;
-                case 4:
+                case (int)SHAPE_TYPE.M_POLYGON:
                     for (int i = 0; i < arry_shape_total; i++)
                     {
                         if (MyTool.getIntegerSomeBit(p_flag, i) == 0)

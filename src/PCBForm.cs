@@ -24,10 +24,10 @@ namespace Thermalanalyzer
         private void pictureBox_display_MouseDown(object sender, MouseEventArgs e)
         {
             Point point;
-            int num;
-            int num1;
-            Point point2;
-            Point point4;
+            int dx;
+            int dy;
+            Point editorLocation;
+            Point rawClick;
             ColorDialog dialog;
             Color color;
             // Only the right button takes this branch. Left, middle and any other button all go to
@@ -38,47 +38,47 @@ namespace Thermalanalyzer
                 {
                     // m_fancy_num_label is a 1-based index, with 0 meaning no label; this branch
                     // needs it to be at least 1.
-                    point2 = this.arry_lable[this.m_fancy_num_label - 1].point_location;
+                    editorLocation = this.arry_lable[this.m_fancy_num_label - 1].point_location;
                     // Flip is applied before rotation, with code 5 for the Y flip and 4 for the X
                     // flip. Y takes precedence when both flags are set, and reordering these steps
                     // changes where the editor lands.
                     if (this.isYRoll)
                     {
-                        point2 = MyMatrixVary.RotatePoint(point2, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 5);
+                        editorLocation = MyMatrixVary.RotatePoint(editorLocation, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 5);
                     }
                     else if (this.isXRoll)
                     {
-                        point2 = MyMatrixVary.RotatePoint(point2, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 4);
+                        editorLocation = MyMatrixVary.RotatePoint(editorLocation, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 4);
                     }
                     switch (this.RotateAngle)
                     {
                         case 90:
-                            point2 = MyMatrixVary.RotatePoint(point2, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 1);
+                            editorLocation = MyMatrixVary.RotatePoint(editorLocation, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 1);
                             break;
 
                         case 180:
-                            point2 = MyMatrixVary.RotatePoint(point2, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 2);
+                            editorLocation = MyMatrixVary.RotatePoint(editorLocation, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 2);
                             break;
 
                         case 270:
-                            point2 = MyMatrixVary.RotatePoint(point2, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 3);
+                            editorLocation = MyMatrixVary.RotatePoint(editorLocation, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 3);
                             break;
                     }
                     // rawMPointToPic runs last, on the flipped and rotated raw point, to get
                     // picture box coordinates for the editor.
-                    point2 = this.rawMPointToPic(point2);
+                    editorLocation = this.rawMPointToPic(editorLocation);
                     // Clamps only the right and bottom edges, so the editor stays inside the
                     // picture box. If the editor is wider or taller than the box, the coordinate
                     // becomes negative.
-                    if ((point2.X + this.pureLabelEdit1.Width) > this.pictureBox_display.Width)
+                    if ((editorLocation.X + this.pureLabelEdit1.Width) > this.pictureBox_display.Width)
                     {
-                        point2.X = this.pictureBox_display.Width - this.pureLabelEdit1.Width;
+                        editorLocation.X = this.pictureBox_display.Width - this.pureLabelEdit1.Width;
                     }
-                    if ((point2.Y + this.pureLabelEdit1.Height) > this.pictureBox_display.Height)
+                    if ((editorLocation.Y + this.pureLabelEdit1.Height) > this.pictureBox_display.Height)
                     {
-                        point2.Y = this.pictureBox_display.Height - this.pureLabelEdit1.Height;
+                        editorLocation.Y = this.pictureBox_display.Height - this.pureLabelEdit1.Height;
                     }
-                    this.pureLabelEdit1.Location = point2;
+                    this.pureLabelEdit1.Location = editorLocation;
                     this.pureLabelEdit1.setText(this.arry_lable[this.m_fancy_num_label - 1].label_str);
                     this.pureLabelEdit1.font = this.arry_lable[this.m_fancy_num_label - 1].label_font;
                     this.pureLabelEdit1.color = this.arry_lable[this.m_fancy_num_label - 1].label_color;
@@ -189,17 +189,15 @@ namespace Thermalanalyzer
                                     // The point's bit in shape_flag is offset by 3 from its
                                     // pt_flag bit. Slot 0 sets bit 3 and slot 4 sets bit 7.
                                     this.shape_flag = MyTool.setIntegerSomeBit(bit + 3, this.shape_flag, true);
-                                    Point point3 = this.ReductionPoint(point);
+                                    Point sensorPoint = this.ReductionPoint(point);
                                     // The new point is appended at arry_point_len while its flags
                                     // come from the lowest free slot. After deletions the array
                                     // index and the group index can therefore differ.
                                     this.arry_point[this.arry_point_len] = new SHAPE_COM();
                                     this.arry_point[this.arry_point_len].shape_points = new Point[1];
                                     this.arry_point[this.arry_point_len].points_len = 1;
-                                    this.arry_point[this.arry_point_len].shape_points[0] = new Point(point3.X, point3.Y);
-                                    // Shape type codes set in this method: 1 line, 2 rectangle, 3
-                                    // ellipse, 4 polygon, 5 point.
-                                    this.arry_point[this.arry_point_len].shape_type = 5;
+                                    this.arry_point[this.arry_point_len].shape_points[0] = sensorPoint;
+                                    this.arry_point[this.arry_point_len].shape_type = (int)SHAPE_TYPE.M_POINT;
                                     // shape_flag is the slot plus 4 and type_group_index is the
                                     // slot plus 1. Slot 0 gives 4 and 1, and slot 4 gives 8 and 5.
                                     this.arry_point[this.arry_point_len].shape_flag = bit + 4;
@@ -245,18 +243,18 @@ namespace Thermalanalyzer
                                     this.m_show_point_len = 0;
                                     break;
                                 }
-                                num = Math.Abs(this.m_shapes_draw[this.m_show_point_len - 1].X - e.X);
-                                num1 = Math.Abs(this.m_shapes_draw[this.m_show_point_len - 1].Y - e.Y);
+                                dx = Math.Abs(this.m_shapes_draw[this.m_show_point_len - 1].X - e.X);
+                                dy = Math.Abs(this.m_shapes_draw[this.m_show_point_len - 1].Y - e.Y);
                                 // A click is ignored when it is within 5 pixels of the previous
                                 // vertex on either axis, not just both. From (100,100), a click at
                                 // (150,103) is dropped, so exactly horizontal or vertical segments
                                 // cannot be added.
-                                if ((num < 5) || (num1 < 5))
+                                if ((dx < 5) || (dy < 5))
                                 {
                                     break;
                                 }
                             }
-                            this.draw_shape.shape_type = 1;
+                            this.draw_shape.shape_type = (int)SHAPE_TYPE.M_LINES;
                             // Stores the vertex relative to the image's top-left, since the image
                             // is centred in the box. With a box width of 800 and an image width of
                             // 640 the offset is 80, so click X 100 becomes 20.
@@ -272,36 +270,36 @@ namespace Thermalanalyzer
                     case DRAW_CODE.Rect:
                         if (this.m_fun_model == FUN_MODEL.Compared)
                         {
-                            point4 = this.ShowToBit(e.Location);
+                            rawClick = this.ShowToBit(e.Location);
                             if (this.isYRoll)
                             {
-                                point4 = MyMatrixVary.RotatePoint(point4, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 5);
+                                rawClick = MyMatrixVary.RotatePoint(rawClick, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 5);
                             }
                             else if (this.isXRoll)
                             {
-                                point4 = MyMatrixVary.RotatePoint(point4, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 4);
+                                rawClick = MyMatrixVary.RotatePoint(rawClick, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 4);
                             }
                             // For 90 and 270 the rotation codes are the reverse of the label path
                             // (3 for 90, 1 for 270), and height is passed before width.
                             switch (this.RotateAngle)
                             {
                                 case 90:
-                                    point4 = MyMatrixVary.RotatePoint(point4, this.irMatrixRawDataHeight, this.irMatrixRawDataWidth, 3);
+                                    rawClick = MyMatrixVary.RotatePoint(rawClick, this.irMatrixRawDataHeight, this.irMatrixRawDataWidth, 3);
                                     break;
 
                                 case 180:
-                                    point4 = MyMatrixVary.RotatePoint(point4, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 2);
+                                    rawClick = MyMatrixVary.RotatePoint(rawClick, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 2);
                                     break;
 
                                 case 270:
-                                    point4 = MyMatrixVary.RotatePoint(point4, this.irMatrixRawDataHeight, this.irMatrixRawDataWidth, 1);
+                                    rawClick = MyMatrixVary.RotatePoint(rawClick, this.irMatrixRawDataHeight, this.irMatrixRawDataWidth, 1);
                                     break;
                             }
                             // In Compared mode a rectangle may only start in the left half of the
                             // raw frame: the click is mapped back through flip and rotation, then
                             // rejected when X exceeds irRawDataWidth / 2. With a width of 640 the
                             // limit is 320, and X = 320 itself is still accepted.
-                            if (point4.X > (this.irRawDataWidth >> 1))
+                            if (rawClick.X > (this.irRawDataWidth >> 1))
                             {
                                 return;
                             }
@@ -318,7 +316,7 @@ namespace Thermalanalyzer
                         else
                         {
                             this.is_draw = true;
-                            this.draw_shape.shape_type = 2;
+                            this.draw_shape.shape_type = (int)SHAPE_TYPE.M_RECT;
                             this.draw_shape.shape_points[this.m_show_point_len].X = e.X - ((this.pictureBox_display.Width - this.imgShowWidth) >> 1);
                             this.draw_shape.shape_points[this.m_show_point_len].Y = e.Y - ((this.pictureBox_display.Height - this.imgShowHeight) >> 1);
                             this.draw_shape.points_len = this.m_show_point_len;
@@ -337,7 +335,7 @@ namespace Thermalanalyzer
                         else
                         {
                             this.is_draw = true;
-                            this.draw_shape.shape_type = 3;
+                            this.draw_shape.shape_type = (int)SHAPE_TYPE.M_ELIPSE;
                             this.draw_shape.shape_points[this.m_show_point_len].X = e.X - ((this.pictureBox_display.Width - this.imgShowWidth) >> 1);
                             this.draw_shape.shape_points[this.m_show_point_len].Y = e.Y - ((this.pictureBox_display.Height - this.imgShowHeight) >> 1);
                             this.draw_shape.points_len = this.m_show_point_len;
@@ -348,38 +346,38 @@ namespace Thermalanalyzer
                     case DRAW_CODE.Polygon:
                         if (this.m_fun_model == FUN_MODEL.Compared)
                         {
-                            point4 = this.ShowToBit(e.Location);
+                            rawClick = this.ShowToBit(e.Location);
                             // This out-of-bounds check returns without cancelling the tool, unlike
                             // the check further down.
-                            if ((((point4.X < 0) || (point4.X > this.irMatrixRawDataWidth)) || (point4.Y < 0)) || (point4.Y > this.irMatrixRawDataHeight))
+                            if ((((rawClick.X < 0) || (rawClick.X > this.irMatrixRawDataWidth)) || (rawClick.Y < 0)) || (rawClick.Y > this.irMatrixRawDataHeight))
                             {
                                 return;
                             }
                             if (this.isYRoll)
                             {
-                                point4 = MyMatrixVary.RotatePoint(point4, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 5);
+                                rawClick = MyMatrixVary.RotatePoint(rawClick, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 5);
                             }
                             else if (this.isXRoll)
                             {
-                                point4 = MyMatrixVary.RotatePoint(point4, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 4);
+                                rawClick = MyMatrixVary.RotatePoint(rawClick, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 4);
                             }
                             switch (this.RotateAngle)
                             {
                                 case 90:
-                                    point4 = MyMatrixVary.RotatePoint(point4, this.irMatrixRawDataHeight, this.irMatrixRawDataWidth, 3);
+                                    rawClick = MyMatrixVary.RotatePoint(rawClick, this.irMatrixRawDataHeight, this.irMatrixRawDataWidth, 3);
                                     break;
 
                                 case 180:
-                                    point4 = MyMatrixVary.RotatePoint(point4, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 2);
+                                    rawClick = MyMatrixVary.RotatePoint(rawClick, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 2);
                                     break;
 
                                 case 270:
-                                    point4 = MyMatrixVary.RotatePoint(point4, this.irMatrixRawDataHeight, this.irMatrixRawDataWidth, 1);
+                                    rawClick = MyMatrixVary.RotatePoint(rawClick, this.irMatrixRawDataHeight, this.irMatrixRawDataWidth, 1);
                                     break;
                             }
                             // Same left-half rule as for rectangles, so polygon vertices in
                             // Compared mode stay on the left half of the raw frame.
-                            if (point4.X > (this.irRawDataWidth >> 1))
+                            if (rawClick.X > (this.irRawDataWidth >> 1))
                             {
                                 return;
                             }
@@ -405,23 +403,23 @@ namespace Thermalanalyzer
                             if (this.m_show_point_len > 0)
                             {
                                 // The stored vertices are image-relative, so the click is too.
-                                num = Math.Abs(this.draw_shape.shape_points[this.m_show_point_len - 1].X - (e.X - ((this.pictureBox_display.Width - this.imgShowWidth) >> 1)));
-                                num1 = Math.Abs(this.draw_shape.shape_points[this.m_show_point_len - 1].Y - (e.Y - ((this.pictureBox_display.Height - this.imgShowHeight) >> 1)));
-                                if ((num < 5) || (num1 < 5))
+                                dx = Math.Abs(this.draw_shape.shape_points[this.m_show_point_len - 1].X - (e.X - ((this.pictureBox_display.Width - this.imgShowWidth) >> 1)));
+                                dy = Math.Abs(this.draw_shape.shape_points[this.m_show_point_len - 1].Y - (e.Y - ((this.pictureBox_display.Height - this.imgShowHeight) >> 1)));
+                                if ((dx < 5) || (dy < 5))
                                 {
                                     break;
                                 }
                             }
                             else if (this.m_selected_num > 0)
                             {
-                                num = Math.Abs(this.m_shapes_draw[this.m_show_point_len - 1].X - e.X);
-                                num1 = Math.Abs(this.m_shapes_draw[this.m_show_point_len - 1].Y - e.Y);
-                                if ((num < 5) || (num1 < 5))
+                                dx = Math.Abs(this.m_shapes_draw[this.m_show_point_len - 1].X - e.X);
+                                dy = Math.Abs(this.m_shapes_draw[this.m_show_point_len - 1].Y - e.Y);
+                                if ((dx < 5) || (dy < 5))
                                 {
                                     break;
                                 }
                             }
-                            this.draw_shape.shape_type = 4;
+                            this.draw_shape.shape_type = (int)SHAPE_TYPE.M_POLYGON;
                             this.draw_shape.shape_points[this.m_show_point_len].X = e.X - ((this.pictureBox_display.Width - this.imgShowWidth) >> 1);
                             this.draw_shape.shape_points[this.m_show_point_len].Y = e.Y - ((this.pictureBox_display.Height - this.imgShowHeight) >> 1);
                             this.draw_shape.points_len = this.m_show_point_len;
@@ -443,7 +441,7 @@ namespace Thermalanalyzer
                             }
                             else
                             {
-                                Point location = new Point(e.Location.X, e.Location.Y);
+                                Point location = e.Location;
                                 if ((e.Location.X + this.pureLabelEdit1.Width) > this.pictureBox_display.Width)
                                 {
                                     location.X = this.pictureBox_display.Width - this.pureLabelEdit1.Width;
@@ -500,12 +498,12 @@ namespace Thermalanalyzer
                         // hover selection.
                         this.cursor_code = DRAW_CODE.SelsectShape;
                         this.m_selected_num = this.m_fancy_num;
-                        SHAPE_COM shape_com2 = this.arry_shape[this.m_selected_num - 1];
-                        this.draw_shape.points_len = shape_com2.points_len;
-                        this.draw_shape.max_p = shape_com2.max_p;
-                        this.draw_shape.min_p = shape_com2.min_p;
-                        this.draw_shape.shape_type = shape_com2.shape_type;
-                        this.draw_shape.shape_points = this.rawShapeToShow(shape_com2.shape_points);
+                        SHAPE_COM selectedShape = this.arry_shape[this.m_selected_num - 1];
+                        this.draw_shape.points_len = selectedShape.points_len;
+                        this.draw_shape.max_p = selectedShape.max_p;
+                        this.draw_shape.min_p = selectedShape.min_p;
+                        this.draw_shape.shape_type = selectedShape.shape_type;
+                        this.draw_shape.shape_points = this.rawShapeToShow(selectedShape.shape_points);
                         // Selection is exclusive: selecting a shape clears any label, point or
                         // arrow selection and makes hidden labels visible again.
                         if (this.is_select_lable)
@@ -583,11 +581,11 @@ namespace Thermalanalyzer
                             {
                                 this.is_draw_select = false;
                                 this.m_selected_num = 0;
-                                for (int num23 = 0; num23 < this.arry_shape_len; num23++)
+                                for (int i = 0; i < this.arry_shape_len; i++)
                                 {
-                                    if (!this.arry_shape[num23].shape_is_draw)
+                                    if (!this.arry_shape[i].shape_is_draw)
                                     {
-                                        this.arry_shape[num23].shape_is_draw = true;
+                                        this.arry_shape[i].shape_is_draw = true;
                                     }
                                 }
                             }
@@ -618,11 +616,11 @@ namespace Thermalanalyzer
                             {
                                 this.is_select_lable = false;
                                 this.m_fancy_num_label = 0;
-                                for (int num24 = 0; num24 < this.arry_lable_len; num24++)
+                                for (int i = 0; i < this.arry_lable_len; i++)
                                 {
-                                    if (!this.arry_lable[num24].is_draw)
+                                    if (!this.arry_lable[i].is_draw)
                                     {
-                                        this.arry_lable[num24].is_draw = true;
+                                        this.arry_lable[i].is_draw = true;
                                     }
                                 }
                             }
@@ -630,11 +628,11 @@ namespace Thermalanalyzer
                             {
                                 this.is_draw_select = false;
                                 this.m_selected_num = 0;
-                                for (int num25 = 0; num25 < this.arry_shape_len; num25++)
+                                for (int i = 0; i < this.arry_shape_len; i++)
                                 {
-                                    if (!this.arry_shape[num25].shape_is_draw)
+                                    if (!this.arry_shape[i].shape_is_draw)
                                     {
-                                        this.arry_shape[num25].shape_is_draw = true;
+                                        this.arry_shape[i].shape_is_draw = true;
                                     }
                                 }
                             }
@@ -659,11 +657,11 @@ namespace Thermalanalyzer
                         {
                             this.is_select_lable = false;
                             this.m_fancy_num_label = 0;
-                            for (int num26 = 0; num26 < this.arry_lable_len; num26++)
+                            for (int i = 0; i < this.arry_lable_len; i++)
                             {
-                                if (!this.arry_lable[num26].is_draw)
+                                if (!this.arry_lable[i].is_draw)
                                 {
-                                    this.arry_lable[num26].is_draw = true;
+                                    this.arry_lable[i].is_draw = true;
                                 }
                             }
                         }
@@ -671,11 +669,11 @@ namespace Thermalanalyzer
                         {
                             this.is_draw_select = false;
                             this.m_selected_num = 0;
-                            for (int num27 = 0; num27 < this.arry_shape_len; num27++)
+                            for (int i = 0; i < this.arry_shape_len; i++)
                             {
-                                if (!this.arry_shape[num27].shape_is_draw)
+                                if (!this.arry_shape[i].shape_is_draw)
                                 {
-                                    this.arry_shape[num27].shape_is_draw = true;
+                                    this.arry_shape[i].shape_is_draw = true;
                                 }
                             }
                         }
@@ -694,7 +692,7 @@ namespace Thermalanalyzer
         }
 
         #region 字段
-        // Designer container (disposed in Dispose, P6).
+        // Designer container (disposed in Dispose).
         private System.ComponentModel.IContainer components = null;
 
         // Device and frame buffers (sensor px unless noted)
@@ -778,8 +776,8 @@ namespace Thermalanalyzer
 
         // Picture, video, thumbnails
         private int videoWidth = 640, videoHeight = 480;    // snapshot size (thumbnails accept 640x480 only)
-        private byte[] displayBuffer_video;                 // un-rotated BGR24 frame for at()
-        private float[] mLastThermImage_video;              // matching temperatures for at()
+        private byte[] displayBuffer_video;                 // un-rotated BGR24 frame for SaveSnapshot()
+        private float[] mLastThermImage_video;              // matching temperatures for SaveSnapshot()
         private Graphics graphics;
         private SizeF text_size;
         private float atemp, tmax, tmin, ctemp;
@@ -1164,13 +1162,13 @@ namespace Thermalanalyzer
                     frameBgr[j + 2] = c.r;
                 }
 
-                // Snapshot: at() reads its own copies on a worker thread and clears the lock.
+                // Snapshot: SaveSnapshot() reads its own copies on a worker thread and clears the lock.
                 if ((is_pictures || is_pictures_csv) && !is_pic_lock)
                 {
                     is_pic_lock = true;
                     Buffer.BlockCopy(frameBgr, 0, displayBuffer_video, 0, frameBgr.Length);
                     Array.Copy(mLastThermImage_replace, mLastThermImage_video, Datalength);
-                    Thread thread = new Thread(at);
+                    Thread thread = new Thread(SaveSnapshot);
                     thread.IsBackground = true;
                     thread.Start();
                 }
@@ -1309,7 +1307,7 @@ namespace Thermalanalyzer
                     label_max_fixed.Text = ShowTemp(m_tempPoint.maxTemp) + tempUnitStr;
                     label_min_fixed.Text = ShowTemp(m_tempPoint.minTemp) + tempUnitStr;
                 }
-                // Alarm check and the 3D relief (P3).
+                // Alarm check and the 3D relief.
                 UpdateGL3D();
             }
             finally
@@ -1320,7 +1318,7 @@ namespace Thermalanalyzer
         }
 
         /// <summary>
-        /// The 2D overlay at display scale, as at() draws the snapshot: shapes, the shape being
+        /// The 2D overlay at display scale, as SaveSnapshot() draws the snapshot: shapes, the shape being
         /// drawn, points, arrows, labels, hottest markers and the cursor readout.
         /// </summary>
         private void DrawOverlay(Graphics g)
@@ -1344,7 +1342,7 @@ namespace Thermalanalyzer
             {
                 if (arry_shape[i].shape_is_draw)
                 {
-                    // An alarmed shape is outlined red, as at() draws it.
+                    // An alarmed shape is outlined red, as SaveSnapshot() draws it.
                     DrawShapeAll(arry_shape[i], g, false, true, MyTool.getIntegerSomeBit(alert_flag, arry_shape[i].shape_flag - 1) == 1 ? penSolidRed : penSolidWhite);
                 }
                 SHAPE_COM sv = arry_shape_video[i];
@@ -1405,7 +1403,7 @@ namespace Thermalanalyzer
                 M_DarwString(g, tempTextFont, new Point(m_po.X - 35, m_po.Y - 20), "PT" + arry_point[i].type_group_index, Brushes.Black, Brushes.White);
             }
 
-            // Arrows (sensor px); the delete box of the selected one as in at().
+            // Arrows (sensor px); the delete box of the selected one as in SaveSnapshot().
             for (int i = 0; i < arry_arrow_len; i++)
             {
                 if (!arry_arrow[i].is_draw)
@@ -1658,7 +1656,7 @@ namespace Thermalanalyzer
             }
         }
 
-        // Borders like panel8_Paint .. panel19_Paint (P6): a line on the edge facing the neighbour.
+        // Borders like panel8_Paint .. panel19_Paint: a line on the edge facing the neighbour.
         private void DrawEdge(PaintEventArgs e, Control c, int left, int top, int right, int bottom)
         {
             Color color = Color.FromArgb(10, 33, 81);
@@ -1845,7 +1843,7 @@ namespace Thermalanalyzer
             }
             shape.min_p = min;
             shape.max_p = max;
-            if (shape.shape_type == 2 || shape.shape_type == 3)
+            if (shape.shape_type == (int)SHAPE_TYPE.M_RECT || shape.shape_type == (int)SHAPE_TYPE.M_ELIPSE)
             {
                 shape.shape_points[0] = min;
                 shape.shape_points[1] = max;
@@ -1918,11 +1916,11 @@ namespace Thermalanalyzer
                 SHAPE_COM shape = arry_shape[m_selected_num - 1];
                 Point[] pts = rawShapeToShow(shape.shape_points);
                 Rectangle del = Rectangle.Empty;
-                if (shape.shape_type == 2)
+                if (shape.shape_type == (int)SHAPE_TYPE.M_RECT)
                 {
                     del = new Rectangle(pts[1].X + 5, pts[0].Y - 5, 16, 16);
                 }
-                else if ((shape.shape_type == 1 && shape.points_len >= 2) || (shape.shape_type == 4 && shape.points_len >= 3))
+                else if ((shape.shape_type == (int)SHAPE_TYPE.M_LINES && shape.points_len >= 2) || (shape.shape_type == (int)SHAPE_TYPE.M_POLYGON && shape.points_len >= 3))
                 {
                     Point c = calculationPosition(pts[shape.points_len - 2], pts[shape.points_len - 1], 5, 8);
                     del = new Rectangle(c.X - 7, c.Y - 7, 16, 16);
@@ -1933,12 +1931,12 @@ namespace Thermalanalyzer
                 }
                 Point[] handles;
                 int xm = (pts[0].X + pts[1].X) >> 1, ym = (pts[0].Y + pts[1].Y) >> 1;
-                if (shape.shape_type == 2)
+                if (shape.shape_type == (int)SHAPE_TYPE.M_RECT)
                 {
                     handles = new Point[] { pts[0], new Point(xm, pts[0].Y), new Point(pts[1].X, pts[0].Y), new Point(pts[1].X, ym),
                         pts[1], new Point(xm, pts[1].Y), new Point(pts[0].X, pts[1].Y), new Point(pts[0].X, ym) };
                 }
-                else if (shape.shape_type == 3)
+                else if (shape.shape_type == (int)SHAPE_TYPE.M_ELIPSE)
                 {
                     handles = new Point[] { new Point(xm, pts[0].Y), new Point(pts[1].X, ym), new Point(xm, pts[1].Y), new Point(pts[0].X, ym) };
                 }
@@ -2030,7 +2028,7 @@ namespace Thermalanalyzer
             Point[] pts = rawShapeToShow(shape.shape_points);
             switch (shape.shape_type)
             {
-                case 1:
+                case (int)SHAPE_TYPE.M_LINES:
                     for (int i = 1; i < shape.points_len; i++)
                     {
                         if (DistanceToSegment(q, pts[i - 1], pts[i]) <= 5)
@@ -2039,13 +2037,13 @@ namespace Thermalanalyzer
                         }
                     }
                     return false;
-                case 2:
+                case (int)SHAPE_TYPE.M_RECT:
                     return Rectangle.FromLTRB(pts[0].X - 3, pts[0].Y - 3, pts[1].X + 4, pts[1].Y + 4).Contains(q);
-                case 3:
-                case 4:
+                case (int)SHAPE_TYPE.M_ELIPSE:
+                case (int)SHAPE_TYPE.M_POLYGON:
                     using (GraphicsPath path = new GraphicsPath())
                     {
-                        if (shape.shape_type == 3)
+                        if (shape.shape_type == (int)SHAPE_TYPE.M_ELIPSE)
                         {
                             path.AddEllipse(Rectangle.FromLTRB(pts[0].X, pts[0].Y, pts[1].X, pts[1].Y));
                         }
@@ -2089,11 +2087,11 @@ namespace Thermalanalyzer
             }
             if (is_draw && cursor_code == DRAW_CODE.lines && m_show_point_len >= 2)
             {
-                AddShape(1, draw_shape.shape_points, m_show_point_len);
+                AddShape((int)SHAPE_TYPE.M_LINES, draw_shape.shape_points, m_show_point_len);
             }
             else if (is_draw && cursor_code == DRAW_CODE.Polygon && m_show_point_len >= 3)
             {
-                AddShape(4, draw_shape.shape_points, m_show_point_len);
+                AddShape((int)SHAPE_TYPE.M_POLYGON, draw_shape.shape_points, m_show_point_len);
             }
             is_draw = false;
             draw_shape.points_len = 0;
@@ -2111,15 +2109,15 @@ namespace Thermalanalyzer
             int index = m_selected_num - 1;
             SHAPE_COM shape = arry_shape[index];
             shape_flag = MyTool.setIntegerSomeBit(shape.shape_flag - 1, shape_flag, false);
-            if (shape.shape_type == 0 || shape.shape_type == 1)
+            if (shape.shape_type == (int)SHAPE_TYPE.M_LINE || shape.shape_type == (int)SHAPE_TYPE.M_LINES)
             {
                 l_flag = MyTool.setIntegerSomeBit(shape.type_group_index - 1, l_flag, false);
             }
-            else if (shape.shape_type == 2)
+            else if (shape.shape_type == (int)SHAPE_TYPE.M_RECT)
             {
                 r_flag = MyTool.setIntegerSomeBit(shape.type_group_index - 1, r_flag, false);
             }
-            else if (shape.shape_type == 4)
+            else if (shape.shape_type == (int)SHAPE_TYPE.M_POLYGON)
             {
                 p_flag = MyTool.setIntegerSomeBit(shape.type_group_index - 1, p_flag, false);
             }
@@ -2585,8 +2583,8 @@ namespace Thermalanalyzer
             SetPalette(n);
             if (!is_fixed_temp_w)
             {
-                myPanel_lut_bottom.BackColor = Color.FromArgb((int)bgr_pixels[0].r, (int)bgr_pixels[0].g, (int)bgr_pixels[0].b);
-                myPanel_lut_top.BackColor = Color.FromArgb((int)bgr_pixels[255].r, (int)bgr_pixels[255].g, (int)bgr_pixels[255].b);
+                myPanel_lut_bottom.BackColor = Color.FromArgb(bgr_pixels[0].r, bgr_pixels[0].g, bgr_pixels[0].b);
+                myPanel_lut_top.BackColor = Color.FromArgb(bgr_pixels[255].r, bgr_pixels[255].g, bgr_pixels[255].b);
             }
             // The grid holds bgr_pixels itself; recomputing takes the new colours at once.
             UpdateGridPar();
@@ -3283,7 +3281,7 @@ namespace Thermalanalyzer
         }
 
         /// <summary>
-        /// Requests a snapshot: the next frame starts at() (P7). Refused where the pressed image is
+        /// Requests a snapshot: the next frame starts SaveSnapshot(). Refused where the pressed image is
         /// refused (panel_but_pic_MouseDown).
         /// </summary>
         private void panel_but_pic_Click(object sender, EventArgs e)
@@ -3294,7 +3292,7 @@ namespace Thermalanalyzer
             }
         }
 
-        // Hover in and out show the images of the button's MouseUp and MouseDown (P6).
+        // Hover in and out show the images of the button's MouseUp and MouseDown.
         private void panel_but_pic_MouseEnter(object sender, EventArgs e)
         {
             panel_but_pic_MouseUp(sender, null);
@@ -3306,7 +3304,7 @@ namespace Thermalanalyzer
         }
 
         /// <summary>
-        /// The thumbnail blinks: at() shows it and starts the countdown at step 3; odd steps hide it,
+        /// The thumbnail blinks: SaveSnapshot() shows it and starts the countdown at step 3; odd steps hide it,
         /// so it ends shown at step 0.
         /// </summary>
         private void animationTimer_Tick(object sender, EventArgs e)
@@ -3355,7 +3353,7 @@ namespace Thermalanalyzer
         #region 录像
         /// <summary>
         /// Starts or stops recording the live image into &lt;picture folder&gt;\&lt;timestamp&gt;.avi
-        /// (same folder rule as at()). The frames come through WriteVideoFrame.
+        /// (same folder rule as SaveSnapshot()). The frames come through WriteVideoFrame.
         /// </summary>
         private void panel_but_video_Click(object sender, EventArgs e)
         {
@@ -3565,10 +3563,10 @@ namespace Thermalanalyzer
         private void panel_but_tutorials_Click(object sender, EventArgs e)
         {
             string lang = "".Equals(mainData.Language1) ? "zh" : mainData.Language1;
-            string text = exe_path + "\\Help\\" + lang + "\\Tutorial.pdf";
-            if (File.Exists(text))
+            string pdfPath = exe_path + "\\Help\\" + lang + "\\Tutorial.pdf";
+            if (File.Exists(pdfPath))
             {
-                OpenFile(text);
+                OpenFile(pdfPath);
             }
         }
         #endregion
@@ -3597,7 +3595,7 @@ namespace Thermalanalyzer
             }
             float[] temps = GetPlanTemps();
             PlanAlarm(temps);
-            // at() keeps the full path of the last picture taken for the task. The chart wants
+            // SaveSnapshot() keeps the full path of the last picture taken for the task. The chart wants
             // the bare name, and only once.
             string jpgName = "";
             if (!string.IsNullOrEmpty(saveFilePathCSV))
@@ -3609,7 +3607,7 @@ namespace Thermalanalyzer
         }
 
         /// <summary>
-        /// Reads the sample from the current frame. Shapes are measured as at() does, in sensor
+        /// Reads the sample from the current frame. Shapes are measured as SaveSnapshot() does, in sensor
         /// px, over temperatures indexed Y * irRawDataWidth + X.
         /// </summary>
         private float[] GetPlanTemps()
@@ -3656,7 +3654,7 @@ namespace Thermalanalyzer
                             ref atemp_plan, ref pmax_plan, ref tmax_plan, ref pmin_plan, ref tmin_plan);
                         break;
                     default:
-                        // Other kinds are not measured (at() measures none of them either).
+                        // Other kinds are not measured (SaveSnapshot() measures none of them either).
                         continue;
                 }
                 arry_pol_max[slot] = tmax_plan;
@@ -3677,7 +3675,7 @@ namespace Thermalanalyzer
         /// Compares the sample with the chart's alarm limits. Limit i (0 to 7) belongs to
         /// shape_flag i + 1 and sets alert_flag bit i; limit 8 is the whole image and sets bit 9.
         /// Shapes and the whole image are compared by their max or avg, as the task mode says.
-        /// With IsExceedTempPic, an alarm while recording asks at() for a picture into the task
+        /// With IsExceedTempPic, an alarm while recording asks SaveSnapshot() for a picture into the task
         /// folder.
         /// </summary>
         private void PlanAlarm(float[] temps)
@@ -3687,7 +3685,7 @@ namespace Thermalanalyzer
                 return;
             }
             // Task mode 1 compares the max values, any other mode the averages.
-            int avg = settData.TaskTempMode == 1 ? 0 : 1;
+            int avgOffset = settData.TaskTempMode == 1 ? 0 : 1;
             bool over = false;
             for (int i = 0; i < 9; i++)
             {
@@ -3695,7 +3693,7 @@ namespace Thermalanalyzer
                 int bit = i;
                 if (i < 3)
                 {
-                    value = temps[3 + i * 2 + avg];
+                    value = temps[3 + i * 2 + avgOffset];
                 }
                 else if (i < 8)
                 {
@@ -3703,7 +3701,7 @@ namespace Thermalanalyzer
                 }
                 else
                 {
-                    value = temps[1 + avg];
+                    value = temps[1 + avgOffset];
                     bit = 9;
                 }
                 // NaN (no such shape) never compares above a limit.

@@ -749,26 +749,26 @@ namespace Thermalanalyzer
         }
 
         /// <summary>
-        /// Registers a shape in a 1-based slot. shapeType 0 and 1 are both labelled as lines (L), 2
-        /// as regions (R) and 4 as points (P). Other types keep their earlier label.
+        /// Registers a shape in a 1-based slot. Lines (shapeType 0 and 1) are labelled L, rectangles
+        /// R and polygons P. Other types keep their earlier label.
         /// </summary>
         public int AddShape(int chartFlag, int shapeType, int typeGroupIndex)
         {
             string checkBoxText = "";
             switch (shapeType)
             {
-                case 0:
-                case 1:
+                case (int)PCBForm.SHAPE_TYPE.M_LINE:
+                case (int)PCBForm.SHAPE_TYPE.M_LINES:
                     checkBoxText = "L" + typeGroupIndex;
                     checkBoxes[chartFlag - 1].Tag = checkBoxText;
                     LabelBoxs[chartFlag - 1].Text = checkBoxText;
                     break;
-                case 2:
+                case (int)PCBForm.SHAPE_TYPE.M_RECT:
                     checkBoxText = "R" + typeGroupIndex;
                     checkBoxes[chartFlag - 1].Tag = checkBoxText;
                     LabelBoxs[chartFlag - 1].Text = checkBoxText;
                     break;
-                case 4:
+                case (int)PCBForm.SHAPE_TYPE.M_POLYGON:
                     checkBoxText = "P" + typeGroupIndex;
                     checkBoxes[chartFlag - 1].Tag = checkBoxText;
                     LabelBoxs[chartFlag - 1].Text = checkBoxText;
