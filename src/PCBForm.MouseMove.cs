@@ -32,10 +32,10 @@ namespace Thermalanalyzer
                     draw_shape.shape_points[m_show_point_len].Y = e.Y - ((pictureBox_display.Height - imgShowHeight) >> 1);
                     // The anchor corner is rebuilt from the mouse-down point on every move because
                     // a swap below may have moved it into slot 1 on an earlier move.
-                    Point pt = new Point(m_MouseDownPoint.X - ((pictureBox_display.Width - imgShowWidth) >> 1), m_MouseDownPoint.Y - ((pictureBox_display.Height - imgShowHeight) >> 1));
+                    Point anchor = new Point(m_MouseDownPoint.X - ((pictureBox_display.Width - imgShowWidth) >> 1), m_MouseDownPoint.Y - ((pictureBox_display.Height - imgShowHeight) >> 1));
 
-                    draw_shape.shape_points[0].X = pt.X;
-                    draw_shape.shape_points[0].Y = pt.Y;
+                    draw_shape.shape_points[0].X = anchor.X;
+                    draw_shape.shape_points[0].Y = anchor.Y;
                     // After these swaps, point 0 is the top-left corner and point 1 the
                     // bottom-right, whichever way the user drags. Example: down at (100,50),
                     // cursor at (60,80) gives (60,50) and (100,80).
@@ -140,11 +140,9 @@ namespace Thermalanalyzer
                     is_move = true;
 
                     // Selection numbers are 1-based, hence the -1.
-                    SHAPE_COM selected_shape = arry_shape[m_selected_num - 1];
-
                     // The offset is applied to the stored shape as it was at mouse-down, not to
                     // the previous frame, so deltas never accumulate.
-                    Point[] p_origin = rawShapeToShow(selected_shape.shape_points);
+                    Point[] p_origin = rawShapeToShow(arry_shape[m_selected_num - 1].shape_points);
                     int start_showx = (pictureBox_display.Width - imgShowWidth) >> 1;
                     int start_showy = (pictureBox_display.Height - imgShowHeight) >> 1;
 
@@ -200,12 +198,12 @@ namespace Thermalanalyzer
                     }
                     m_MouseDownPoint_move = e.Location;
                     is_stretch = true;
-                    int start_xx = (pictureBox_display.Width - imgShowWidth) >> 1;
-                    int start_yy = (pictureBox_display.Height - imgShowHeight) >> 1;
+                    int img_left = (pictureBox_display.Width - imgShowWidth) >> 1;
+                    int img_top = (pictureBox_display.Height - imgShowHeight) >> 1;
 
                     // Moves outside the displayed image are ignored, so the handle stays where it
                     // last was inside it.
-                    if (e.X < start_xx || e.X > imgShowWidth + start_xx || e.Y < start_yy || e.Y > imgShowHeight + start_yy)
+                    if (e.X < img_left || e.X > imgShowWidth + img_left || e.Y < img_top || e.Y > imgShowHeight + img_top)
                         break;
                     // The delta is taken from mouse-down and applied to the stored shape, not
                     // added frame to frame.
@@ -213,11 +211,11 @@ namespace Thermalanalyzer
                     int move_yy = e.Y - m_MouseDownPoint.Y;
 
                     
-                    SHAPE_COM selected_shape1 = arry_shape[m_selected_num - 1];
-                    Point[] p_show = rawShapeToShow(selected_shape1.shape_points);
-                    switch (selected_shape1.shape_type)
+                    SHAPE_COM stretched_shape = arry_shape[m_selected_num - 1];
+                    Point[] p_show = rawShapeToShow(stretched_shape.shape_points);
+                    switch (stretched_shape.shape_type)
                     {
-                        // Types 1 and 4 move only the grabbed vertex.
+                        // Lines and polygons move only the grabbed vertex.
                         case (int)SHAPE_TYPE.M_LINES:
                             p_show[stretch_point_index].X += move_xx;
                             p_show[stretch_point_index].Y += move_yy;

@@ -217,7 +217,7 @@ namespace Thermalanalyzer
                     return;
                 }
                 SHAPE_COM select_shape;
-                int shift_x, shift_y, min_width;
+                int shift_x, shift_y, width_limit;
                 Point p3;
                 if (cursor_code == DRAW_CODE.SelsectShape)//selsect shape, move
                 {
@@ -248,13 +248,13 @@ namespace Thermalanalyzer
                     }
                     // Moving uses the full raw width. The stretch branch below halves this width
                     // in Compared mode.
-                    min_width = irMatrixRawDataWidth;
+                    width_limit = irMatrixRawDataWidth;
                     // Clamps the shift so the bounding box stays within 0 to width-1. For example,
                     // with width 256, max_p.X 250 and shift 10, the shift becomes 5, so max_p.X
                     // ends at 255.
-                    if (shift_x > 0 && select_shape.max_p.X + shift_x >= min_width)
+                    if (shift_x > 0 && select_shape.max_p.X + shift_x >= width_limit)
                     {
-                        shift_x = shift_x - (select_shape.max_p.X + shift_x - (min_width - 1));
+                        shift_x = shift_x - (select_shape.max_p.X + shift_x - (width_limit - 1));
                     }
                     else if (select_shape.min_p.X + shift_x < 0)
                     {
@@ -381,15 +381,6 @@ namespace Thermalanalyzer
                         select_shape.shape_points[i].Y += shift_y;
                     }
 
-                    // Maps the moved raw vertices back to display coordinates and adds the
-                    // letterbox margins so they line up with the drawn image.
-                    Point[] p_list = rawShapeToShow(select_shape.shape_points);
-                    for (int i = 0; i < p_list.Length; i++)
-                    {
-                        p_list[i].X = p_list[i].X + (pictureBox_display.Width - imgShowWidth) / 2;
-                        p_list[i].Y = p_list[i].Y + (pictureBox_display.Height - imgShowHeight) / 2;
-                    }
-
                     // Copies the moved shape into draw_shape, which holds display-space points, so
                     // the overlay shows the new position.
                     draw_shape.points_len = select_shape.points_len;
@@ -437,19 +428,19 @@ namespace Thermalanalyzer
 
                     // In Compared mode a stretched point may only reach halfway across the raw
                     // width.
-                    min_width = irMatrixRawDataWidth;
+                    width_limit = irMatrixRawDataWidth;
                     if (m_fun_model == FUN_MODEL.Compared)
                     {
-                        min_width = irMatrixRawDataWidth / 2;
+                        width_limit = irMatrixRawDataWidth / 2;
                     }
                     // Lines and the other point-based types clamp only the grabbed vertex to the
                     // frame. Rectangles (2) and ellipses (3) clamp each handle separately below.
                     if (select_shape.shape_type != (int)SHAPE_TYPE.M_ELIPSE && select_shape.shape_type != (int)SHAPE_TYPE.M_RECT)
                     {
                         p3 = select_shape.shape_points[stretch_point_index];
-                        if (shift_x > 0 && p3.X + shift_x >= min_width)
+                        if (shift_x > 0 && p3.X + shift_x >= width_limit)
                         {
-                            shift_x = shift_x - (p3.X + shift_x - (min_width - 1));
+                            shift_x = shift_x - (p3.X + shift_x - (width_limit - 1));
                         }
                         else if (p3.X + shift_x < 0)
                         {
@@ -551,10 +542,10 @@ namespace Thermalanalyzer
                                     // limited by 0 and max_p.Y - 5.
                                     p3 = new Point(select_shape.max_p.X, select_shape.min_p.Y);
 
-                                    if (p3.X + shift_x >= min_width)
+                                    if (p3.X + shift_x >= width_limit)
                                     {
 
-                                        shift_x = shift_x - (p3.X + shift_x - (min_width - 1));
+                                        shift_x = shift_x - (p3.X + shift_x - (width_limit - 1));
                                     }
                                     else if (p3.X + shift_x < select_shape.min_p.X + 5)
                                     {
@@ -577,10 +568,10 @@ namespace Thermalanalyzer
                                     break;
                                 case 3:
                                     p3 = select_shape.max_p;
-                                    if (p3.X + shift_x >= min_width)
+                                    if (p3.X + shift_x >= width_limit)
                                     {
 
-                                        shift_x = shift_x - (p3.X + shift_x - (min_width - 1));
+                                        shift_x = shift_x - (p3.X + shift_x - (width_limit - 1));
                                     }
                                     else if (p3.X + shift_x < select_shape.min_p.X + 5)
                                     {
@@ -592,9 +583,9 @@ namespace Thermalanalyzer
                                     break;
                                 case 4:
                                     p3 = select_shape.max_p;
-                                    if (p3.X + shift_x >= min_width)
+                                    if (p3.X + shift_x >= width_limit)
                                     {
-                                        shift_x = shift_x - (p3.X + shift_x - (min_width - 1));
+                                        shift_x = shift_x - (p3.X + shift_x - (width_limit - 1));
                                     }
                                     else if (p3.X + shift_x < select_shape.min_p.X + 5)
                                     {
@@ -705,10 +696,10 @@ namespace Thermalanalyzer
                                     break;
                                 case 1:
                                     p3 = select_shape.max_p;
-                                    if (shift_x > 0 && p3.X + shift_x >= min_width)
+                                    if (shift_x > 0 && p3.X + shift_x >= width_limit)
                                     {
 
-                                        shift_x = shift_x - (p3.X + shift_x - (min_width - 1));
+                                        shift_x = shift_x - (p3.X + shift_x - (width_limit - 1));
                                     }
                                     else if (p3.X + shift_x < select_shape.min_p.X + 5)
                                     {
@@ -869,49 +860,49 @@ namespace Thermalanalyzer
                     // Finds the arrow's extent on each axis from its two endpoints.
                     if (this.select_arrow.start_point.X < this.select_arrow.end_point.X)
                     {
-                        maxX = this.select_arrow.start_point.X;
-                        minX = this.select_arrow.end_point.X;
-                    }
-                    else
-                    {
                         minX = this.select_arrow.start_point.X;
                         maxX = this.select_arrow.end_point.X;
                     }
-                    if (this.select_arrow.start_point.Y < this.select_arrow.end_point.Y)
-                    {
-                        maxY = this.select_arrow.start_point.Y;
-                        minY = this.select_arrow.end_point.Y;
-                    }
                     else
+                    {
+                        maxX = this.select_arrow.start_point.X;
+                        minX = this.select_arrow.end_point.X;
+                    }
+                    if (this.select_arrow.start_point.Y < this.select_arrow.end_point.Y)
                     {
                         minY = this.select_arrow.start_point.Y;
                         maxY = this.select_arrow.end_point.Y;
+                    }
+                    else
+                    {
+                        maxY = this.select_arrow.start_point.Y;
+                        minY = this.select_arrow.end_point.Y;
                     }
 
                     // If the arrow lies past an edge, both endpoints get the same shift, so the
                     // arrow's length and direction are kept. The upper bound compared against is
                     // irRawDataWidth itself, not width-1.
-                    if (maxX < 0)
+                    if (minX < 0)
                     {
-                        this.select_arrow.start_point.X -= maxX;
-                        this.select_arrow.end_point.X -= maxX;
+                        this.select_arrow.start_point.X -= minX;
+                        this.select_arrow.end_point.X -= minX;
                     }
-                    else if (minX > this.irRawDataWidth)
+                    else if (maxX > this.irRawDataWidth)
                     {
-                        this.select_arrow.start_point.X -= minX - this.irRawDataWidth;
-                        this.select_arrow.end_point.X -= minX - this.irRawDataWidth;
+                        this.select_arrow.start_point.X -= maxX - this.irRawDataWidth;
+                        this.select_arrow.end_point.X -= maxX - this.irRawDataWidth;
 
                     }
 
-                    if (maxY < 0)
+                    if (minY < 0)
                     {
-                        this.select_arrow.start_point.Y -= maxY;
-                        this.select_arrow.end_point.Y -= maxY;
+                        this.select_arrow.start_point.Y -= minY;
+                        this.select_arrow.end_point.Y -= minY;
                     }
-                    else if (minY > this.irRawDataHeight)
+                    else if (maxY > this.irRawDataHeight)
                     {
-                        this.select_arrow.start_point.Y -= minY - this.irRawDataHeight;
-                        this.select_arrow.end_point.Y -= minY - this.irRawDataHeight;
+                        this.select_arrow.start_point.Y -= maxY - this.irRawDataHeight;
+                        this.select_arrow.end_point.Y -= maxY - this.irRawDataHeight;
 
                     }
 
@@ -985,8 +976,7 @@ namespace Thermalanalyzer
             Point location = new Point(0, 0);
             do
             {
-                Point p = new Point((int)Math.Ceiling(c.Location.X * scaleX), (int)Math.Ceiling(c.Location.Y * scaleY));
-                location.Offset(p);
+                location.Offset(new Point((int)Math.Ceiling(c.Location.X * scaleX), (int)Math.Ceiling(c.Location.Y * scaleY)));
                 c = c.Parent;
             } while (c != null);
 
@@ -1088,15 +1078,15 @@ namespace Thermalanalyzer
 
             rootElement.AddEffect(objectArcBallEffect);
 
-            var rootElement1 = new SharpGL.SceneGraph.Primitives.Folder()
+            var axisRootElement = new SharpGL.SceneGraph.Primitives.Folder()
             {
                 Name = "axis root"
             };
 
-            scene.SceneContainer.AddChild(rootElement1);
+            scene.SceneContainer.AddChild(axisRootElement);
             axisArcBallEffect = new SharpGL.SceneGraph.Effects.ArcBallEffect(camera.Position.X, camera.Position.Y, camera.Position.Z, camera.Target.X, camera.Target.Y, camera.Target.Z, camera.UpVector.X, camera.UpVector.Y, camera.UpVector.Z);
 
-            rootElement1.AddEffect(axisArcBallEffect);
+            axisRootElement.AddEffect(axisArcBallEffect);
 
             // The x, y, z, width and length arguments are not used by InitGridElement.
             InitGridElement(1.5f, 3f, 0f, 3f, 4f, rootElement);
