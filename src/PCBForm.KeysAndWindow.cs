@@ -164,59 +164,59 @@ namespace Thermalanalyzer
             }
             else if (keyData == Keys.Up)
             {
-                int temp = panel_lut_bottom.Height;
+                int bottom = panel_lut_bottom.Height;
                 if (is_fixed_temp_w)
                 {
-                    float t1 = 0;
-                    UVCManage.DevGetTempTable(raw_temp_max, out t1);
-                    float t2 = 0;                               // 最新更新的温度
-                    UVCManage.DevGetTempTable(raw_temp_min, out t2);
+                    float dev_temp_max = 0;
+                    UVCManage.DevGetTempTable(raw_temp_max, out dev_temp_max);
+                    float dev_temp_min = 0;                               // 最新更新的温度
+                    UVCManage.DevGetTempTable(raw_temp_min, out dev_temp_min);
 
-                    int temp1, temp2, temp3;
-                    // Only temp1 from the second call is used, as the new raw minimum. The outs of
+                    int new_raw_min, raw_min, raw_unused;
+                    // Only new_raw_min from the second call is used. The outs of
                     // this first call are discarded.
-                    UVCManage.DevGetTempToRaw(t1, out temp3, out temp3, 0.2f);
-                    UVCManage.DevGetTempToRaw(t2, out temp2, out temp1, 0.2f);
+                    UVCManage.DevGetTempToRaw(dev_temp_max, out raw_unused, out raw_unused, 0.2f);
+                    UVCManage.DevGetTempToRaw(dev_temp_min, out raw_min, out new_raw_min, 0.2f);
                     // The raised minimum may not pass the current maximum. When it would, the
                     // press is ignored and nothing changes.
-                    if (t2 + 0.2f > t1)
+                    if (dev_temp_min + 0.2f > dev_temp_max)
                     {
                         return true;
                     }
-                    t2 = t2 + 0.2f;
-                    raw_temp_min = temp1;
+                    dev_temp_min = dev_temp_min + 0.2f;
+                    raw_temp_min = new_raw_min;
                     datalen_par_adjust = raw_temp_max - raw_temp_min;
 
                     if (mainData.TempUnit == 1)
                     {
-                        label_lut_adjust_min.Text = t2.ToString("0.0");
+                        label_lut_adjust_min.Text = dev_temp_min.ToString("0.0");
                     }
                     else
                     {
-                        label_lut_adjust_min.Text = UnitConversion(1, t2).ToString("0.0");
+                        label_lut_adjust_min.Text = UnitConversion(1, dev_temp_min).ToString("0.0");
                     }
                     // This maps a raw value to a pixel height inside the fixed range. With
-                    // fixedStartRaw 1000, fixedLen 2000, temp1 1500 and a 400 px fill, the height
+                    // fixedStartRaw 1000, fixedLen 2000, new_raw_min 1500 and a 400 px fill, the height
                     // is 0.25 * 400 = 100 px.
-                    myPanel_lut_bottom.Height = (int)(((temp1 - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);
+                    myPanel_lut_bottom.Height = (int)(((new_raw_min - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);
                     panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - myPanel_lut_bottom.Height + panel_lut_top.Height);
                 }
                 else
                 {
-                    // x is one 0.2-degree step as a fraction of the live range. With maxTemp 40
-                    // and minTemp 20, x = 0.2 / 20 = 0.01, so each press moves the bottom band by
+                    // step is one 0.2-degree step as a fraction of the live range. With maxTemp 40
+                    // and minTemp 20, step = 0.2 / 20 = 0.01, so each press moves the bottom band by
                     // 1% of myPanel_fill.Height.
-                    float x = (0.2f) / (m_tempPoint.maxTemp - m_tempPoint.minTemp);      // 当前每次变化幅度
+                    float step = (0.2f) / (m_tempPoint.maxTemp - m_tempPoint.minTemp);      // 当前每次变化幅度
                     // The bottom fraction plus the top fraction must stay at or below 1. Otherwise
                     // the lower marker would pass the upper one.
-                    if ((temp_width_min + x) > (1 - temp_width_max))
+                    if ((temp_width_min + step) > (1 - temp_width_max))
                     {
                         return true;
                     }
-                    temp_width_min = (temp_width_min + x);
+                    temp_width_min = (temp_width_min + step);
 
                     myPanel_lut_bottom.Height = (int)(temp_width_min * myPanel_fill.Height);
-                    panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - myPanel_lut_bottom.Height + temp);
+                    panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - myPanel_lut_bottom.Height + bottom);
                     if (m_fun_model == FUN_MODEL.heat_3d)
                     {
                         grid.UpdateGLPar(mainData.TempWidthType, mainData.Temp_line_start, mainData.Temp_line_end, mainData.SmoothGrade3D);
@@ -228,7 +228,7 @@ namespace Thermalanalyzer
             {
                 // The bottom marker height is read before any change. Both branches below place
                 // the marker relative to it.
-                int top = panel_lut_bottom.Height;
+                int bottom = panel_lut_bottom.Height;
                 if (panel_lut_bottom.Height == 0)
                 {
                     return true;
@@ -238,10 +238,10 @@ namespace Thermalanalyzer
                 {
                     float dev_temp = 0;
                     UVCManage.DevGetTempTable(raw_temp_min, out dev_temp);
-                    int temp, temp1;
-                    UVCManage.DevGetTempToRaw(dev_temp - 0.2f, out temp, out temp1, 0.2f);
+                    int new_raw_min, raw_unused;
+                    UVCManage.DevGetTempToRaw(dev_temp - 0.2f, out new_raw_min, out raw_unused, 0.2f);
                     dev_temp = dev_temp - 0.2f;
-                    raw_temp_min = temp;
+                    raw_temp_min = new_raw_min;
                     datalen_par_adjust = raw_temp_max - raw_temp_min;
                     if (mainData.TempUnit == 1)
                     {
@@ -253,16 +253,16 @@ namespace Thermalanalyzer
                     }
 
 
-                    y = (int)(((temp - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);
+                    y = (int)(((new_raw_min - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);
                 }
                 else
                 {
-                    float x = (0.2f) / (m_tempPoint.maxTemp - m_tempPoint.minTemp);      // 当前每次变化幅度
-                    if ((temp_width_min - x) < 0)
+                    float step = (0.2f) / (m_tempPoint.maxTemp - m_tempPoint.minTemp);      // 当前每次变化幅度
+                    if ((temp_width_min - step) < 0)
                     {
                         return true;
                     }
-                    temp_width_min = (temp_width_min - x);
+                    temp_width_min = (temp_width_min - step);
                     y = (int)(temp_width_min * myPanel_fill.Height);
                     if (m_fun_model == FUN_MODEL.heat_3d)
                     {
@@ -284,16 +284,16 @@ namespace Thermalanalyzer
                     raw_temp_min = fixedStartRaw;
                     datalen_par_adjust = raw_temp_max - raw_temp_min;
                     myPanel_lut_bottom.Height = 0;
-                    panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - myPanel_lut_bottom.Height + top);
+                    panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - myPanel_lut_bottom.Height + bottom);
                 }
                 else
                 {
                     myPanel_lut_bottom.Height = y;
-                    panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - myPanel_lut_bottom.Height + top);
+                    panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - myPanel_lut_bottom.Height + bottom);
                 }
                 return true;
             }
-            else if (keyData == (Keys.Control | Keys.Space | Keys.RButton | Keys.MButton))
+            else if (keyData == (Keys.Control | Keys.Up))
             {
                 // When the top band is already empty the maximum is at its limit, so shifting the
                 // window up is ignored.
@@ -318,13 +318,13 @@ namespace Thermalanalyzer
 
                     UVCManage.DevGetTempTable(raw_temp_min, out dev_temp_min);
 
-                    int temp, temp1, temp2;
-                    UVCManage.DevGetTempToRaw(dev_temp_max, out temp2, out temp, 0.2f);
-                    UVCManage.DevGetTempToRaw(dev_temp_min, out temp2, out temp1, 0.2f);
+                    int new_raw_max, new_raw_min, raw_unused;
+                    UVCManage.DevGetTempToRaw(dev_temp_max, out raw_unused, out new_raw_max, 0.2f);
+                    UVCManage.DevGetTempToRaw(dev_temp_min, out raw_unused, out new_raw_min, 0.2f);
                     dev_temp_max += 0.2f;
                     dev_temp_min += 0.2f;
-                    raw_temp_max = temp;
-                    raw_temp_min = temp1;
+                    raw_temp_max = new_raw_max;
+                    raw_temp_min = new_raw_min;
                     datalen_par_adjust = raw_temp_max - raw_temp_min;
                     if (mainData.TempUnit == 1)
                     {
@@ -338,16 +338,16 @@ namespace Thermalanalyzer
                     }
                     // y is the top band height, measured down from fixedEndRaw. The bottom band is
                     // measured up from fixedStartRaw.
-                    y = (int)(((fixedEndRaw - temp) * 1.0f / fixedLen) * myPanel_fill.Height);
-                    myPanel_lut_bottom.Height = (int)(((temp1 - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);
+                    y = (int)(((fixedEndRaw - new_raw_max) * 1.0f / fixedLen) * myPanel_fill.Height);
+                    myPanel_lut_bottom.Height = (int)(((new_raw_min - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);
                     panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - myPanel_lut_bottom.Height + bottom);
                 }
                 else
                 {
-                    float x = (0.2f) / (m_tempPoint.maxTemp - m_tempPoint.minTemp);      // 当前每次变化幅度
+                    float step = (0.2f) / (m_tempPoint.maxTemp - m_tempPoint.minTemp);      // 当前每次变化幅度
                     // Once the top band would go negative, the maximum is pinned to fixedEndRaw
                     // and the top band is cleared. The bottom band is left as it was.
-                    if ((temp_width_max - x) < 0)
+                    if ((temp_width_max - step) < 0)
                     {
                         raw_temp_max = fixedEndRaw;
                         datalen_par_adjust = raw_temp_max - raw_temp_min;
@@ -355,10 +355,10 @@ namespace Thermalanalyzer
                         panel_lut_top.Location = new Point(10, 0);
                         return true;
                     }
-                    // The top fraction shrinks and the bottom fraction grows by the same x. The
+                    // The top fraction shrinks and the bottom fraction grows by the same step. The
                     // window moves up without changing its width.
-                    temp_width_max = (temp_width_max - x);
-                    temp_width_min = (temp_width_min + x);
+                    temp_width_max = (temp_width_max - step);
+                    temp_width_min = (temp_width_min + step);
                     y = (int)(temp_width_max * myPanel_fill.Height);
 
                     myPanel_lut_bottom.Height = (int)(temp_width_min * myPanel_fill.Height);
@@ -407,7 +407,7 @@ namespace Thermalanalyzer
                 }
                 return true;
             }
-            else if (keyData == (Keys.Space | Keys.Control | Keys.Back))
+            else if (keyData == (Keys.Control | Keys.Down))
             {
                 // When the bottom band is already empty the minimum is at its limit, so shifting
                 // the window down is ignored.
@@ -430,10 +430,10 @@ namespace Thermalanalyzer
 
                     UVCManage.DevGetTempTable(raw_temp_min, out dev_temp_min);
 
-                    int temp, temp1, temp2;
+                    int new_raw_max, new_raw_min, raw_unused;
 
-                    UVCManage.DevGetTempToRaw(dev_temp_max - 0.2f, out temp, out temp2, 0.2f);
-                    UVCManage.DevGetTempToRaw(dev_temp_min - 0.2f, out temp1, out temp2, 0.2f);
+                    UVCManage.DevGetTempToRaw(dev_temp_max - 0.2f, out new_raw_max, out raw_unused, 0.2f);
+                    UVCManage.DevGetTempToRaw(dev_temp_min - 0.2f, out new_raw_min, out raw_unused, 0.2f);
                     // Both conversions have already run, but nothing is written back until this
                     // check passes. A rejected press leaves the raw limits untouched.
                     if (dev_temp_min - 0.2f < mainData.Fixed_temp_min)
@@ -442,8 +442,8 @@ namespace Thermalanalyzer
                     }
                     dev_temp_max -= 0.2f;
                     dev_temp_min -= 0.2f;
-                    raw_temp_max = temp;
-                    raw_temp_min = temp1;
+                    raw_temp_max = new_raw_max;
+                    raw_temp_min = new_raw_min;
                     datalen_par_adjust = raw_temp_max - raw_temp_min;
                     if (mainData.TempUnit == 1)
                     {
@@ -455,16 +455,16 @@ namespace Thermalanalyzer
                         label_lut_adjust_max.Text = UnitConversion(1, dev_temp_max).ToString("0.0");
                         label_lut_adjust_min.Text = UnitConversion(1, dev_temp_min).ToString("0.0");
                     }
-                    y = (int)(((temp1 - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);// 最新的像素                  
-                    myPanel_lut_top.Height = (int)(((fixedEndRaw - temp) * 1.0f / fixedLen) * myPanel_fill.Height);
+                    y = (int)(((new_raw_min - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);// 最新的像素                  
+                    myPanel_lut_top.Height = (int)(((fixedEndRaw - new_raw_max) * 1.0f / fixedLen) * myPanel_fill.Height);
                     panel_lut_top.Location = new Point(10, myPanel_lut_top.Height);
                 }
                 else
                 {
-                    float x = (0.2f) / (m_tempPoint.maxTemp - m_tempPoint.minTemp);      // 当前每次变化幅度
+                    float step = (0.2f) / (m_tempPoint.maxTemp - m_tempPoint.minTemp);      // 当前每次变化幅度
                     // At the lower edge the minimum is pinned to fixedStartRaw and the bottom band
                     // is cleared. The press then ends without moving the top.
-                    if ((temp_width_min - x) < 0)
+                    if ((temp_width_min - step) < 0)
                     {
                         raw_temp_min = fixedStartRaw;
                         datalen_par_adjust = raw_temp_max - raw_temp_min;
@@ -472,10 +472,10 @@ namespace Thermalanalyzer
                         panel_lut_bottom.Location = new Point(10, myPanel_fill.Height + top);
                         return true;
                     }
-                    // The top fraction grows and the bottom fraction shrinks by x, so the window
+                    // The top fraction grows and the bottom fraction shrinks by step, so the window
                     // moves down at constant width.
-                    temp_width_max = (temp_width_max + x);
-                    temp_width_min = (temp_width_min - x);
+                    temp_width_max = (temp_width_max + step);
+                    temp_width_min = (temp_width_min - step);
                     y = (int)(temp_width_min * myPanel_fill.Height);// 最新的像素            
 
                     myPanel_lut_top.Height = (int)(temp_width_max * myPanel_fill.Height);
@@ -605,49 +605,49 @@ namespace Thermalanalyzer
                     label_lut_adjust_max.Text = UnitConversion(1, max).ToString("0.0");
                     label_lut_adjust_min.Text = UnitConversion(1, min).ToString("0.0");
                 }
-                int temp, temp1, y, y1;
+                int raw_min, raw_max, bottom_height, top_height;
 
                 // With a DevRegulate offset, the pixel positions come from the shown temperatures.
                 // The raw limits come from the offset temperatures, so the bands show what the
                 // user sees while the colouring uses the adjusted values.
                 if (mainData.DevRegulate != 0)
                 {
-                    float z = min - mainData.DevRegulate;     // 调校温度
-                    float z1 = max - mainData.DevRegulate;     // 调校温度
-                    UVCManage.DevGetTempToRaw(min, out temp, out temp1, max - min);
+                    float regulated_min = min - mainData.DevRegulate;     // 调校温度
+                    float regulated_max = max - mainData.DevRegulate;     // 调校温度
+                    UVCManage.DevGetTempToRaw(min, out raw_min, out raw_max, max - min);
 
-                    y = (int)(((temp - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);
-                    y1 = (int)(((fixedEndRaw - temp1) * 1.0f / fixedLen) * myPanel_fill.Height);
+                    bottom_height = (int)(((raw_min - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);
+                    top_height = (int)(((fixedEndRaw - raw_max) * 1.0f / fixedLen) * myPanel_fill.Height);
 
-                    UVCManage.DevGetTempToRaw(z, out temp, out temp1, z1 - z);
+                    UVCManage.DevGetTempToRaw(regulated_min, out raw_min, out raw_max, regulated_max - regulated_min);
                 }
                 else
                 {
-                    UVCManage.DevGetTempToRaw(min, out temp, out temp1, max - min);
-                    y = (int)(((temp - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);
-                    y1 = (int)(((fixedEndRaw - temp1) * 1.0f / fixedLen) * myPanel_fill.Height);
+                    UVCManage.DevGetTempToRaw(min, out raw_min, out raw_max, max - min);
+                    bottom_height = (int)(((raw_min - fixedStartRaw) * 1.0f / fixedLen) * myPanel_fill.Height);
+                    top_height = (int)(((fixedEndRaw - raw_max) * 1.0f / fixedLen) * myPanel_fill.Height);
                 }
-                raw_temp_max = temp1;
-                raw_temp_min = temp;
+                raw_temp_max = raw_max;
+                raw_temp_min = raw_min;
                 datalen_par_adjust = raw_temp_max - raw_temp_min;
                 // The heights are clamped to the fill panel, so a window beyond the fixed range
                 // cannot push a band outside it.
-                if (y > myPanel_fill.Height)
+                if (bottom_height > myPanel_fill.Height)
                 {
-                    y = myPanel_fill.Height;
+                    bottom_height = myPanel_fill.Height;
                 }
-                else if (y < 0)
+                else if (bottom_height < 0)
                 {
-                    y = 0;
+                    bottom_height = 0;
                 }
-                if (y1 < 0)
+                if (top_height < 0)
                 {
-                    y1 = 0;
+                    top_height = 0;
                 }
-                myPanel_lut_bottom.Height = y;
-                panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - y + panel_lut_top.Height);
-                myPanel_lut_top.Height = y1;
-                panel_lut_top.Location = new Point(10, y1);
+                myPanel_lut_bottom.Height = bottom_height;
+                panel_lut_bottom.Location = new Point(10, myPanel_fill.Height - bottom_height + panel_lut_top.Height);
+                myPanel_lut_top.Height = top_height;
+                panel_lut_top.Location = new Point(10, top_height);
             }
             if (is_fixed_temp_w)
             {
@@ -762,9 +762,9 @@ namespace Thermalanalyzer
         {
         }
 
-        private bool MyOpenDev(int num)
+        private bool MyOpenDev(int dev_index)
         {
-            if (UVCManage.OpenDev(devs_list[num], out WIDTH, out HIGHT) == 0)
+            if (UVCManage.OpenDev(devs_list[dev_index], out WIDTH, out HIGHT) == 0)
             {
                 Datalength = WIDTH * HIGHT;
                 irRawDataWidth = WIDTH;
@@ -773,16 +773,16 @@ namespace Thermalanalyzer
                 irMatrixRawDataHeight = HIGHT;
                 mLastThermImage_replace = new float[irRawDataWidth * irRawDataHeight];
 
-                // height is the width that the image would need at full box height while keeping
-                // its aspect ratio. For example, a 256x192 frame in a 640x400 box needs 256 * 400
+                // width_at_box_height is the width that the image would need at full box height while
+                // keeping its aspect ratio. For example, a 256x192 frame in a 640x400 box needs 256 * 400
                 // / 192 = 533. Since 533 < 640, the height fills the box and the width is 533.
-                int height = (int)((float)irRawDataWidth * (float)pictureBox_display.Height / irRawDataHeight);
-                if (pictureBox_display.Width == height)
+                int width_at_box_height = (int)((float)irRawDataWidth * pictureBox_display.Height / irRawDataHeight);
+                if (pictureBox_display.Width == width_at_box_height)
                 {
                     imgShowWidth = pictureBox_display.Width;
                     imgShowHeight = pictureBox_display.Height;
                 }
-                else if (pictureBox_display.Width < height)
+                else if (pictureBox_display.Width < width_at_box_height)
                 {
                     imgShowWidth = pictureBox_display.Width;
                     imgShowHeight = (int)((float)irRawDataHeight * imgShowWidth / irRawDataWidth);
@@ -836,11 +836,11 @@ namespace Thermalanalyzer
         /// <summary>
         /// Any failure reading the key yields an empty string rather than an exception.
         /// </summary>
-        public static string ReadInitFileString(INIhelp iNIhelp, string Key)
+        public static string ReadInitFileString(INIhelp ini, string Key)
         {
             try
             {
-                return iNIhelp.GetValue(Key);
+                return ini.GetValue(Key);
             }
             catch (Exception ex)
             {

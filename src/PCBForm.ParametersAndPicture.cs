@@ -302,7 +302,7 @@ namespace Thermalanalyzer
                                 }
                                 // Only shapes with function code 1 get an "R" name tag beside
                                 // their top-right corner.
-                                if (arry_shape_video[i].shape_fun_code == 1)
+                                if (arry_shape_video[i].shape_fun_code == (int)SHAPE_FUN_CODE.LABEL)
                                 {
                                     M_DarwString(graphics, tempTextFont, new Point(m_points[1].X + 5, m_points[0].Y - 5 + 18), "R" + arry_shape_video[i].type_group_index, Brushes.Black, Brushes.White);
                                 }

@@ -113,7 +113,7 @@ namespace Thermalanalyzer
                             graphics.DrawLine(penSolidWhite, m_shapes_show[1].X + 5 + 15, m_shapes_show[0].Y - 5, m_shapes_show[1].X + 5, m_shapes_show[0].Y - 5 + 15);
                             graphics.DrawLine(penSolidBlack_delete, m_shapes_show[1].X + 5 + 15, m_shapes_show[0].Y - 5, m_shapes_show[1].X + 5, m_shapes_show[0].Y - 5 + 15);
                         }
-                        else if (shape.shape_fun_code == 1 && is_raw_point == true)
+                        else if (shape.shape_fun_code == (int)SHAPE_FUN_CODE.LABEL && is_raw_point == true)
                         {
                             // The "R" number is shown only when the shape is not selected, has fun
                             // code 1 and is drawn from raw points. It sits below the delete box
@@ -210,7 +210,7 @@ namespace Thermalanalyzer
                             graphics.DrawLine(penSolidWhite, del_pi.X + 7, del_pi.Y - 7, del_pi.X - 7, del_pi.Y + 7);
                             graphics.DrawLine(penSolidBlack_delete, del_pi.X + 7, del_pi.Y - 7, del_pi.X - 7, del_pi.Y + 7);
                         }
-                        else if (shape.shape_fun_code == 1 && is_raw_point == true)
+                        else if (shape.shape_fun_code == (int)SHAPE_FUN_CODE.LABEL && is_raw_point == true)
                         {
                             M_DarwString(graphics, tempTextFont,
                                 new Point(m_shapes_show[1].X + 5, m_shapes_show[1].Y - 5 + 10),
@@ -313,7 +313,7 @@ namespace Thermalanalyzer
                             graphics.DrawLine(penSolidWhite, del_pi.X + 7, del_pi.Y - 7, del_pi.X - 7, del_pi.Y + 7);
                             graphics.DrawLine(penSolidBlack_delete, del_pi.X + 7, del_pi.Y - 7, del_pi.X - 7, del_pi.Y + 7);
                         }
-                        else if (shape.shape_fun_code == 1 && is_raw_point == true)
+                        else if (shape.shape_fun_code == (int)SHAPE_FUN_CODE.LABEL && is_raw_point == true)
                         {
                             M_DarwString(graphics, tempTextFont,
                                 new Point(del_pi.X - 7, del_pi.Y - 7),
@@ -410,8 +410,8 @@ namespace Thermalanalyzer
             Point[] now_pis = RevertPoints(pis, 2);
 
             ARROW_COM tempArrow = new ARROW_COM();
-            tempArrow.start_point = new Point(now_pis[0].X, now_pis[0].Y);
-            tempArrow.end_point = new Point(now_pis[1].X, now_pis[1].Y);
+            tempArrow.start_point = now_pis[0];
+            tempArrow.end_point = now_pis[1];
             tempArrow.arrow_color = Color.White;
             tempArrow.is_draw = true;
             arry_arrow[arry_arrow_len] = tempArrow;
@@ -424,7 +424,7 @@ namespace Thermalanalyzer
         /// stores the shape together with a parallel entry in arry_shape_video, and may open a
         /// comparison view.
         /// </summary>
-        private void AddShape(int s_type, UVCManage.M_POINT[] pOINTs)
+        private void AddShape(int s_type, UVCManage.M_POINT[] screen_points)
         {
             // This is the same as arry_shape_len >= arry_shape_total; a full table silently drops
             // the new shape.
@@ -434,20 +434,20 @@ namespace Thermalanalyzer
             }
             int x, y;
             SHAPE_COM tempShape = new SHAPE_COM(), tempShape1 = new SHAPE_COM();
-            Point[] new_points = new Point[pOINTs.Length], new_points1 = new Point[pOINTs.Length];
+            Point[] new_points = new Point[screen_points.Length], new_points1 = new Point[screen_points.Length];
             int maxX = 0, maxY = 0, minX = 0, minY = 0, index;
             Point max_p, min_p;
             int flag_index;
             // Only the first m_show_point_len entries are read, so that count must not exceed
-            // pOINTs.Length. Any slots of new_points past it stay at (0,0).
+            // screen_points.Length. Any slots of new_points past it stay at (0,0).
             for (int i = 0; i < m_show_point_len; i++)
             {
                 // The picture box centres the image, so half the spare margin is subtracted before
                 // scaling to the sensor grid. For example, with a box 800 wide, an image shown 640
                 // wide and a grid 160 wide, the margin is 80, and screen X 400 maps to (400 - 80)
                 // * 160 / 640 = 80.
-                x = (int)((pOINTs[i].X - (pictureBox_display.Width - imgShowWidth) / 2f) * (((float)irMatrixRawDataWidth) / imgShowWidth));
-                y = (int)((pOINTs[i].Y - (pictureBox_display.Height - imgShowHeight) / 2f) * (((float)irMatrixRawDataHeight) / imgShowHeight));
+                x = (int)((screen_points[i].X - (pictureBox_display.Width - imgShowWidth) / 2f) * (((float)irMatrixRawDataWidth) / imgShowWidth));
+                y = (int)((screen_points[i].Y - (pictureBox_display.Height - imgShowHeight) / 2f) * (((float)irMatrixRawDataHeight) / imgShowHeight));
                 if (x < 0)
                 {
                     x = 0;
@@ -836,32 +836,31 @@ namespace Thermalanalyzer
                 {
                     return;
                 }
-                LABEL_COM tempPoint = new LABEL_COM();
-                tempPoint.is_draw = true;
-                Point del_pi = ShowToBit(pureLabelEdit1.label_location);
-                tempPoint.point_location = del_pi;
-                tempPoint.label_font = pureLabelEdit1.font;
-                tempPoint.label_str = pureLabelEdit1.text;
-                tempPoint.label_color = pureLabelEdit1.color;
+                LABEL_COM tempLabel = new LABEL_COM();
+                tempLabel.is_draw = true;
+                tempLabel.point_location = ShowToBit(pureLabelEdit1.label_location);
+                tempLabel.label_font = pureLabelEdit1.font;
+                tempLabel.label_str = pureLabelEdit1.text;
+                tempLabel.label_color = pureLabelEdit1.color;
                 // A temporary form Graphics is used only for measuring the text and is disposed
                 // right after.
                 Graphics g = this.CreateGraphics();
-                SizeF size = g.MeasureString(tempPoint.label_str, tempPoint.label_font);
+                SizeF size = g.MeasureString(tempLabel.label_str, tempLabel.label_font);
                 g.Dispose();
-                tempPoint.label_width = (int)(size.Width + 1);
-                tempPoint.label_hight = (int)(size.Height + 1);
-                arry_lable[arry_lable_len] = tempPoint;
+                tempLabel.label_width = (int)(size.Width + 1);
+                tempLabel.label_hight = (int)(size.Height + 1);
+                arry_lable[arry_lable_len] = tempLabel;
                 arry_lable_len++;
 
                 // A Y flip takes precedence over an X flip, and either is applied before the
                 // rotation.
                 if (isYRoll == true)
                 {
-                    tempPoint.point_location = MyMatrixVary.RotatePoint(tempPoint.point_location, irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
+                    tempLabel.point_location = MyMatrixVary.RotatePoint(tempLabel.point_location, irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
                 }
                 else if (isXRoll == true)
                 {
-                    tempPoint.point_location = MyMatrixVary.RotatePoint(tempPoint.point_location, irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
+                    tempLabel.point_location = MyMatrixVary.RotatePoint(tempLabel.point_location, irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
                 }
 
                 // For 90 and 270 the grid height and width arguments are swapped, since a quarter
@@ -869,13 +868,13 @@ namespace Thermalanalyzer
                 switch (RotateAngle)
                 {
                     case 90:
-                        tempPoint.point_location = MyMatrixVary.RotatePoint(tempPoint.point_location, irMatrixRawDataHeight, irMatrixRawDataWidth, 3);
+                        tempLabel.point_location = MyMatrixVary.RotatePoint(tempLabel.point_location, irMatrixRawDataHeight, irMatrixRawDataWidth, 3);
                         break;
                     case 180:
-                        tempPoint.point_location = MyMatrixVary.RotatePoint(tempPoint.point_location, irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
+                        tempLabel.point_location = MyMatrixVary.RotatePoint(tempLabel.point_location, irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
                         break;
                     case 270:
-                        tempPoint.point_location = MyMatrixVary.RotatePoint(tempPoint.point_location, irMatrixRawDataHeight, irMatrixRawDataWidth, 1);
+                        tempLabel.point_location = MyMatrixVary.RotatePoint(tempLabel.point_location, irMatrixRawDataHeight, irMatrixRawDataWidth, 1);
                         break;
                     default:
                         break;
