@@ -220,13 +220,11 @@ namespace Thermalanalyzer
 			// dropped so the message box is not hidden behind it, then restored after OK.
 			if (is_planShow && is_saveCSV)
 			{
-				string text = resourceManager.GetString("TaskMsg");
-				string text2 = "";
 				if (planChartForm.myTopMost)
 				{
 					planChartForm.TopMost = false;
 				}
-				if (MessageBoxEx.Show(this, text, text2, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.OK && planChartForm != null && planChartForm.myTopMost)
+				if (MessageBoxEx.Show(this, resourceManager.GetString("TaskMsg"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.OK && planChartForm != null && planChartForm.myTopMost)
 				{
 					planChartForm.TopMost = true;
 				}
@@ -316,42 +314,27 @@ namespace Thermalanalyzer
 		/// </summary>
 		private void panel8_Paint(object sender, PaintEventArgs e)
 		{
-			Graphics graphics = e.Graphics;
-			{
-				ControlPaint.DrawBorder(graphics, panel8.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 2, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
-			}
+			ControlPaint.DrawBorder(e.Graphics, panel8.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 2, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 		}
 
 		private void panel4_Paint(object sender, PaintEventArgs e)
 		{
-			Graphics graphics = e.Graphics;
-			{
-				ControlPaint.DrawBorder(graphics, panel4.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
-			}
+			ControlPaint.DrawBorder(e.Graphics, panel4.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 		}
 
 		private void panel7_Paint(object sender, PaintEventArgs e)
 		{
-			Graphics graphics = e.Graphics;
-			{
-				ControlPaint.DrawBorder(graphics, panel7.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
-			}
+			ControlPaint.DrawBorder(e.Graphics, panel7.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 		}
 
 		private void panel35_Paint(object sender, PaintEventArgs e)
 		{
-			Graphics graphics = e.Graphics;
-			{
-				ControlPaint.DrawBorder(graphics, panel35.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
-			}
+			ControlPaint.DrawBorder(e.Graphics, panel35.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 		}
 
 		private void panel19_Paint(object sender, PaintEventArgs e)
 		{
-			Graphics graphics = e.Graphics;
-			{
-				ControlPaint.DrawBorder(graphics, panel19.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
-			}
+			ControlPaint.DrawBorder(e.Graphics, panel19.ClientRectangle, Color.FromArgb(7, 17, 50), 0, ButtonBorderStyle.Solid, Color.FromArgb(7, 17, 50), 3, ButtonBorderStyle.Solid, Color.LightSeaGreen, 0, ButtonBorderStyle.Solid, Color.FromArgb(4, 250, 244), 0, ButtonBorderStyle.Solid);
 		}
 
 		private void help_Down(object sender, MouseEventArgs e)
@@ -381,8 +364,7 @@ namespace Thermalanalyzer
 		/// </summary>
 		private void help_Click(object sender, EventArgs e)
 		{
-			Control.ControlCollection controls = ((Panel)sender).Parent.Controls;
-			foreach (Control item in controls)
+			foreach (Control item in ((Panel)sender).Parent.Controls)
 			{
 				if (!(item is Label))
 				{
@@ -393,11 +375,11 @@ namespace Thermalanalyzer
 				{
 					mainData.Language1 = "zh";
 				}
-				string text = exe_path + "\\Help\\";
-				text = text + mainData.Language1 + "\\" + item.Tag.ToString() + ".pdf";
-				if (File.Exists(text))
+				string pdfPath = exe_path + "\\Help\\";
+				pdfPath = pdfPath + mainData.Language1 + "\\" + item.Tag.ToString() + ".pdf";
+				if (File.Exists(pdfPath))
 				{
-					OpenFile(text);
+					OpenFile(pdfPath);
 				}
 				break;
 			}
@@ -431,19 +413,17 @@ namespace Thermalanalyzer
 			// The device writes a 16-byte version into unmanaged memory, which is copied out and
 			// freed before decoding. All 16 bytes are decoded, so any trailing zero bytes become
 			// '\0' characters in the label.
-			int num = Marshal.SizeOf(typeof(byte));
-			int num2 = Marshal.SizeOf(typeof(char));
-			IntPtr intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(byte)) * 16);
-			UVCManage.GetIrVersion(ref intPtr, 16);
-			byte[] array = new byte[16];
-			Marshal.Copy(intPtr, array, 0, 16);
-			Marshal.FreeHGlobal(intPtr);
-			string text = Encoding.UTF8.GetString(array);
+			IntPtr versionPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(byte)) * 16);
+			UVCManage.GetIrVersion(ref versionPtr, 16);
+			byte[] versionBytes = new byte[16];
+			Marshal.Copy(versionPtr, versionBytes, 0, 16);
+			Marshal.FreeHGlobal(versionPtr);
+			string version = Encoding.UTF8.GetString(versionBytes);
 			for (int i = 0; i < 16; i++)
 			{
-				Console.WriteLine(i + "==========" + array[i]);
+				Console.WriteLine(i + "==========" + versionBytes[i]);
 			}
-			label_hj_temp.Text = text;
+			label_hj_temp.Text = version;
 		}
 
 		private void toolStripMenuItem_analysis_Click(object sender, EventArgs e)
@@ -474,14 +454,13 @@ namespace Thermalanalyzer
 			if (item != null)
 			{
 				resources.ApplyResources(item, item.Name);
-				ContextMenuStrip contextMenuStrip = item;
-				if (contextMenuStrip.Items.Count > 0)
+				if (item.Items.Count > 0)
 				{
-					for (int i = 0; i < contextMenuStrip.Items.Count; i++)
+					for (int i = 0; i < item.Items.Count; i++)
 					{
-						if (contextMenuStrip.Items[i] is ToolStripMenuItem)
+						if (item.Items[i] is ToolStripMenuItem)
 						{
-							AppLang((ToolStripMenuItem)contextMenuStrip.Items[i], resources);
+							AppLang((ToolStripMenuItem)item.Items[i], resources);
 						}
 					}
 				}
@@ -535,12 +514,12 @@ namespace Thermalanalyzer
 			try
 			{
 				videoFileReader.Open(filePath);
-				Bitmap bitmap2 = videoFileReader.ReadVideoFrame();
+				Bitmap frame = videoFileReader.ReadVideoFrame();
 				videoFileReader.Close();
 				videoFileReader.Dispose();
 				graphics = Graphics.FromImage(bitmap);
-				graphics.DrawImage(bitmap2, new Rectangle(0, 0, 40, 30), new Rectangle(0, 0, bitmap2.Width, bitmap2.Height), GraphicsUnit.Pixel);
-				bitmap2.Dispose();
+				graphics.DrawImage(frame, new Rectangle(0, 0, 40, 30), new Rectangle(0, 0, frame.Width, frame.Height), GraphicsUnit.Pixel);
+				frame.Dispose();
 				graphics.Dispose();
 				return bitmap;
 			}
@@ -572,17 +551,17 @@ namespace Thermalanalyzer
 				string[] files = Directory.GetFiles(sourceDirPath);
 				foreach (string path in files)
 				{
-					string text = saveDirPath + "/" + Path.GetFileName(path);
+					string destPath = saveDirPath + "/" + Path.GetFileName(path);
 					if (Path.GetFileName(path).IndexOf("UpdateTool") != -1)
 					{
-						File.Copy(path, text, overwrite: true);
+						File.Copy(path, destPath, overwrite: true);
 						File.Delete(path);
 					}
 				}
 				string[] directories = Directory.GetDirectories(sourceDirPath);
-				foreach (string sourceDirPath2 in directories)
+				foreach (string subDirPath in directories)
 				{
-					CopyDir(sourceDirPath2, saveDirPath + "/" + Path.GetFileName(sourceDirPath2));
+					CopyDir(subDirPath, saveDirPath + "/" + Path.GetFileName(subDirPath));
 				}
 				return true;
 			}
@@ -598,115 +577,115 @@ namespace Thermalanalyzer
 
 		/// <summary>
 		/// Packs a header and the raw IR frame into one unmanaged block and passes it to
-		/// D_seveData. The structs are written in the same order their sizes are summed into num,
-		/// so obj.offset (the header size) points exactly at the raw data. Reordering either
+		/// D_seveData. The structs are written in the same order their sizes are summed into
+		/// headerSize, so fileHead.offset points exactly at the raw data. Reordering either
 		/// sequence, or changing one without the other, shifts every later field.
 		/// </summary>
 		private int SaveRallefenJPEG(string filePath)
 		{
-			JpegExtManage.D_FILE_HEAD obj = default(JpegExtManage.D_FILE_HEAD);
-			JpegExtManage.D_IR_DATA_PAR obj2 = default(JpegExtManage.D_IR_DATA_PAR);
-			JpegExtManage.D_CAMERA_INFO obj3 = default(JpegExtManage.D_CAMERA_INFO);
-			JpegExtManage.D_SENSOR_INFO obj4 = default(JpegExtManage.D_SENSOR_INFO);
-			JpegExtManage.D_LENS_INFO obj5 = default(JpegExtManage.D_LENS_INFO);
-			JpegExtManage.D_CAMERA_PAR obj6 = default(JpegExtManage.D_CAMERA_PAR);
-			JpegExtManage.D_IMAGE_INFO obj7 = default(JpegExtManage.D_IMAGE_INFO);
-			JpegExtManage.D_FUSE_INFO obj8 = default(JpegExtManage.D_FUSE_INFO);
-			JpegExtManage.D_GPS_INFO obj9 = default(JpegExtManage.D_GPS_INFO);
-			JpegExtManage.D_SHAPE_INFO obj10 = default(JpegExtManage.D_SHAPE_INFO);
-			int num = 0;
-			obj.rallefenName = "dyts".ToArray();
-			obj.version = 10001;
-			num += Marshal.SizeOf(obj);
-			obj2.ir_w = (ushort)irRawDataWidth;
-			obj2.ir_h = (ushort)irRawDataHeight;
+			JpegExtManage.D_FILE_HEAD fileHead = default(JpegExtManage.D_FILE_HEAD);
+			JpegExtManage.D_IR_DATA_PAR irDataPar = default(JpegExtManage.D_IR_DATA_PAR);
+			JpegExtManage.D_CAMERA_INFO cameraInfo = default(JpegExtManage.D_CAMERA_INFO);
+			JpegExtManage.D_SENSOR_INFO sensorInfo = default(JpegExtManage.D_SENSOR_INFO);
+			JpegExtManage.D_LENS_INFO lensInfo = default(JpegExtManage.D_LENS_INFO);
+			JpegExtManage.D_CAMERA_PAR cameraPar = default(JpegExtManage.D_CAMERA_PAR);
+			JpegExtManage.D_IMAGE_INFO imageInfo = default(JpegExtManage.D_IMAGE_INFO);
+			JpegExtManage.D_FUSE_INFO fuseInfo = default(JpegExtManage.D_FUSE_INFO);
+			JpegExtManage.D_GPS_INFO gpsInfo = default(JpegExtManage.D_GPS_INFO);
+			JpegExtManage.D_SHAPE_INFO shapeInfo = default(JpegExtManage.D_SHAPE_INFO);
+			int headerSize = 0;
+			fileHead.rallefenName = "dyts".ToArray();
+			fileHead.version = 10001;
+			headerSize += Marshal.SizeOf(fileHead);
+			irDataPar.ir_w = (ushort)irRawDataWidth;
+			irDataPar.ir_h = (ushort)irRawDataHeight;
 			// The raw maximum and minimum are read from fixed positions after Datalength in raws.
-			obj2.raw_max = (ushort)raws[Datalength + 4];
-			obj2.raw_min = (ushort)raws[Datalength + 7];
-			obj2.pointSize = 18;
-			obj2.typeAndSize = 0;
-			num += Marshal.SizeOf(obj2);
-			obj3.devName = "CA10".ToArray();
-			obj3.devSN = "DYTCA10DJK010010".ToArray();
-			obj3.devFirmware = "CA10D1234567".ToArray();
-			num += Marshal.SizeOf(obj3);
-			obj4.sensorName = "sensor1234567890".ToArray();
-			num += Marshal.SizeOf(obj4);
-			obj5.lensName = "lensName=CA10D12".ToArray();
-			obj5.lensPn = "lensPn===CA10D12".ToArray();
-			obj5.lensSn = "lensSn===CA10D12".ToArray();
-			obj5.HFoV = 55.5f;
-			obj5.VFov = 33.3f;
-			obj5.Transm = 88.8f;
-			obj5.FocalLength = 5;
-			obj5.length = 8;
-			obj5.Aperture = 77.7f;
-			num += Marshal.SizeOf(obj5);
+			irDataPar.raw_max = (ushort)raws[Datalength + 4];
+			irDataPar.raw_min = (ushort)raws[Datalength + 7];
+			irDataPar.pointSize = 18;
+			irDataPar.typeAndSize = 0;
+			headerSize += Marshal.SizeOf(irDataPar);
+			cameraInfo.devName = "CA10".ToArray();
+			cameraInfo.devSN = "DYTCA10DJK010010".ToArray();
+			cameraInfo.devFirmware = "CA10D1234567".ToArray();
+			headerSize += Marshal.SizeOf(cameraInfo);
+			sensorInfo.sensorName = "sensor1234567890".ToArray();
+			headerSize += Marshal.SizeOf(sensorInfo);
+			lensInfo.lensName = "lensName=CA10D12".ToArray();
+			lensInfo.lensPn = "lensPn===CA10D12".ToArray();
+			lensInfo.lensSn = "lensSn===CA10D12".ToArray();
+			lensInfo.HFoV = 55.5f;
+			lensInfo.VFov = 33.3f;
+			lensInfo.Transm = 88.8f;
+			lensInfo.FocalLength = 5;
+			lensInfo.length = 8;
+			lensInfo.Aperture = 77.7f;
+			headerSize += Marshal.SizeOf(lensInfo);
 			// Stored in hundredths in one byte: 0.95 becomes 95. Values of 2.56 or more do not
 			// fit.
-			obj6.emissivity = (byte)(mainData.DevEmissivity * 100f);
+			cameraPar.emissivity = (byte)(mainData.DevEmissivity * 100f);
 			// Distance is split into whole metres and hundredths: 2.35 gives distance[0] = 2 and
 			// distance[1] = 35. The whole part must stay within 0..255.
-			int num2 = (int)mainData.DevDistance;
-			obj6.distance = new byte[2];
-			obj6.distance[0] = (byte)num2;
-			obj6.distance[1] = (byte)((mainData.DevDistance - (float)num2) * 100f);
-			obj6.ambientTemp = mainData.DevAmbientTemp;
-			obj6.reflexTemp = mainData.DevReflectedTemp;
+			int wholeMetres = (int)mainData.DevDistance;
+			cameraPar.distance = new byte[2];
+			cameraPar.distance[0] = (byte)wholeMetres;
+			cameraPar.distance[1] = (byte)((mainData.DevDistance - wholeMetres) * 100f);
+			cameraPar.ambientTemp = mainData.DevAmbientTemp;
+			cameraPar.reflexTemp = mainData.DevReflectedTemp;
 			// Same hundredths scaling as emissivity: 0.60 becomes 60.
-			obj6.humidity = (byte)(mainData.DevHumidity * 100f);
-			obj6.fix = mainData.DevRegulate;
-			num += Marshal.SizeOf(obj6);
-			obj7.maxTemp = m_tempPoint.maxTemp;
-			obj7.minTemp = m_tempPoint.minTemp;
-			obj7.maxX = (ushort)m_tempPoint.max_X;
-			obj7.maxY = (ushort)m_tempPoint.max_Y;
-			obj7.minX = (ushort)m_tempPoint.min_X;
-			obj7.minY = (ushort)m_tempPoint.min_Y;
-			obj7.tempUnit = (byte)mainData.TempUnit;
-			obj7.lutCode = 1;
-			num += Marshal.SizeOf(obj7);
-			num += Marshal.SizeOf(obj8);
-			num += Marshal.SizeOf(obj9);
-			num += 1024;
-			obj10.pointSize = 0;
-			obj10.lineSize = 0;
-			obj10.recSize = 0;
-			obj10.ellipseSize = 0;
-			obj10.polygonSize = 0;
-			num += Marshal.SizeOf(obj10);
+			cameraPar.humidity = (byte)(mainData.DevHumidity * 100f);
+			cameraPar.fix = mainData.DevRegulate;
+			headerSize += Marshal.SizeOf(cameraPar);
+			imageInfo.maxTemp = m_tempPoint.maxTemp;
+			imageInfo.minTemp = m_tempPoint.minTemp;
+			imageInfo.maxX = (ushort)m_tempPoint.max_X;
+			imageInfo.maxY = (ushort)m_tempPoint.max_Y;
+			imageInfo.minX = (ushort)m_tempPoint.min_X;
+			imageInfo.minY = (ushort)m_tempPoint.min_Y;
+			imageInfo.tempUnit = (byte)mainData.TempUnit;
+			imageInfo.lutCode = 1;
+			headerSize += Marshal.SizeOf(imageInfo);
+			headerSize += Marshal.SizeOf(fuseInfo);
+			headerSize += Marshal.SizeOf(gpsInfo);
+			headerSize += 1024;
+			shapeInfo.pointSize = 0;
+			shapeInfo.lineSize = 0;
+			shapeInfo.recSize = 0;
+			shapeInfo.ellipseSize = 0;
+			shapeInfo.polygonSize = 0;
+			headerSize += Marshal.SizeOf(shapeInfo);
 			// offset is a ushort, so the summed header must stay below 65536 bytes.
-			obj.offset = (ushort)num;
+			fileHead.offset = (ushort)headerSize;
 			// Raw data takes two bytes per pixel; a 256x192 frame gives 256*192*2 = 98304 bytes
 			// after the header.
-			int num3 = irRawDataHeight * irRawDataWidth * 2;
-			IntPtr intPtr = Marshal.AllocHGlobal(num + num3);
-			int num4 = 0;
-			Marshal.StructureToPtr(obj, intPtr, fDeleteOld: true);
-			num4 += Marshal.SizeOf(obj);
-			Marshal.StructureToPtr(obj2, intPtr + num4, fDeleteOld: true);
-			num4 += Marshal.SizeOf(obj2);
-			Marshal.StructureToPtr(obj3, intPtr + num4, fDeleteOld: true);
-			num4 += Marshal.SizeOf(obj3);
-			Marshal.StructureToPtr(obj4, intPtr + num4, fDeleteOld: true);
-			num4 += Marshal.SizeOf(obj4);
-			Marshal.StructureToPtr(obj5, intPtr + num4, fDeleteOld: true);
-			num4 += Marshal.SizeOf(obj5);
-			Marshal.StructureToPtr(obj6, intPtr + num4, fDeleteOld: true);
-			num4 += Marshal.SizeOf(obj6);
-			Marshal.StructureToPtr(obj7, intPtr + num4, fDeleteOld: true);
-			num4 += Marshal.SizeOf(obj7);
-			Marshal.StructureToPtr(obj8, intPtr + num4, fDeleteOld: true);
-			num4 += Marshal.SizeOf(obj8);
-			Marshal.StructureToPtr(obj9, intPtr + num4, fDeleteOld: true);
-			// The 1024-byte gap between the GPS and shape blocks is counted here and in num; both
-			// must keep the same size.
-			num4 = num4 + Marshal.SizeOf(obj9) + 1024;
-			Marshal.StructureToPtr(obj10, intPtr + num4, fDeleteOld: true);
-			num4 += Marshal.SizeOf(obj10);
-			Marshal.Copy(raws, 0, intPtr + num4, irRawDataHeight * irRawDataWidth);
-			JpegExtManage.D_seveData(filePath, ref intPtr, num + num3);
-			Marshal.FreeHGlobal(intPtr);
+			int rawDataSize = irRawDataHeight * irRawDataWidth * 2;
+			IntPtr block = Marshal.AllocHGlobal(headerSize + rawDataSize);
+			int writeOffset = 0;
+			Marshal.StructureToPtr(fileHead, block, fDeleteOld: true);
+			writeOffset += Marshal.SizeOf(fileHead);
+			Marshal.StructureToPtr(irDataPar, block + writeOffset, fDeleteOld: true);
+			writeOffset += Marshal.SizeOf(irDataPar);
+			Marshal.StructureToPtr(cameraInfo, block + writeOffset, fDeleteOld: true);
+			writeOffset += Marshal.SizeOf(cameraInfo);
+			Marshal.StructureToPtr(sensorInfo, block + writeOffset, fDeleteOld: true);
+			writeOffset += Marshal.SizeOf(sensorInfo);
+			Marshal.StructureToPtr(lensInfo, block + writeOffset, fDeleteOld: true);
+			writeOffset += Marshal.SizeOf(lensInfo);
+			Marshal.StructureToPtr(cameraPar, block + writeOffset, fDeleteOld: true);
+			writeOffset += Marshal.SizeOf(cameraPar);
+			Marshal.StructureToPtr(imageInfo, block + writeOffset, fDeleteOld: true);
+			writeOffset += Marshal.SizeOf(imageInfo);
+			Marshal.StructureToPtr(fuseInfo, block + writeOffset, fDeleteOld: true);
+			writeOffset += Marshal.SizeOf(fuseInfo);
+			Marshal.StructureToPtr(gpsInfo, block + writeOffset, fDeleteOld: true);
+			// The 1024-byte gap between the GPS and shape blocks is counted here and in headerSize;
+			// both must keep the same size.
+			writeOffset = writeOffset + Marshal.SizeOf(gpsInfo) + 1024;
+			Marshal.StructureToPtr(shapeInfo, block + writeOffset, fDeleteOld: true);
+			writeOffset += Marshal.SizeOf(shapeInfo);
+			Marshal.Copy(raws, 0, block + writeOffset, irRawDataHeight * irRawDataWidth);
+			JpegExtManage.D_seveData(filePath, ref block, headerSize + rawDataSize);
+			Marshal.FreeHGlobal(block);
 			return 0;
 		}
 

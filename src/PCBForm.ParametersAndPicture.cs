@@ -116,9 +116,8 @@ namespace Thermalanalyzer
              irRawDataHeight, PixelFormat.Format24bppRgb);
             BitmapData bd = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height),
                                      ImageLockMode.WriteOnly, bmp.PixelFormat);
-            IntPtr intPtr = bd.Scan0;
             //2.将rgb数据复制到位图中
-            Marshal.Copy(displayBuffer_video, 0, intPtr, bmp.Width * bmp.Height * 3);
+            Marshal.Copy(displayBuffer_video, 0, bd.Scan0, bmp.Width * bmp.Height * 3);
             bmp.UnlockBits(bd);
 
             // An empty path means no name has been set yet. The timestamp gives a new name for
@@ -172,16 +171,16 @@ namespace Thermalanalyzer
                 graphics.DrawImage(bmp, 0, 0, videoWidth, videoHeight);
 
                 // 两图线条绘制
-                int Start_x = 0;
-                int start_x = 0;
+                int video_split_x = 0;
+                int raw_split_x = 0;
                 if (m_fun_model == FUN_MODEL.Compared)
                 {
-                    // Start_x is the split in video pixels and start_x is the split in raw pixels.
+                    // video_split_x is the split in video pixels and raw_split_x the split in raw pixels.
                     // For example, a 640-wide view splits at 320.
-                    Start_x = videoWidth >> 1;
-                    start_x = irRawDataWidth >> 1;
-                    graphics.DrawLine(penSolidWhite, Start_x, 0, Start_x, videoHeight);
-                    graphics.DrawLine(penSolidBlack, Start_x, 0, Start_x, videoHeight);
+                    video_split_x = videoWidth >> 1;
+                    raw_split_x = irRawDataWidth >> 1;
+                    graphics.DrawLine(penSolidWhite, video_split_x, 0, video_split_x, videoHeight);
+                    graphics.DrawLine(penSolidBlack, video_split_x, 0, video_split_x, videoHeight);
                 }
 
                 // alert红框报警
@@ -369,13 +368,13 @@ namespace Thermalanalyzer
                                 str_temp = UnitConversion(1, tmax_video).ToString("0.0") + tempUnitStr;
                             }
                             SizeF size = graphics.MeasureString(str_temp, tempTextFont);
-                            Point pp = M_DarwStringPoint(size, 10, m_point);
-                            M_DarwString(graphics, tempTextFont, pp, str_temp, Brushes.Black, Brushes.White);
+                            Point text_point = M_DarwStringPoint(size, 10, m_point);
+                            M_DarwString(graphics, tempTextFont, text_point, str_temp, Brushes.Black, Brushes.White);
                         }
 
                         // Rectangles and polygons are repeated on the right half. Drawing x is
-                        // shifted by Start_x in video pixels, and the temperature region is
-                        // shifted by start_x in raw pixels, so the right copy measures the right
+                        // shifted by video_split_x in video pixels, and the temperature region is
+                        // shifted by raw_split_x in raw pixels, so the right copy measures the right
                         // half of the same frame. Other shape types get no copy.
                         if (m_fun_model == FUN_MODEL.Compared)
                         {
@@ -384,12 +383,12 @@ namespace Thermalanalyzer
                                 case (int)SHAPE_TYPE.M_RECT:
 
 
-                                    graphics.DrawRectangle(penSolidWhite, m_points[0].X + Start_x, m_points[0].Y, m_points[1].X - m_points[0].X, m_points[1].Y - m_points[0].Y);
-                                    graphics.DrawRectangle(penSolidBlack, m_points[0].X + Start_x, m_points[0].Y, m_points[1].X - m_points[0].X, m_points[1].Y - m_points[0].Y);
+                                    graphics.DrawRectangle(penSolidWhite, m_points[0].X + video_split_x, m_points[0].Y, m_points[1].X - m_points[0].X, m_points[1].Y - m_points[0].Y);
+                                    graphics.DrawRectangle(penSolidBlack, m_points[0].X + video_split_x, m_points[0].Y, m_points[1].X - m_points[0].X, m_points[1].Y - m_points[0].Y);
 
                                     if (is_show_height_temp) // 计算温度
                                     {
-                                        Point pv = new Point(arry_shape_video[i].shape_points[0].X + start_x, arry_shape_video[i].shape_points[0].Y);
+                                        Point pv = new Point(arry_shape_video[i].shape_points[0].X + raw_split_x, arry_shape_video[i].shape_points[0].Y);
                                         MyShapeCompute.getRectTemp(mLastThermImage_video, irRawDataWidth, irRawDataHeight, pv,
                                             (arry_shape_video[i].shape_points[1].X - arry_shape_video[i].shape_points[0].X),
                                             (arry_shape_video[i].shape_points[1].Y - arry_shape_video[i].shape_points[0].Y),
@@ -406,15 +405,15 @@ namespace Thermalanalyzer
                                     Point[] m_points_3 = new Point[m_points.Length];
                                     for (int j = 0; j < m_points.Length; j++)
                                     {
-                                        m_points_2[j] = new Point(m_points[j].X + Start_x, m_points[j].Y);
-                                        m_points_3[j] = new Point(arry_shape_video[i].shape_points[j].X + start_x, arry_shape_video[i].shape_points[j].Y);
+                                        m_points_2[j] = new Point(m_points[j].X + video_split_x, m_points[j].Y);
+                                        m_points_3[j] = new Point(arry_shape_video[i].shape_points[j].X + raw_split_x, arry_shape_video[i].shape_points[j].Y);
                                     }
 
                                     graphics.DrawPolygon(penSolidWhite, m_points_2);
                                     graphics.DrawPolygon(penSolidBlack, m_points_2);
                                     if (is_show_height_temp) // 计算温度
                                     {
-                                        MyShapeCompute.getPolygonTemp(mLastThermImage_video, irRawDataWidth, irRawDataHeight, m_points_3, new Point(arry_shape_video[i].min_p.X + start_x, arry_shape_video[i].min_p.Y), new Point(arry_shape_video[i].max_p.X + start_x, arry_shape_video[i].max_p.Y),
+                                        MyShapeCompute.getPolygonTemp(mLastThermImage_video, irRawDataWidth, irRawDataHeight, m_points_3, new Point(arry_shape_video[i].min_p.X + raw_split_x, arry_shape_video[i].min_p.Y), new Point(arry_shape_video[i].max_p.X + raw_split_x, arry_shape_video[i].max_p.Y),
                                             ref atemp_video, ref pmax_video, ref tmax_video, ref pmin_video, ref tmin_video);
                                     }
                                     break;
@@ -436,8 +435,8 @@ namespace Thermalanalyzer
                                     str_temp = UnitConversion(1, tmax_video).ToString("0.0") + tempUnitStr;
                                 }
                                 SizeF size = graphics.MeasureString(str_temp, tempTextFont);
-                                Point pp = M_DarwStringPoint(size, 10, m_point);
-                                M_DarwString(graphics, tempTextFont, pp, str_temp, Brushes.Black, Brushes.White);
+                                Point text_point = M_DarwStringPoint(size, 10, m_point);
+                                M_DarwString(graphics, tempTextFont, text_point, str_temp, Brushes.Black, Brushes.White);
                             }
                         }
                     }
@@ -488,7 +487,7 @@ namespace Thermalanalyzer
                             for (int i = 0; i < max_pt_array.Length; i++)
                             {
                                 // 绘制最高点温度
-                                Point m_point = new Point((int)max_pt_array[i].X, (int)max_pt_array[i].Y);
+                                Point m_point = max_pt_array[i];
                                 m_point = rawShapeToVideo(m_point);
                                 Point p_point = new Point(m_point.X - 10, m_point.Y - 10);
                                 // The label shows the grid value at the hottest point's raw
@@ -504,16 +503,16 @@ namespace Thermalanalyzer
                                     str_temp = UnitConversion(1, temp_value).ToString("0.0") + tempUnitStr;
                                 }
                                 text_size = graphics.MeasureString(str_temp, tempTextFont);
-                                Point pp = M_DarwStringPoint(text_size, 10, m_point);
+                                Point text_point = M_DarwStringPoint(text_size, 10, m_point);
                                 graphics.DrawImage(bmpMaxTemp, p_point);
-                                M_DarwString(graphics, tempTextFont, pp, str_temp, Brushes.Black, Brushes.White);
+                                M_DarwString(graphics, tempTextFont, text_point, str_temp, Brushes.Black, Brushes.White);
                             }
                         }
                     }
                     else
                     {
                         // 绘制最高点温度
-                        Point m_point = rawShapeToVideo(new Point((int)m_tempPoint.max_X, (int)m_tempPoint.max_Y));
+                        Point m_point = rawShapeToVideo(new Point(m_tempPoint.max_X, m_tempPoint.max_Y));
                         Point p_point = new Point(m_point.X - 10, m_point.Y - 10);
                         graphics.DrawImage(bmpMaxTemp, p_point);
                         String str_temp;
@@ -526,8 +525,8 @@ namespace Thermalanalyzer
                             str_temp = UnitConversion(1, m_tempPoint.maxTemp).ToString("0.0") + tempUnitStr;
                         }
                         SizeF size = graphics.MeasureString(str_temp, tempTextFont);
-                        Point pp = M_DarwStringPoint(size, 10, m_point);
-                        M_DarwString(graphics, tempTextFont, pp, str_temp, Brushes.Black, Brushes.White);
+                        Point text_point = M_DarwStringPoint(size, 10, m_point);
+                        M_DarwString(graphics, tempTextFont, text_point, str_temp, Brushes.Black, Brushes.White);
                     }
                 }
 
