@@ -30,14 +30,14 @@ namespace Thermalanalyzer
                     markMax = planTemps[0];
                 if (!(markMin <= planTemps[0]))
                     markMin = planTemps[0];
-                // Only planTempQueue's count is tested, yet each branch reads a different queue.
-                // Every selected series queue must therefore hold an entry whenever planTempQueue
+                // Only milieuTempQueue's count is tested, yet each branch reads a different queue.
+                // Every selected series queue must therefore hold an entry whenever milieuTempQueue
                 // does, or ElementAt(0) throws.
-                if (planTempQueue.Count > 0)
+                if (milieuTempQueue.Count > 0)
                 {
                     // ElementAt(0) enumerates a snapshot of the concurrent queue and returns its
                     // oldest item, i.e. the earliest reading still kept.
-                    tempQueue = planTempQueue.ElementAt(0);
+                    tempQueue = milieuTempQueue.ElementAt(0);
                     if (!(firstMax >= tempQueue))
                         firstMax = tempQueue;
                     if (!(firstMin <= tempQueue))
@@ -58,7 +58,7 @@ namespace Thermalanalyzer
                             markMax = planTemps[1];
                         if (!(markMin <= planTemps[1]))
                             markMin = planTemps[1];
-                        if (planTempQueue.Count > 0)
+                        if (milieuTempQueue.Count > 0)
                         {
                             // The earliest whole-image value comes from the max queue, matching
                             // the peak reading at index 1.
@@ -78,7 +78,7 @@ namespace Thermalanalyzer
                             markMax = planTemps[2];
                         if (!(markMin <= planTemps[2]))
                             markMin = planTemps[2];
-                        if (planTempQueue.Count > 0)
+                        if (milieuTempQueue.Count > 0)
                         {
                             // The average reading at index 2 pairs with the average queue.
                             tempQueue = avgTempQueueGlobal.ElementAt(0);
@@ -100,7 +100,7 @@ namespace Thermalanalyzer
                             markMax = planTemps[3];
                         if (!(markMin <= planTemps[3]))
                             markMin = planTemps[3];
-                        if (planTempQueue.Count > 0)
+                        if (milieuTempQueue.Count > 0)
                         {
                             // Light source one: index 3 with the max queue, or index 4 with the
                             // avg queue.
@@ -120,7 +120,7 @@ namespace Thermalanalyzer
                             markMax = planTemps[4];
                         if (!(markMin <= planTemps[4]))
                             markMin = planTemps[4];
-                        if (planTempQueue.Count > 0)
+                        if (milieuTempQueue.Count > 0)
                         {
                             tempQueue = avgTempQueueOne.ElementAt(0);
                             if (!(firstMax >= tempQueue))
@@ -142,7 +142,7 @@ namespace Thermalanalyzer
                             markMax = planTemps[5];
                         if (!(markMin <= planTemps[5]))
                             markMin = planTemps[5];
-                        if (planTempQueue.Count > 0)
+                        if (milieuTempQueue.Count > 0)
                         {
                             // Light source two: index 5 (peak) or 6 (average).
                             tempQueue = maxTempQueueTwo.ElementAt(0);
@@ -161,7 +161,7 @@ namespace Thermalanalyzer
                             markMax = planTemps[6];
                         if (!(markMin <= planTemps[6]))
                             markMin = planTemps[6];
-                        if (planTempQueue.Count > 0)
+                        if (milieuTempQueue.Count > 0)
                         {
                             tempQueue = avgTempQueueTwo.ElementAt(0);
                             if (!(firstMax >= tempQueue))
@@ -182,7 +182,7 @@ namespace Thermalanalyzer
                             markMax = planTemps[7];
                         if (!(markMin <= planTemps[7]))
                             markMin = planTemps[7];
-                        if (planTempQueue.Count > 0)
+                        if (milieuTempQueue.Count > 0)
                         {
                             // Light source three: index 7 (peak) or 8 (average).
                             tempQueue = maxTempQueueThree.ElementAt(0);
@@ -201,7 +201,7 @@ namespace Thermalanalyzer
                             markMax = planTemps[8];
                         if (!(markMin <= planTemps[8]))
                             markMin = planTemps[8];
-                        if (planTempQueue.Count > 0)
+                        if (milieuTempQueue.Count > 0)
                         {
                             tempQueue = avgTempQueueThree.ElementAt(0);
                             if (!(firstMax >= tempQueue))
@@ -221,7 +221,7 @@ namespace Thermalanalyzer
                     markMax = planTemps[9];
                 if (!(markMin <= planTemps[9]))
                     markMin = planTemps[9];
-                if (planTempQueue.Count > 0)
+                if (milieuTempQueue.Count > 0)
                 {
                     tempQueue = tempQueueP1.ElementAt(0);
                     if (!(firstMax >= tempQueue))
@@ -237,7 +237,7 @@ namespace Thermalanalyzer
                     markMax = planTemps[10];
                 if (!(markMin <= planTemps[10]))
                     markMin = planTemps[10];
-                if (planTempQueue.Count > 0)
+                if (milieuTempQueue.Count > 0)
                 {
                     tempQueue = tempQueueP2.ElementAt(0);
                     if (!(firstMax >= tempQueue))
@@ -253,7 +253,7 @@ namespace Thermalanalyzer
                     markMax = planTemps[11];
                 if (!(markMin <= planTemps[11]))
                     markMin = planTemps[11];
-                if (planTempQueue.Count > 0)
+                if (milieuTempQueue.Count > 0)
                 {
                     tempQueue = tempQueueP3.ElementAt(0);
                     if (!(firstMax >= tempQueue))
@@ -269,7 +269,7 @@ namespace Thermalanalyzer
                     markMax = planTemps[12];
                 if (!(markMin <= planTemps[12]))
                     markMin = planTemps[12];
-                if (planTempQueue.Count > 0)
+                if (milieuTempQueue.Count > 0)
                 {
                     tempQueue = tempQueueP4.ElementAt(0);
                     if (!(firstMax >= tempQueue))
@@ -285,7 +285,7 @@ namespace Thermalanalyzer
                     markMax = planTemps[13];
                 if (!(markMin <= planTemps[13]))
                     markMin = planTemps[13];
-                if (planTempQueue.Count > 0)
+                if (milieuTempQueue.Count > 0)
                 {
                     tempQueue = tempQueueP5.ElementAt(0);
                     if (!(firstMax >= tempQueue))
@@ -298,17 +298,17 @@ namespace Thermalanalyzer
         /// <summary>
         /// Widens one max/min pair by a single value. A NaN value is ignored. A NaN bound is
         /// replaced by the first real value, because the negated comparisons treat NaN as "not yet
-        /// set". Example: with maxQueue NaN and minQueue NaN, an input of 30 sets both to 30. A
-        /// later input of 28 then only lowers minQueue.
+        /// set". Example: with max NaN and min NaN, an input of 30 sets both to 30. A later input
+        /// of 28 then only lowers min.
         /// </summary>
-        private void comQueue(float queueFloat, ref float maxQueue, ref float minQueue)
+        private void comQueue(float value, ref float max, ref float min)
         {
-            if (float.IsNaN(queueFloat))
+            if (float.IsNaN(value))
                 return;
-            if (!(maxQueue >= queueFloat))
-                maxQueue = queueFloat;
-            if (!(minQueue <= queueFloat))
-                minQueue = queueFloat;
+            if (!(max >= value))
+                max = value;
+            if (!(min <= value))
+                min = value;
         }
     }
 }

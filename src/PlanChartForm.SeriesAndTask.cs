@@ -17,7 +17,7 @@ namespace Thermalanalyzer
         /// <summary>
         /// Scrolls the visible window back by 50 samples and redraws.
         /// </summary>
-        private void button_z_Click(object sender, EventArgs e)
+        private void button_left_Click(object sender, EventArgs e)
         {
             // The guard only checks for a positive start, so a start that is not a multiple of 50
             // could go below zero.
@@ -28,7 +28,7 @@ namespace Thermalanalyzer
             }
         }
 
-        private void button_y_Click(object sender, EventArgs e)
+        private void button_right_Click(object sender, EventArgs e)
         {
             // Keeps the window plus one more 50-sample step inside the 3000-sample range. For
             // example, with showNum 200 the start can only move right while it is below 2750.
@@ -42,7 +42,7 @@ namespace Thermalanalyzer
         /// <summary>
         /// Widens the visible window by 50 samples, up to a cap of 500.
         /// </summary>
-        private void button_d_Click(object sender, EventArgs e)
+        private void button_wider_Click(object sender, EventArgs e)
         {
             if(showNum < 500)
             {
@@ -51,7 +51,7 @@ namespace Thermalanalyzer
             }
         }
 
-        private void button_x_Click(object sender, EventArgs e)
+        private void button_narrower_Click(object sender, EventArgs e)
         {
             // Never shrinks the window below 50 samples, so updateChart always has something to
             // draw.
@@ -102,8 +102,7 @@ namespace Thermalanalyzer
                 seconds = 0;
                 // A timestamp is offered as the default task name, and the user can edit it in the
                 // dialog.
-                string aaa = DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss");
-                textBox_task_name.Text = aaa;
+                textBox_task_name.Text = DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss");
                 panel_task.Visible = true;
             }
         }
@@ -113,16 +112,16 @@ namespace Thermalanalyzer
         /// </summary>
         private void checkShowAll()
         {
-            bool flag = true;
+            bool allShown = true;
             for (int i = 0; i < 10; i++)
             {
                 if (MyTool.getIntegerSomeBit(m_shapeFlag, i) == 1 && MyTool.getIntegerSomeBit(m_show_shapeFlag, i) == 0)
                 {
-                    flag = false;
+                    allShown = false;
                     break;
                 }
             }
-            if (flag)
+            if (allShown)
             {
                 checkBox_show_all.Checked = true;
             }
@@ -133,14 +132,14 @@ namespace Thermalanalyzer
         /// </summary>
         private void checkHTempAll()
         {
-            bool flag = true;
+            bool allChecked = true;
             for (int i = 0; i < 8; i++)
             {
                 if (MyTool.getIntegerSomeBit(m_show_shapeFlag, i) == 1)
                 {
                     if (!hTempCBs[i].Checked)
                     {
-                        flag = false;
+                        allChecked = false;
                         break;
                     }
                 }
@@ -149,10 +148,10 @@ namespace Thermalanalyzer
             {
                 if (!hTempCBs[8].Checked)
                 {
-                    flag = false;
+                    allChecked = false;
                 }
             }
-            if (flag)
+            if (allChecked)
             {
                 checkBox_h_temp.Checked = true;
             }
@@ -221,17 +220,16 @@ namespace Thermalanalyzer
             // The position counts the visible ambient and global series, then each visible shape
             // with a lower number. For example, with ambient, global, shape 1 and shape 2 shown,
             // shape 3 is inserted at 1+1+1+1 = 4.
-            int num = 0;
-            num = MyTool.getIntegerSomeBit(m_show_shapeFlag, 8);
-            num = num + MyTool.getIntegerSomeBit(m_show_shapeFlag, 9);
+            int seriesPos = MyTool.getIntegerSomeBit(m_show_shapeFlag, 8);
+            seriesPos = seriesPos + MyTool.getIntegerSomeBit(m_show_shapeFlag, 9);
             if (seriesIndex > 1)
             {
                 item.Name = seriesName;
                 for(int i = 0; i < (seriesIndex - 1); i++)
                 {
-                    num = num + MyTool.getIntegerSomeBit(m_show_shapeFlag, i);
+                    seriesPos = seriesPos + MyTool.getIntegerSomeBit(m_show_shapeFlag, i);
                 }
-                chart_plan.Series.Insert(num, item);
+                chart_plan.Series.Insert(seriesPos, item);
             }
             else if(seriesIndex == -1)
             {
@@ -255,7 +253,7 @@ namespace Thermalanalyzer
             else
             {
                 item.Name = seriesName;
-                chart_plan.Series.Insert(num, item);
+                chart_plan.Series.Insert(seriesPos, item);
             }
             return 0;
         }
@@ -273,16 +271,15 @@ namespace Thermalanalyzer
 
                 hTempBoxVal[seriesIndex - 1].Text = "";
             }
-            int num = 0;
-            num = MyTool.getIntegerSomeBit(m_show_shapeFlag, 8);
-            num = num + MyTool.getIntegerSomeBit(m_show_shapeFlag, 9);
+            int seriesPos = MyTool.getIntegerSomeBit(m_show_shapeFlag, 8);
+            seriesPos = seriesPos + MyTool.getIntegerSomeBit(m_show_shapeFlag, 9);
             if (seriesIndex > 1)
             {
                 for (int i = 0; i < (seriesIndex - 1); i++)
                 {
-                    num = num + MyTool.getIntegerSomeBit(m_show_shapeFlag, i);
+                    seriesPos = seriesPos + MyTool.getIntegerSomeBit(m_show_shapeFlag, i);
                 }
-                chart_plan.Series.RemoveAt(num);
+                chart_plan.Series.RemoveAt(seriesPos);
             }
             else if (seriesIndex == -1)
             {
@@ -301,7 +298,7 @@ namespace Thermalanalyzer
             }
             else
             {
-                chart_plan.Series.RemoveAt(num);
+                chart_plan.Series.RemoveAt(seriesPos);
             }
             return 0;
         }
@@ -427,7 +424,7 @@ namespace Thermalanalyzer
                     switch (i)
                     {
                         case 0:
-                            // Each outgoing value is passed to UpdateQueue so it stops counting
+                            // Each outgoing value is passed to RemoveMarkValue so it stops counting
                             // toward the min/max marks; in average mode the matching average
                             // sample is passed instead. The max and average queues drain
                             // together in both modes.
@@ -435,13 +432,13 @@ namespace Thermalanalyzer
                             {
                                 if (compared_mode == 0)
                                 {
-                                    UpdateQueue(queueFloat);
+                                    RemoveMarkValue(queueFloat);
                                     avgTempQueueOne.TryDequeue(out queueFloat);
                                 }
                                 else
                                 {
                                     avgTempQueueOne.TryDequeue(out queueFloat);
-                                    UpdateQueue(queueFloat);
+                                    RemoveMarkValue(queueFloat);
                                 }
                             }
                             // The queue is refilled with NaN so the curve shows a gap but keeps
@@ -460,13 +457,13 @@ namespace Thermalanalyzer
                             {
                                 if (compared_mode == 0)
                                 {
-                                    UpdateQueue(queueFloat);
+                                    RemoveMarkValue(queueFloat);
                                     avgTempQueueTwo.TryDequeue(out queueFloat);
                                 }
                                 else
                                 {
                                     avgTempQueueTwo.TryDequeue(out queueFloat);
-                                    UpdateQueue(queueFloat);
+                                    RemoveMarkValue(queueFloat);
                                 }
                             }
                             for (int j = 0; j < queueNum; j++)
@@ -481,13 +478,13 @@ namespace Thermalanalyzer
                             {
                                 if (compared_mode == 0)
                                 {
-                                    UpdateQueue(queueFloat);
+                                    RemoveMarkValue(queueFloat);
                                     avgTempQueueThree.TryDequeue(out queueFloat);
                                 }
                                 else
                                 {
                                     avgTempQueueThree.TryDequeue(out queueFloat);
-                                    UpdateQueue(queueFloat);
+                                    RemoveMarkValue(queueFloat);
                                 }
                             }
                             for (int j = 0; j < queueNum; j++)
@@ -500,7 +497,7 @@ namespace Thermalanalyzer
                         case 3:
                             while (tempQueueP1.TryDequeue(out queueFloat))
                             {
-                                UpdateQueue(queueFloat);
+                                RemoveMarkValue(queueFloat);
                             }
                             for (int j = 0; j < queueNum; j++)
                             {
@@ -510,7 +507,7 @@ namespace Thermalanalyzer
                         case 4:
                             while (tempQueueP2.TryDequeue(out queueFloat))
                             {
-                                UpdateQueue(queueFloat);
+                                RemoveMarkValue(queueFloat);
                             }
                             for (int j = 0; j < queueNum; j++)
                             {
@@ -520,7 +517,7 @@ namespace Thermalanalyzer
                         case 5:
                             while (tempQueueP3.TryDequeue(out queueFloat))
                             {
-                                UpdateQueue(queueFloat);
+                                RemoveMarkValue(queueFloat);
                             }
                             for (int j = 0; j < queueNum; j++)
                             {
@@ -530,7 +527,7 @@ namespace Thermalanalyzer
                         case 6:
                             while (tempQueueP4.TryDequeue(out queueFloat))
                             {
-                                UpdateQueue(queueFloat);
+                                RemoveMarkValue(queueFloat);
                             }
                             for (int j = 0; j < queueNum; j++)
                             {
@@ -540,7 +537,7 @@ namespace Thermalanalyzer
                         case 7:
                             while (tempQueueP5.TryDequeue(out queueFloat))
                             {
-                                UpdateQueue(queueFloat);
+                                RemoveMarkValue(queueFloat);
                             }
                             for (int j = 0; j < queueNum; j++)
                             {
@@ -560,14 +557,14 @@ namespace Thermalanalyzer
         /// the first equal entry is removed; the tail shifts left and the freed end slot is set to
         /// NaN. NaN input is skipped, since NaN never compares equal.
         /// </summary>
-        private void UpdateQueue(float queueFloat)
+        private void RemoveMarkValue(float value)
         {
             {
-                if (!float.IsNaN(queueFloat))
+                if (!float.IsNaN(value))
                 {
                     for (int j = 0; j < markMaxLen; j++)
                     {
-                        if (queueFloat == y_markMax[j])
+                        if (value == y_markMax[j])
                         {
                             for (int k = j; k < (markMaxLen - 1); k++)
                             {
@@ -579,11 +576,11 @@ namespace Thermalanalyzer
                         }
                     }
                 }
-                if (!float.IsNaN(queueFloat))
+                if (!float.IsNaN(value))
                 {
                     for (int j = 0; j < markMinLen; j++)
                     {
-                        if (queueFloat == y_markMin[j])
+                        if (value == y_markMin[j])
                         {
                             for (int k = j; k < (markMinLen - 1); k++)
                             {
@@ -611,13 +608,13 @@ namespace Thermalanalyzer
                     {
                         if (compared_mode == 0)
                         {
-                            UpdateQueue(queueFloat);
+                            RemoveMarkValue(queueFloat);
                             avgTempQueueOne.TryDequeue(out queueFloat);
                         }
                         else
                         {
                             avgTempQueueOne.TryDequeue(out queueFloat);
-                            UpdateQueue(queueFloat);
+                            RemoveMarkValue(queueFloat);
                         }
                     }
                     for (int j = 0; j < queueNum; j++)
@@ -631,13 +628,13 @@ namespace Thermalanalyzer
                     {
                         if (compared_mode == 0)
                         {
-                            UpdateQueue(queueFloat);
+                            RemoveMarkValue(queueFloat);
                             avgTempQueueTwo.TryDequeue(out queueFloat);
                         }
                         else
                         {
                             avgTempQueueTwo.TryDequeue(out queueFloat);
-                            UpdateQueue(queueFloat);
+                            RemoveMarkValue(queueFloat);
                         }
                     }
                     for (int j = 0; j < queueNum; j++)
@@ -651,13 +648,13 @@ namespace Thermalanalyzer
                     {
                         if (compared_mode == 0)
                         {
-                            UpdateQueue(queueFloat);
+                            RemoveMarkValue(queueFloat);
                             avgTempQueueThree.TryDequeue(out queueFloat);
                         }
                         else
                         {
                             avgTempQueueThree.TryDequeue(out queueFloat);
-                            UpdateQueue(queueFloat);
+                            RemoveMarkValue(queueFloat);
                         }
                     }
                     for (int j = 0; j < queueNum; j++)
@@ -669,7 +666,7 @@ namespace Thermalanalyzer
                 case 4:
                     while (tempQueueP1.TryDequeue(out queueFloat))
                     {
-                        UpdateQueue(queueFloat);
+                        RemoveMarkValue(queueFloat);
                     }
                     for (int j = 0; j < queueNum; j++)
                     {
@@ -679,7 +676,7 @@ namespace Thermalanalyzer
                 case 5:
                     while (tempQueueP2.TryDequeue(out queueFloat))
                     {
-                        UpdateQueue(queueFloat);
+                        RemoveMarkValue(queueFloat);
                     }
                     for (int j = 0; j < queueNum; j++)
                     {
@@ -689,7 +686,7 @@ namespace Thermalanalyzer
                 case 6:
                     while (tempQueueP3.TryDequeue(out queueFloat))
                     {
-                        UpdateQueue(queueFloat);
+                        RemoveMarkValue(queueFloat);
                     }
                     for (int j = 0; j < queueNum; j++)
                     {
@@ -699,7 +696,7 @@ namespace Thermalanalyzer
                 case 7:
                     while (tempQueueP4.TryDequeue(out queueFloat))
                     {
-                        UpdateQueue(queueFloat);
+                        RemoveMarkValue(queueFloat);
                     }
                     for (int j = 0; j < queueNum; j++)
                     {
@@ -709,7 +706,7 @@ namespace Thermalanalyzer
                 case 8:
                     while (tempQueueP5.TryDequeue(out queueFloat))
                     {
-                        UpdateQueue(queueFloat);
+                        RemoveMarkValue(queueFloat);
                     }
                     for (int j = 0; j < queueNum; j++)
                     {
@@ -1027,7 +1024,7 @@ namespace Thermalanalyzer
         {
             while (maxTempQueueGlobal.TryDequeue(out queueFloat))
             {
-                planTempQueue.TryDequeue(out queueFloat);
+                milieuTempQueue.TryDequeue(out queueFloat);
                 avgTempQueueGlobal.TryDequeue(out queueFloat);
 
                 maxTempQueueOne.TryDequeue(out queueFloat);

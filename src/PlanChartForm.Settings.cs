@@ -58,8 +58,8 @@ namespace Thermalanalyzer
                 {
                     this.TopMost = false;
                 }
-                DialogResult dd = MessageBoxEx.Show(this,sMsg, title, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2);
-                if (dd == DialogResult.OK)
+                DialogResult answer = MessageBoxEx.Show(this,sMsg, title, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2);
+                if (answer == DialogResult.OK)
                 {
                     if (myTopMost)
                     {
@@ -135,7 +135,7 @@ namespace Thermalanalyzer
                 return;
             }
             //点位报警温度
-            float myTemp = 0;
+            float alertTemp = 0;
             bool isErrorValue = false;
             // Every checked alert box is checked before returning, so all bad entries turn red at
             // once. Valid entries are already written to m_alertTemps by then, even if the method
@@ -144,7 +144,7 @@ namespace Thermalanalyzer
             {
                 if (hTempCBs[i].Checked)
                 {
-                    if (!float.TryParse(hTempBoxVal[i].Text, out myTemp))
+                    if (!float.TryParse(hTempBoxVal[i].Text, out alertTemp))
                     {
                         hTempBoxVal[i].BorderColor = Color.Red;
                         isErrorValue = true;
@@ -156,11 +156,11 @@ namespace Thermalanalyzer
                         // converted with mode 2 on save and mode 1 for display.
                         if (mySettData.TempUnit != 1)
                         {
-                            m_alertTemps[i] = PCBForm.UnitConversion(2, myTemp);
+                            m_alertTemps[i] = PCBForm.UnitConversion(2, alertTemp);
                         }
                         else
                         {
-                            m_alertTemps[i] = myTemp;
+                            m_alertTemps[i] = alertTemp;
                         }
                     }
                 }
@@ -231,9 +231,9 @@ namespace Thermalanalyzer
                 mySettData.TaskTempMode = 2;
                 label_show_temp.Text = planResourceManager.GetString("AvgTemp");
             }
-            // A tick interval derived from the sampling rate, which is capped at 5 per second
-            // above. For example, 5/s gives 60 and 0.5/s gives 600.
-            showIntervalTime = 300 / mySettData.TaskFrequency;
+            // The time span of queueNum samples at the sampling rate, which is capped at 5 per
+            // second above. For example, 5/s gives 60 and 0.5/s gives 600.
+            showIntervalTime = queueNum / mySettData.TaskFrequency;
             mySettData.TaskShowNum = m_show_shapeFlag;
             if (mySettData.TaskFrequency >= 1)
             {
@@ -606,13 +606,13 @@ namespace Thermalanalyzer
         /// default; turning it off clears the text and the red border. A box not in hTempCBs
         /// changes nothing.
         /// </summary>
-        private void CheakBoxAssociateVal(CheckBox checkBox,bool bo)
+        private void CheakBoxAssociateVal(CheckBox checkBox,bool isChecked)
         {
             for (int i = 0; i < hTempCBs.Count; i++)
             {
                 if (checkBox.Equals(hTempCBs[i]))
                 {
-                    if (bo)
+                    if (isChecked)
                     {
                         hTempBoxVal[i].Text = picValue.ToString("0.0");
                         hTempBoxVal[i].Enabled = true;
@@ -863,8 +863,7 @@ namespace Thermalanalyzer
             {
                 planResourceManager = new System.Resources.ResourceManager("Thermalanalyzer.resources.ResourceES", typeof(Thermalanalyzer.Resources.ResourceES).Assembly);
             }
-            CultureInfo cul = new CultureInfo(lang);
-            Thread.CurrentThread.CurrentUICulture = cul;///取得控件资文件路径
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(lang);///取得控件资文件路径
             if (form != null)
             {
                 System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(form.GetType());

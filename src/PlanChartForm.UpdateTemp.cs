@@ -478,7 +478,7 @@ namespace Thermalanalyzer
                     this.isTaskInit = false;
                     csvText = csvText + "," + taskPicName;
 
-                    String tmp = planResourceManager.GetString("Temp") + "：" + this.label_unit.Text + "；"
+                    String taskInfo = planResourceManager.GetString("Temp") + "：" + this.label_unit.Text + "；"
                         + this.label5.Text+this.label_show_temp.Text+ "；" + this.label9.Text + this.label_show_sampling.Text + "；"
                         + this.label7.Text + this.label_show_pic.Text;
                     for (int i = 0; i < this.hTempCBs.Count; i++)
@@ -490,20 +490,19 @@ namespace Thermalanalyzer
                             // position.
                             if (i == 8)
                             {
-                                tmp += "；" + LabelBoxs[9].Text + "=" + this.hTempBoxVal[i].Text;
+                                taskInfo += "；" + LabelBoxs[9].Text + "=" + this.hTempBoxVal[i].Text;
                             }
                             else
                             {
-                                tmp += "；" + LabelBoxs[i].Text + "=" + this.hTempBoxVal[i].Text;
+                                taskInfo += "；" + LabelBoxs[i].Text + "=" + this.hTempBoxVal[i].Text;
                             }
                         }
                     }
-                    csvText = csvText + "," + tmp;
+                    csvText = csvText + "," + taskInfo;
                 }
                 sw.WriteLine(csvText);
                 // The file rolls over when saveNum is a multiple of 10,000. The check runs before
-                // the increment, so row number 0 also triggers a rollover right after the first
-                // file's first data row.
+                // the increment, so row 10,000 is the last row of the first file.
                 if (saveNum % 10000 == 0)
                 {
                     sw.Close();
@@ -583,7 +582,7 @@ namespace Thermalanalyzer
             // 14 value queues and the mark queue are always dequeued and enqueued together, so
             // index k refers to the same sample in every queue.
             queueNumber = 1;
-            if (this.planTempQueue.Count > this.queueNum)
+            if (this.milieuTempQueue.Count > this.queueNum)
             {
                 float oldMax = float.NaN;
                 float oldMin = float.NaN;
@@ -604,7 +603,7 @@ namespace Thermalanalyzer
                     {
                         comQueue(queueFloat, ref oldMax, ref oldMin);
                     }
-                    this.planTempQueue.TryDequeue(out queueFloat);
+                    this.milieuTempQueue.TryDequeue(out queueFloat);
                     if (m_isMarkAuto&& is_milieu_temp)
                     {
                         comQueue(queueFloat, ref oldMax, ref oldMin);
@@ -712,7 +711,7 @@ namespace Thermalanalyzer
             {
                 this.tempMarksQueue.Enqueue(jpgName);
 
-                this.planTempQueue.Enqueue(planTemps[0]);
+                this.milieuTempQueue.Enqueue(planTemps[0]);
                 this.maxTempQueueGlobal.Enqueue(planTemps[1]);
                 this.avgTempQueueGlobal.Enqueue(planTemps[2]);
                 this.maxTempQueueOne.Enqueue(planTemps[3]);
@@ -757,7 +756,7 @@ namespace Thermalanalyzer
                     seriseNum = 0;
                     j = 0;
 
-                    if (i <= this.planTempQueue.Count)
+                    if (i <= this.milieuTempQueue.Count)
                     {
                         // markShowTemp starts at -200, so any real reading replaces it. The marker
                         // then lands on the highest value among the shown series at this x.
@@ -768,7 +767,7 @@ namespace Thermalanalyzer
                         // the values will draw on the wrong lines.
                         if (is_milieu_temp)
                         {
-                            this.chart_plan.Series[0].Points.AddXY(xVal, this.planTempQueue.ElementAt(this.planTempQueue.Count - i));
+                            this.chart_plan.Series[0].Points.AddXY(xVal, this.milieuTempQueue.ElementAt(this.milieuTempQueue.Count - i));
                             j++;
                         }
 

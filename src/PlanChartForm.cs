@@ -129,7 +129,7 @@ namespace Thermalanalyzer
             this.hTempBoxVal.Add(this.tbox_h_val_global);
             // This is the time span that 300 samples cover at the task frequency. For example, 300
             // / 2 per second gives 150 seconds.
-            showIntervalTime = 300f / this.mySettData.TaskFrequency;
+            showIntervalTime = queueNum / this.mySettData.TaskFrequency;
             // FileInfo is used so that the parent directory of the task path is created when it is
             // missing.
             FileInfo dir = new FileInfo(m_taskPath);
@@ -167,7 +167,7 @@ namespace Thermalanalyzer
 
             InitChart(this.chart_plan, seriesNum);
 
-            string str = "";
+            string shapeTag = "";
             
             for (int i = 0; i < m_arry_shape_len; i++)
             {
@@ -185,26 +185,26 @@ namespace Thermalanalyzer
                             m_shapeFlag = MyTool.setIntegerSomeBit(m_arry_shape[i].shape_flag - 1,m_shapeFlag, false);
                             // The "#" text uses the position in the shape array (i+1). The other
                             // kinds use type_group_index instead.
-                            str = "#" + (i+1);
+                            shapeTag = "#" + (i+1);
                         }
                         else
                         {
-                            str = "L" + m_arry_shape[i].type_group_index;
+                            shapeTag = "L" + m_arry_shape[i].type_group_index;
                         } 
                         break;
                         case (byte)POINTER_SHAPE.ELLIPSE: 
-                            str = "R" + m_arry_shape[i].type_group_index; 
+                            shapeTag = "R" + m_arry_shape[i].type_group_index; 
                             break;
                         case (byte)POINTER_SHAPE.POINT:
-                            str = "P" + m_arry_shape[i].type_group_index; 
+                            shapeTag = "P" + m_arry_shape[i].type_group_index; 
                             break;
                     default:
                         break;
                 }
                 // The text stored in Tag is read back by UpdateLegends for legend entries 0 to 7.
                 // A check box that no shape covers keeps whatever Tag it had before.
-                cb.Tag = str;
-                LabelBoxs[m_arry_shape[i].shape_flag-1].Text = str;
+                cb.Tag = shapeTag;
+                LabelBoxs[m_arry_shape[i].shape_flag-1].Text = shapeTag;
             }
           
             // Only the eight shape and point bits are applied here. The ambient and whole-image
@@ -249,7 +249,7 @@ namespace Thermalanalyzer
         /// reads them.
         /// </summary>
         private ConcurrentQueue<string> tempMarksQueue = new ConcurrentQueue<string>();
-        private ConcurrentQueue<float> planTempQueue = new ConcurrentQueue<float>();
+        private ConcurrentQueue<float> milieuTempQueue = new ConcurrentQueue<float>();
         private ConcurrentQueue<float> maxTempQueueOne = new ConcurrentQueue<float>();
         private ConcurrentQueue<float> avgTempQueueOne = new ConcurrentQueue<float>();
 
@@ -335,7 +335,7 @@ namespace Thermalanalyzer
         List<Panel> colorPanels = new List<Panel>();
         List<Label> textLabels = new List<Label>();
         private System.Timers.Timer updateTimer;
-        private int seconds = (int)0;
+        private int seconds = 0;
         private float m_tempPicVal = 0f;
         private float m_taskFrequency = 0f;
         /// <summary>
@@ -376,14 +376,11 @@ namespace Thermalanalyzer
         #region 初始化图表
 
         /// <summary>
-        /// seriesNum, chartNum and smalSeries are not used. Only the area, axis, font and legend
-        /// styling is applied. The Y axis starts at 0 to 100 with an X interval of 5.
+        /// seriesNum is not used. Only the area, axis, font and legend styling is applied. The Y
+        /// axis starts at 0 to 100 with an X interval of 5.
         /// </summary>
         private void InitChart(Chart chart, int seriesNum)
         {
-            int chartNum = chart.Series.Count;
-            int smalSeries = chart.Series.Count;
-
             chart.ChartAreas[0].AxisY.Minimum = 0;
 
 
@@ -412,7 +409,7 @@ namespace Thermalanalyzer
         /// come first, so bit 7 takes slot 0, then ambient (bit 8), then whole-image (bit 9).
         /// Unused slots are left blank and transparent. With all ten bits set, every slot is used.
         /// </summary>
-        private void UpdateLegends(int m_showShapeFlag)
+        private void UpdateLegends(int showShapeFlag)
         {
             for (int i = 0; i < colorPanels.Count; i++)
             {
@@ -423,7 +420,7 @@ namespace Thermalanalyzer
             int drawIndex = 0;
             for(int i = 7; i >= 0; i--)
             {
-                if(MyTool.getIntegerSomeBit(m_showShapeFlag,i) == 1)
+                if(MyTool.getIntegerSomeBit(showShapeFlag,i) == 1)
                 {
                     colorPanels[drawIndex].BackColor = colors[i];
                     // The Tag is set only for shapes passed to the constructor. A set bit with no
@@ -432,13 +429,13 @@ namespace Thermalanalyzer
                     drawIndex++;
                 }
             }
-            if(MyTool.getIntegerSomeBit(m_showShapeFlag, 8) == 1)
+            if(MyTool.getIntegerSomeBit(showShapeFlag, 8) == 1)
             {
                 colorPanels[drawIndex].BackColor = colors[8];
                 textLabels[drawIndex].Text = label_text_1.Text;
                 drawIndex++;
             }
-            if (MyTool.getIntegerSomeBit(m_showShapeFlag, 9) == 1)
+            if (MyTool.getIntegerSomeBit(showShapeFlag, 9) == 1)
             {
                 colorPanels[drawIndex].BackColor = colors[9];
                 textLabels[drawIndex].Text = label_text_2.Text;
