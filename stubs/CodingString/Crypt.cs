@@ -1,4 +1,4 @@
-// Stand-in for CodingString.Crypt: by the owner's rule no decoder is written, so DecryptDES returns "" and the email button opens nothing.
+// Stand-in for CodingString.Crypt: no decoder is written, so DecryptDES returns "" and the email button opens nothing.
 namespace CodingString
 {
     public static class Crypt
