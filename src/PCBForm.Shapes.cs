@@ -433,8 +433,8 @@ namespace Thermalanalyzer
                 return;
             }
             int x, y;
-            SHAPE_COM tempShape = new SHAPE_COM(), tempShape1 = new SHAPE_COM();
-            Point[] new_points = new Point[screen_points.Length], new_points1 = new Point[screen_points.Length];
+            SHAPE_COM tempShape = new SHAPE_COM(), videoShape = new SHAPE_COM();
+            Point[] new_points = new Point[screen_points.Length], video_points = new Point[screen_points.Length];
             int maxX = 0, maxY = 0, minX = 0, minY = 0, index;
             Point max_p, min_p;
             int flag_index;
@@ -507,7 +507,7 @@ namespace Thermalanalyzer
             }
             // Both copies carry the same flag, so the two arrays can be matched by it.
             tempShape.shape_flag = flag_index;
-            tempShape1.shape_flag = flag_index;
+            videoShape.shape_flag = flag_index;
 
             //(参考比对)标志位
             int chart_flag = -1;
@@ -571,21 +571,21 @@ namespace Thermalanalyzer
             tempShape.shape_chart_flag = chart_flag;
             tempShape.type_group_index = index;
 
-            tempShape1.shape_index = arry_shape_len + 1;
-            tempShape1.shape_type = s_type;
-            // tempShape1 copies the metadata but gets its own blank array of the same length, not
+            videoShape.shape_index = arry_shape_len + 1;
+            videoShape.shape_type = s_type;
+            // videoShape copies the metadata but gets its own blank array of the same length, not
             // a reference to new_points. Writing one point set therefore never changes the other.
-            tempShape1.shape_points = new_points1;
-            tempShape1.shape_is_draw = true;
-            tempShape1.shape_is_calculate = true;
-            tempShape1.points_len = m_show_point_len;
-            tempShape1.shape_fun_code = M_fun_code;
-            tempShape1.max_p = max_p;
-            tempShape1.min_p = min_p;
-            tempShape1.shape_is_exact = is_exact_censor;
-            tempShape1.type_group_index = index;
+            videoShape.shape_points = video_points;
+            videoShape.shape_is_draw = true;
+            videoShape.shape_is_calculate = true;
+            videoShape.points_len = m_show_point_len;
+            videoShape.shape_fun_code = M_fun_code;
+            videoShape.max_p = max_p;
+            videoShape.min_p = min_p;
+            videoShape.shape_is_exact = is_exact_censor;
+            videoShape.type_group_index = index;
 
-            arry_shape_video[arry_shape_len] = tempShape1;
+            arry_shape_video[arry_shape_len] = videoShape;
 
             // Fun code 0 opens no view. Compared mode with code 1 opens mode 2, while leakage or
             // ordinary mode with any code of 1 or more opens mode 1. The two tests never both
@@ -612,7 +612,7 @@ namespace Thermalanalyzer
 
         /// <summary>
         /// Same as the overload above, but takes an explicit count and image-relative points. Here
-        /// new_points1 is exactly len long.
+        /// video_points is exactly len long.
         /// </summary>
         private void AddShape(int s_type, Point[] pts, int len)
         {
@@ -621,8 +621,8 @@ namespace Thermalanalyzer
                 return;
             }
             int x, y;
-            SHAPE_COM tempShape = new SHAPE_COM(), tempShape1 = new SHAPE_COM();
-            Point[] new_points = new Point[len], new_points1 = new Point[len];
+            SHAPE_COM tempShape = new SHAPE_COM(), videoShape = new SHAPE_COM();
+            Point[] new_points = new Point[len], video_points = new Point[len];
             int maxX = 0, maxY = 0, minX = 0, minY = 0, index;
             Point max_p, min_p;
             int flag_index;
@@ -686,7 +686,7 @@ namespace Thermalanalyzer
                 }
             }
             tempShape.shape_flag = flag_index;
-            tempShape1.shape_flag = flag_index;
+            videoShape.shape_flag = flag_index;
 
             int chart_flag = -1;
 
@@ -746,17 +746,17 @@ namespace Thermalanalyzer
             tempShape.shape_chart_flag = chart_flag;
             tempShape.type_group_index = index;
 
-            tempShape1.shape_index = arry_shape_len + 1;
-            tempShape1.shape_type = s_type;
-            tempShape1.shape_points = new_points1;
-            tempShape1.shape_is_draw = true;
-            tempShape1.shape_is_calculate = true;
-            tempShape1.points_len = len;
-            tempShape1.max_p = max_p;
-            tempShape1.min_p = min_p;
-            tempShape1.shape_is_exact = is_exact_censor;
-            tempShape1.type_group_index = index;
-            arry_shape_video[arry_shape_len] = tempShape1;
+            videoShape.shape_index = arry_shape_len + 1;
+            videoShape.shape_type = s_type;
+            videoShape.shape_points = video_points;
+            videoShape.shape_is_draw = true;
+            videoShape.shape_is_calculate = true;
+            videoShape.points_len = len;
+            videoShape.max_p = max_p;
+            videoShape.min_p = min_p;
+            videoShape.shape_is_exact = is_exact_censor;
+            videoShape.type_group_index = index;
+            arry_shape_video[arry_shape_len] = videoShape;
 
             if (m_fun_model == FUN_MODEL.Compared && M_fun_code == 1)
             {
